@@ -1,5 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
+using DradeVia;
 using Microsoft.Xna.Framework.Graphics;
 
 namespace MACE

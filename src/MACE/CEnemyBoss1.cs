@@ -2,14 +2,12 @@ namespace MACE
 {
     using System;
     using DradeVia;
-    using DradeViaContend;
     using Microsoft.Xna.Framework.Media;
     using Microsoft.Xna.Framework.Audio;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Graphics;
     using Microsoft.Xna.Framework.Input;
     using Microsoft.Xna.Framework.Content;
-    using Microsoft.Xna.Framework.Net;
 
     /// <summary>
     /// Boss enemy whose wing guns drop out at two health thresholds. Its texture, smoke and hit

@@ -37,7 +37,7 @@ namespace MACE {
             this.menuframe = this.menuPauseLayout.getObjByName( "menuframe" );
             CLayoutObjXNA layout = this.menuPauseLayout.getObjByName( "textPause" );
             if ( layout != null ) {
-                layout.setText( this.ixleroCatalog.getString( MSG.MSG_IDPAUSEPAUSETEXT ) );
+                layout.setText( ixleroCatalog.getString( MSG.MSG_IDPAUSEPAUSETEXT ) );
                 // This centres the text on the frame: frame left edge + offset + half the frame
                 // image width - half the text width. Example: pos.X 100, XOffset 0, image width
                 // 800 and text width 200 give 100 + 400 - 100 = 400. setText runs first so that
@@ -46,19 +46,19 @@ namespace MACE {
             }
             layout = this.menuPauseLayout.getObjByName( "textResume" );
             if ( layout != null ) {
-                layout.setText( this.ixleroCatalog.getString( MSG.MSG_IDPAUSERESUMETEXT ) );
+                layout.setText( ixleroCatalog.getString( MSG.MSG_IDPAUSERESUMETEXT ) );
                 // Each button label is centred on its hover image rather than on the normal button
                 // image.
                 layout.pos.X = this.buttonResumeHover.pos.X + this.buttonResumeHover.XOffset + ( this.buttonResumeHover.image.Width / 2f ) - ( layout.Width / 2 );
             }
             layout = this.menuPauseLayout.getObjByName( "textRestartLevel" );
             if ( layout != null ) {
-                layout.setText( this.ixleroCatalog.getString( MSG.MSG_IDPAUSERESTARTTEXT ) );
+                layout.setText( ixleroCatalog.getString( MSG.MSG_IDPAUSERESTARTTEXT ) );
                 layout.pos.X = this.buttonRestartHover.pos.X + this.buttonRestartHover.XOffset + ( this.buttonRestartHover.image.Width / 2f ) - ( layout.Width / 2 );
             }
             layout = this.menuPauseLayout.getObjByName( "textMainMenu" );
             if ( layout != null ) {
-                layout.setText( this.ixleroCatalog.getString( MSG.MSG_IDPAUSEMAINMENUTEXT ) );
+                layout.setText( ixleroCatalog.getString( MSG.MSG_IDPAUSEMAINMENUTEXT ) );
                 layout.pos.X = this.buttonMainMenuHover.pos.X + this.buttonMainMenuHover.XOffset + ( this.buttonMainMenuHover.image.Width / 2f ) - ( layout.Width / 2 );
             }
             this.levelEndLayout = new CLayoutObjXNA( this.mainGame );
@@ -75,24 +75,24 @@ namespace MACE {
             this.levelEndScore = this.levelEndLayout.getObjByName( "textScore" );
             // The score is set to the label plus "0" before centring, so the initial layout width
             // matches a one-digit score.
-            this.levelEndScore.setText( this.ixleroCatalog.getString( MSG.MSG_IDPLAYER1SCORETEXT ) + "0" );
+            this.levelEndScore.setText( ixleroCatalog.getString( MSG.MSG_IDPLAYER1SCORETEXT ) + "0" );
             this.levelEndScore.pos.X = this.levelEndframe.pos.X + this.levelEndframe.XOffset + ( this.levelEndframe.image.Width / 2f ) - ( this.levelEndScore.Width / 2 );
             this.levelEndP2Score = this.levelEndLayout.getObjByName( "textP2Score" );
-            this.levelEndP2Score.setText( this.ixleroCatalog.getString( MSG.MSG_IDPLAYER2SCORETEXT ) + "0" );
+            this.levelEndP2Score.setText( ixleroCatalog.getString( MSG.MSG_IDPLAYER2SCORETEXT ) + "0" );
             this.levelEndP2Score.pos.X = this.levelEndframe.pos.X + this.levelEndframe.XOffset + ( this.levelEndframe.image.Width / 2f ) - ( this.levelEndP2Score.Width / 2 );
             layout = this.levelEndLayout.getObjByName( "headline" );
             if ( layout != null ) {
-                layout.setText( this.ixleroCatalog.getString( MSG.MSG_IDLEVELENDTEXT ) );
+                layout.setText( ixleroCatalog.getString( MSG.MSG_IDLEVELENDTEXT ) );
                 layout.pos.X = this.levelEndframe.pos.X + this.levelEndframe.XOffset + ( this.levelEndframe.image.Width / 2f ) - ( layout.Width / 2 );
             }
             layout = this.levelEndLayout.getObjByName( "textResume" );
             if ( layout != null ) {
-                layout.setText( this.ixleroCatalog.getString( MSG.MSG_IDPAUSERESUMETEXT ) );
+                layout.setText( ixleroCatalog.getString( MSG.MSG_IDPAUSERESUMETEXT ) );
                 layout.pos.X = this.buttonLevelEndResumeHover.pos.X + this.buttonLevelEndResumeHover.XOffset + ( this.buttonLevelEndResumeHover.image.Width / 2f ) - ( layout.Width / 2 );
             }
             layout = this.levelEndLayout.getObjByName( "textRestartLevel" );
             if ( layout != null ) {
-                layout.setText( this.ixleroCatalog.getString( MSG.MSG_IDPAUSERESTARTTEXT ) );
+                layout.setText( ixleroCatalog.getString( MSG.MSG_IDPAUSERESTARTTEXT ) );
                 layout.pos.X = this.buttonLevelEndRestartHover.pos.X + this.buttonLevelEndRestartHover.XOffset + ( this.buttonLevelEndRestartHover.image.Width / 2f ) - ( layout.Width / 2 );
             }
             this.hudBombTexture = Content.Load<Texture2D>( "gfx/hudBomb" );

@@ -5,9 +5,6 @@ using Microsoft.Xna.Framework.Input;
 using System.Xml.Linq;
 
 using DradeVia;
-using LevelEditor;
-using FormationEditor;
-using InputHelper;
 #endregion
 
 namespace MACE
@@ -755,19 +752,19 @@ namespace MACE
         /// Spawns a power-up at the enemy's position, belonging to the same hotspot. A type of -1
         /// means a random kind.
         /// </summary>
-        public void addItem(CEnemy enemy, int type, int xvelocity)
+        public void addItem(CEnemy enemy, EITEM type, int xvelocity)
         {
             CItem item = new CItem();
      
             item.isThere = true;
-            if (type == -1)
+            if ((int)type == -1)
             {
                 // Next(11) gives 0..10, which matches exactly the cases in getItemfromIndex.
                 getItemfromIndex(mainGame.random.Next(11), item);
             }
             else
             {
-                getItemfromIndex(type, item);
+                getItemfromIndex((int)type, item);
             }
             item.pos.X = enemy.pos.X;
             item.velocity.X = xvelocity;
@@ -842,7 +839,7 @@ namespace MACE
         }
 
         // Add bullet to array, either from player or enemy
-        public void addBullet(CBulletType type, Vector2 pos, float rotation, CPlayer player, CEnemy enemy, bool noSubBullets, float maxTime)
+        public void addBullet(CBulletType type, Vector2 pos, float rotation, CPlayer player, CEnemy enemy, bool noSubBullets = false, float maxTime = 0)
         {
             CBullet bullet = null;
             // The count is taken before a slot is found, and sub-bullets go through the same call,

@@ -27,7 +27,6 @@ using DradeVia;
 namespace MACE {
 	public partial class CGameLoopScreen : GameScreen {
 
-		public CLevelLayoutObj mainLayout;
 
 		public void drawLayout(CLevelLayoutObj node, Color defaultSceneColor) {
 
@@ -323,7 +322,7 @@ namespace MACE {
 				//random drop from hotspot
 				int offsetX = -300 * ((enemy.hotspot.count / 2) - 1);
 				if (enemy.hotspot.item1Up) {
-					addItem(enemy, EITEM._1UP, offsetX);
+					addItem(enemy, EITEM.ONEUP, offsetX);
 					offsetX += 300;
 				}
 				if (enemy.hotspot.itemBomb) {

@@ -83,46 +83,46 @@ namespace MACE
 
         #region define enemy and companions
         // array size
-        private int enemy1ArraySize = 40;
-        private int enemy2ArraySize = 20;
-        private int enemy3ArraySize = 30;
-        private int enemy4ArraySize = 40;
-        private int enemy5ArraySize = 40;
-        private int enemy6ArraySize = 500;
-        private int enemy7ArraySize = 20;
-        private int enemy8ArraySize = 10;
-        private int enemy9ArraySize = 20;
-        private int enemy10ArraySize = 30;
-        private int enemy11ArraySize = 4;
-        private int enemy12ArraySize = 50;
-        private int enemy13ArraySize = 100;
-        private int enemy14ArraySize = 10;
+        private static int enemy1ArraySize = 40;
+        private static int enemy2ArraySize = 20;
+        private static int enemy3ArraySize = 30;
+        private static int enemy4ArraySize = 40;
+        private static int enemy5ArraySize = 40;
+        private static int enemy6ArraySize = 500;
+        private static int enemy7ArraySize = 20;
+        private static int enemy8ArraySize = 10;
+        private static int enemy9ArraySize = 20;
+        private static int enemy10ArraySize = 30;
+        private static int enemy11ArraySize = 4;
+        private static int enemy12ArraySize = 50;
+        private static int enemy13ArraySize = 100;
+        private static int enemy14ArraySize = 10;
 
-        private int enemyBoss1ArraySize = 10;
-        private int enemyBoss2ArraySize = 10;
-        private int enemyBoss2bArraySize = 10;
-        private int enemyBoss3ArraySize = 10;
+        private static int enemyBoss1ArraySize = 10;
+        private static int enemyBoss2ArraySize = 10;
+        private static int enemyBoss2bArraySize = 10;
+        private static int enemyBoss3ArraySize = 10;
 
-        private int enemyTower1ArraySize = 10;
-        private int enemyTower2ArraySize = 10;
-        private int enemyTower3ArraySize = 10;
-        private int enemyTower4ArraySize = 10;
-        private int enemyTower5ArraySize = 10;
-        private int enemyTower6ArraySize = 10;
-        private int enemyTower7ArraySize = 10;
-        private int enemyTower8ArraySize = 10;
-        private int enemyTower9ArraySize = 10;
+        private static int enemyTower1ArraySize = 10;
+        private static int enemyTower2ArraySize = 10;
+        private static int enemyTower3ArraySize = 10;
+        private static int enemyTower4ArraySize = 10;
+        private static int enemyTower5ArraySize = 10;
+        private static int enemyTower6ArraySize = 10;
+        private static int enemyTower7ArraySize = 10;
+        private static int enemyTower8ArraySize = 10;
+        private static int enemyTower9ArraySize = 10;
 
-        private int block1ArraySize = 4;
-        private int block2ArraySize = 4;
-        private int block3ArraySize = 10;
-        private int block4ArraySize = 10;
-        private int block5ArraySize = 10;
-        private int block6ArraySize = 10;
-        private int block7ArraySize = 10;
-        private int block8ArraySize = 2;
-        private int block9ArraySize = 10;
-        private int block10ArraySize = 10;
+        private static int block1ArraySize = 4;
+        private static int block2ArraySize = 4;
+        private static int block3ArraySize = 10;
+        private static int block4ArraySize = 10;
+        private static int block5ArraySize = 10;
+        private static int block6ArraySize = 10;
+        private static int block7ArraySize = 10;
+        private static int block8ArraySize = 2;
+        private static int block9ArraySize = 10;
+        private static int block10ArraySize = 10;
 
         private int bulletRoundArraySize = 1;
 
@@ -244,7 +244,7 @@ namespace MACE
         private List<CEnemy> removeEnemies;
 
         // particle emitter
-        private int particleEmitterCount;
+        private static int particleEmitterCount;
         public Texture2D particleTexture;
         public Texture2D particleTextureGlow2;
         public Texture2D particleTextureGlow3;
@@ -421,7 +421,7 @@ namespace MACE
 
         string LevelString = "";
 
-        int bulletArraySize;
+        static int bulletArraySize;
 
         List<Vector2> firstControlPoints;
         List<Vector2> secondControlPoints;

@@ -124,7 +124,7 @@ namespace MACE
         }
 
         // init with a texture
-        public void init(Texture2D tex, Vector2 apos, Vector2 bpos, Vector2 avel, Vector2 bvel, float minscale, float maxscale, float imaxLifeTime, float emittTime, float deltaEmitt)
+        public void init(Texture2D tex, Vector2 apos, Vector2 bpos, Vector2 avel, Vector2 bvel, float minscale, float maxscale, float imaxLifeTime, float emittTime = 0f, float deltaEmitt = 0f)
         {
 
             // Everything that callers may change after init is reset here, so a pooled emitter

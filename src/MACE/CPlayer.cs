@@ -621,7 +621,7 @@ namespace MACE
 						secondBulletType = null;
 					}
 					else
-					if(mainGame.gameLoop.difficulty != GameLoop.Difficulty.EASY)
+					if(mainGame.gameLoop.difficulty != 0)
 					{
 						switch (bulletType.type)
 						{
