@@ -433,6 +433,7 @@ namespace MACE
 
         public CGameLoopScreen(GameActivity mGame)
         {
+            InitializeInstanceFields();
             mainGame = mGame;
             spriteBatch = mainGame.spriteBatch;
 

@@ -90,8 +90,7 @@ namespace MACE
                     bool ret = mainGame.loadConfig();
 
                     mainGame.menuScreen.setButtonsFromSavedData();
-                    // currentSignedInGamer must already be set, which happens on the Start path;
-                    // the Enter key path does not set it.
+                    // currentSignedInGamer must already be set, which the Start and Enter paths do.
                     mainGame.playerName = currentSignedInGamer.Gamertag;
                     mainGame.loadHighscore();
                     mainGame.loadAchievements();
@@ -135,7 +134,10 @@ namespace MACE
             }
 
             if (Keyboard.GetState().IsKeyDown(Keys.Enter))
+            {
+                    currentSignedInGamer = Gamer.SignedInGamers[PlayerIndex.One];
                     initSaveGame(PlayerIndex.One);
+            }
 
 
             if (GamePad.GetState(PlayerIndex.One).Buttons.Start == ButtonState.Pressed)
