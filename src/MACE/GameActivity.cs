@@ -17,24 +17,6 @@ using DradeVia;
 
 namespace MACE
 {
-    public enum EGMODE {
-	    GMODE_START,
-	    GMODE_ARRANGE,
-	    GMODE_GAME,
-	    GMODE_ADJUSTSCREEN,
-	    GMODE_SHOP,
-	    GMODE_MENU,
-	    GMODE_LOADING,
-	    GMODE_INFOMINI,
-	    GMODE_INFOGAMEMINI,
-	    GMODE_HIGHSCORE,
-	    GMODE_AWARDS,
-        GMODE_GAMEOVER,
-        GMODE_HOWTOPLAY,
-        GMODE_SPLASHSCREEN,
-        GMODE_PURCHASE,
-        GMODE_ADVERTISING
-    }
 
     /// <summary>
     /// Main Game class.
