@@ -11,6 +11,7 @@ namespace MACE
 
             using (GameActivity game = new GameActivity())
             {
+                VirtualGamePad.Attach(game);
                 game.Run();
             }
         }
