@@ -1,0 +1,302 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using DradeVia;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.GamerServices;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace MACE.Tests
+{
+    /// <summary>One test a job, driven through the game's own methods as its input would call them.</summary>
+    [Collection("Game")]
+    public class JobTests
+    {
+        readonly GameFixture f;
+        readonly GameActivity game;
+
+        public JobTests(GameFixture fixture)
+        {
+            f = fixture;
+            game = f.Game;
+        }
+
+        static string Text(CLayoutObjXNA o) { return GameFixture.Get<string>(o, "text"); }
+
+        /// <summary>Waits for a file a worker thread writes (achievements).</summary>
+        string WaitFile(string name, string part)
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    string s = File.ReadAllText(f.SaveFile(name));
+                    if (s.Contains(part))
+                        return s;
+                }
+                catch (IOException) { }
+                Thread.Sleep(20);
+            }
+            return File.Exists(f.SaveFile(name)) ? File.ReadAllText(f.SaveFile(name)) : "";
+        }
+
+        [Fact]
+        public void J01_SplashLoadsInStagesThenStartScreen()
+        {
+            // Frame 5 loads the screens, frame 10 the game loop and the start screen.
+            Assert.Equal(10, f.Boot.Count);
+            Assert.All(f.Boot.Take(9), m => Assert.Equal(EGMODE.GMODE_SPLASHSCREEN, m));
+            Assert.Equal(EGMODE.GMODE_START, f.Boot[9]);
+            Assert.True(game.allGameDataLoaded);
+            // The splash images were released once the splash had faded out.
+            Assert.Null(game.splashScreen.backGround);
+            Assert.Null(game.splashScreen.backGround2);
+        }
+
+        [Fact]
+        public void J02_SignInLoadsSavesFirstRunAdjustsTrialAdvertisesThenMenu()
+        {
+            f.ClearSaves();
+            f.SignIn();
+            Assert.Equal(EGMODE.GMODE_ADJUSTSCREEN, game.GameMode);
+            Assert.Equal(Gamer.SignedInGamers[PlayerIndex.One].Gamertag, game.playerName);
+            f.Press(game.adjustScreen.update, Buttons.A);
+            Assert.True(File.Exists(f.SaveFile("config.bin")));
+            Assert.Equal(EGMODE.GMODE_ADVERTISING, game.GameMode);
+
+            // Saved high scores and awards come back on the next sign-in, which goes straight to
+            // the advertising in the trial.
+            game.highscoreScreen.scoreList[0] = new highScoreItem("Ace", 999);
+            game.saveHighscore();
+            game.awardsScreen.setAchievement(game.achievmentW1);
+            Assert.Contains("achievmentW1=\"True\"", WaitFile("ach.bin", "achievmentW1=\"True\""));
+            game.highscoreScreen.resetHighscoreLists();
+            game.achievmentW1.isEarned = false;
+            f.SignIn();
+            Assert.Equal(EGMODE.GMODE_ADVERTISING, game.GameMode);
+            Assert.Equal("Ace", game.highscoreScreen.scoreList[0].name);
+            Assert.Equal(999, game.highscoreScreen.scoreList[0].score);
+            Assert.True(game.achievmentW1.isEarned);
+
+            // Three pages, each skipped with A, then the menu.
+            for (int i = 0; i < 3; i++)
+                f.Release(game.advertisingScreen.update, Buttons.A);
+            Assert.Equal(EGMODE.GMODE_MENU, game.GameMode);
+            f.Frames(3);
+        }
+
+        [Fact]
+        public void J03_AdjustScreenSizeIsSavedInConfig()
+        {
+            f.ToMenu();
+            game.menuScreen.performeScreen();
+            Assert.Equal(EGMODE.GMODE_ADJUSTSCREEN, game.GameMode);
+            game.setScaleScreenFactor(1.0f);
+            // Stick left twice: two steps smaller.
+            for (int i = 0; i < 2; i++)
+                f.Input(game.adjustScreen.update, GameFixture.Pad(), GameFixture.Stick(-1, 0));
+            Assert.Equal(0.99f, GameFixture.Get<float>(game, "scaleScreenFactor"), 3);
+            f.Frames(2);
+            f.Press(game.adjustScreen.update, Buttons.A);
+            Assert.Equal(EGMODE.GMODE_MENU, game.GameMode);
+            game.setScaleScreenFactor(1.0f);
+            Assert.True(game.loadConfig());
+            Assert.Equal(0.99f, GameFixture.Get<float>(game, "scaleScreenFactor"), 3);
+            game.setScaleScreenFactor(1.0f);
+            game.saveConfig();
+        }
+
+        [Fact]
+        public void J04_MenuPlayerModeDifficultyAndPlay()
+        {
+            f.ClearSaves();
+            f.ToMenu();
+            CMenuScreen m = game.menuScreen;
+            m.performePlayerMode();
+            Assert.Equal(1, m.playerMode);
+            Assert.Equal(2, game.gameLoop.players);
+            Assert.True(m.buttonTwoPlayer.visible);
+            m.performePlayerMode();
+            m.mainLayout.getObjByName("secondControlerOverlay").visible = false;
+            Assert.Equal(0, m.playerMode);
+            Assert.Equal(1, game.gameLoop.players);
+            m.performeDifficulty();
+            Assert.Equal(2, m.difficulty);
+            Assert.True(m.buttonHard.visible);
+            m.performeDifficulty();
+            Assert.Equal(0, m.difficulty);
+            Assert.True(m.buttonEasy.visible);
+            f.Play();
+            Assert.Equal(0, game.gameLoop.difficulty);
+            Assert.Equal(0, game.levelIndex);
+            f.Fly(20, Buttons.A);
+            Assert.Equal(EGMODE.GMODE_GAME, game.GameMode);
+        }
+
+        [Fact]
+        public void J05_SettingsThreeDSoundAndResetSavegame()
+        {
+            f.ClearSaves();
+            f.ToMenu();
+            CMenuScreen m = game.menuScreen;
+            m.performe3DMode();
+            Assert.True(GameActivity.modi3D);
+            Assert.True(m.button3D.visible);
+            Assert.Equal(0.3f, m.buttonScreen.alpha);
+            m.performe3DMode();
+            Assert.False(GameActivity.modi3D);
+            Assert.True(m.button2D.visible);
+
+            // Sound: all on, effects only, nothing, all on; each saved.
+            m.performeSoundSettings();
+            Assert.True(game.noMusic && !game.noSound && m.buttonFx.visible);
+            Assert.Contains("noMusic=\"true\"", File.ReadAllText(f.SaveFile("config.bin")), StringComparison.OrdinalIgnoreCase);
+            m.performeSoundSettings();
+            Assert.True(game.noMusic && game.noSound && m.buttonNoSound.visible);
+            m.performeSoundSettings();
+            Assert.True(!game.noMusic && !game.noSound && m.buttonMusicFx.visible);
+            f.Frames(2);
+
+            // Reset: Cancel keeps the save, OK deletes it.
+            game.gameLoop.players = 1;
+            game.levelIndex = 3;
+            game.saveCurrentLevelData();
+            m.setButtonsFromSavedData();
+            Assert.Equal(3, m.onePlayerSaveGameLevelIndex);
+            m.performeReset();
+            Assert.True(m.menuRequesterOverlay.visible);
+            m.performeMenuRequesterCancel();
+            Assert.False(m.menuRequesterOverlay.visible);
+            Assert.True(File.Exists(f.SaveFile("gamestate")));
+            m.performeReset();
+            m.performeMenuRequesterOK();
+            Assert.False(File.Exists(f.SaveFile("gamestate")));
+            Assert.Equal(-1, m.onePlayerSaveGameLevelIndex);
+            Assert.True(m.buttonTextPlay.visible);
+        }
+
+        [Fact]
+        public void J06_PlayALevel()
+        {
+            f.ClearSaves();
+            f.ToMenu();
+            f.Play();
+            CGameLoopScreen g = game.gameLoop;
+            System.Collections.IList items = GameFixture.Get<System.Collections.IList>(g, "items");
+            g.player1.godMod = 1000;
+            // Fly and fire until a formation is there and hit.
+            for (int i = 0; i < 40 && g.player1.enemysKilled == 0; i++)
+                f.Fly(25, Buttons.A);
+            Assert.True(CLevelLayoutObj.hotspots.Count(h => h.isThere) > 0);
+            Assert.True(g.player1.bulletsFired > 0);
+            Assert.True(g.player1.enemysKilled > 0);
+            Assert.True(g.player1.score > 0);
+
+            // Smart bomb on B's release.
+            int bombs = g.player1.smartBombs;
+            f.Input(g.update, GameFixture.Pad(Buttons.B), GameFixture.Pad());
+            Assert.Equal(bombs - 1, g.player1.smartBombs);
+
+            // Shoot down the formation that drops the gun, then fly into the gun.
+            CHotspot gun = CLevelLayoutObj.hotspots.First(h => h.itemGun);
+            for (int i = 0; i < 600 && gun.count > 0; i++)
+            {
+                if (gun.isThere && gun.enemies.Count > 0)
+                    g.player1.moveTo(gun.enemies[0].pos.X, g.player1.pos.Y);
+                f.Fly(2, Buttons.A);
+            }
+            Assert.NotEmpty(items);
+            int gunLevel = g.player1.weaponLevelGun;
+            for (int i = 0; i < 40 && items.Count > 0; i++)
+            {
+                CItem item = (CItem)items[0];
+                g.player1.moveTo(item.pos.X, item.pos.Y);
+                f.Fly(1);
+            }
+            Assert.Empty(items);
+            Assert.Equal(gunLevel + 1, g.player1.weaponLevelGun);
+
+            // Skip to the end of the level: the ship flies out and the level-end menu opens.
+            g.moveLevel(0, 62500 - GameFixture.Get<Vector2>(g, "levelPos").Y);
+            CLayoutObjXNA levelEnd = GameFixture.Get<CLayoutObjXNA>(g, "levelEndLayout");
+            for (int i = 0; i < 400 && !levelEnd.visible; i++)
+                f.Fly(1);
+            Assert.True(levelEnd.visible);
+            float score = g.player1.score;
+            g.performeLevelEndResume();
+            Assert.Equal(1, game.levelIndex);
+            Assert.False(levelEnd.visible);
+            Assert.Equal(1, game.loadSavedLevelIndex(0));
+            Assert.Contains("score=\"" + (int)score + "\"", File.ReadAllText(f.SaveFile("gamestate")));
+            f.Fly(20, Buttons.A);
+            Assert.Equal(EGMODE.GMODE_GAME, game.GameMode);
+        }
+
+        [Fact]
+        public void J07_PauseResumeRestartMainMenu()
+        {
+            f.ClearSaves();
+            f.ToMenu();
+            f.Play();
+            CGameLoopScreen g = game.gameLoop;
+            Func<bool> paused = () => GameFixture.Get<bool>(g, "pause");
+            Func<float> levelY = () => GameFixture.Get<Vector2>(g, "levelPos").Y;
+            f.Fly(20);
+            f.Press(g.update, Buttons.Start);
+            Assert.True(paused());
+            float y = levelY();
+            f.Fly(10);
+            Assert.Equal(y, levelY());
+            // Resume is selected first.
+            f.Press(g.update, Buttons.A);
+            Assert.False(paused());
+            f.Fly(10);
+            Assert.True(levelY() > y);
+
+            // Restart (one down) reloads the level from its start.
+            f.Press(g.update, Buttons.Start);
+            f.Input(g.update, GameFixture.Pad(), GameFixture.Stick(0, -1));
+            f.Press(g.update, Buttons.A);
+            Assert.False(paused());
+            Assert.True(levelY() < y);
+            Assert.Equal(EGMODE.GMODE_GAME, game.GameMode);
+
+            // Main menu (one up from Resume).
+            f.Press(g.update, Buttons.Start);
+            f.Input(g.update, GameFixture.Pad(), GameFixture.Stick(0, 1));
+            f.Press(g.update, Buttons.A);
+            Assert.Equal(EGMODE.GMODE_MENU, game.GameMode);
+            f.Frames(3);
+        }
+
+        [Fact]
+        public void J08_GameOverShowsStatsAsksNameSavesHighscores()
+        {
+            f.ClearSaves();
+            f.ToMenu();
+            f.Play();
+            CGameLoopScreen g = game.gameLoop;
+            f.Fly(10, Buttons.A);
+            g.player1.addScore(5000);
+            g.player1.lifes = 0;
+            g.player1.godMod = 0;
+            Console.SetIn(new StringReader("Ace\n"));
+            g.player1.dealDamage(1000);
+            Assert.True(g.player1.isDeath);
+            f.Fly(100);
+            Assert.Equal(EGMODE.GMODE_GAMEOVER, game.GameMode);
+            Assert.True(game.levelEndScreen.gameOver);
+            // The name dialog answers on a later frame; then the list is saved.
+            Assert.True(f.Until(() => !Guide.IsVisible && File.Exists(f.SaveFile("hs.bin"))));
+            Assert.Equal("Ace", game.highscoreScreen.scoreList[0].name);
+            Assert.Equal(5000, game.highscoreScreen.scoreList[0].score);
+            Assert.Contains("Score0=\"5000\"", File.ReadAllText(f.SaveFile("hs.bin")));
+            // The stats count up to the score.
+            Assert.True(f.Until(() => Text(game.levelEndScreen.player1Score).EndsWith("5000")));
+            game.levelEndScreen.performeMainMenu();
+            Assert.Equal(EGMODE.GMODE_MENU, game.GameMode);
+        }
+    }
+}
