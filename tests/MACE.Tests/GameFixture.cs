@@ -65,11 +65,11 @@ namespace MACE.Tests
             return new GamePadState(new Vector2(x, y), Vector2.Zero, 0, 0, new Buttons[0]);
         }
 
-        /// <summary>Feeds one update of a screen the pad states "before" then "now" (button edges).</summary>
+        /// <summary>Feeds one update of a screen the pad states "before" then "now" (button edges), on both pads.</summary>
         public void Input(Action<float> update, GamePadState before, GamePadState now)
         {
-            Game.previousGamePadState[0] = before;
-            Game.currentGamePadState[0] = now;
+            Game.previousGamePadState[0] = Game.previousGamePadState[1] = before;
+            Game.currentGamePadState[0] = Game.currentGamePadState[1] = now;
             update(Dt);
         }
 
@@ -134,6 +134,19 @@ namespace MACE.Tests
                 if (i % 20 == 0)
                     Frames(1);
             }
+        }
+
+        /// <summary>
+        /// Plugs in controller two: the virtual pad's second controller, and one pass of SDL's event
+        /// loop (which RunOneFrame does not run) so MonoGame sees it.
+        /// </summary>
+        public void ConnectPadTwo()
+        {
+            if (GamePad.GetState(PlayerIndex.Two).IsConnected)
+                return;
+            typeof(VirtualGamePad).GetMethod("Open", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+            object platform = typeof(Microsoft.Xna.Framework.Game).GetField("Platform", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Game);
+            platform.GetType().GetMethod("SdlRunLoop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(platform, null);
         }
 
         /// <summary>Reads a private field (the game keeps pause and menus private).</summary>

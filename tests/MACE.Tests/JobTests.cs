@@ -6,6 +6,7 @@ using DradeVia;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
+using Microsoft.Xna.Framework.Media;
 using Xunit;
 
 namespace MACE.Tests
@@ -297,6 +298,221 @@ namespace MACE.Tests
             Assert.True(f.Until(() => Text(game.levelEndScreen.player1Score).EndsWith("5000")));
             game.levelEndScreen.performeMainMenu();
             Assert.Equal(EGMODE.GMODE_MENU, game.GameMode);
+        }
+
+        [Fact]
+        public void J09_TwoPlayersNeedASecondController()
+        {
+            f.ClearSaves();
+            f.ToMenu();
+            CMenuScreen m = game.menuScreen;
+            CLayoutObjXNA message = m.mainLayout.getObjByName("secondControlerOverlay");
+            if (!GamePad.GetState(PlayerIndex.Two).IsConnected)
+            {
+                m.performePlayerMode();
+                Assert.True(message.visible);
+                // OK without a second pad goes back to one player.
+                m.performeSecondControlerOKButton();
+                Assert.False(message.visible);
+                Assert.Equal(0, m.playerMode);
+            }
+            f.ConnectPadTwo();
+            m.performePlayerMode();
+            Assert.False(message.visible);
+            Assert.Equal(1, m.playerMode);
+            f.Play();
+            CGameLoopScreen g = game.gameLoop;
+            Assert.Equal(2, g.players);
+            f.Fly(40, Buttons.A);
+            Assert.True(g.player1.bulletsFired > 0 && g.player2.bulletsFired > 0);
+            g.player2.addScore(77);
+            g.performeLevelEndResume();
+            Assert.Equal(1, game.loadSavedLevelIndex(1));
+            Assert.Contains("scorep2=\"77\"", File.ReadAllText(f.SaveFile("gamestate2pl")));
+            Assert.False(File.Exists(f.SaveFile("gamestate")));
+            Assert.Equal(1, m.twoPlayerSaveGameLevelIndex);
+        }
+
+        [Fact]
+        public void J10_ContinueASavedGame()
+        {
+            f.ClearSaves();
+            f.ToMenu();
+            game.menuScreen.performeDifficulty();
+            f.Play();
+            CGameLoopScreen g = game.gameLoop;
+            g.player1.addScore(1234);
+            g.player1.weaponLevelGun = 1;
+            g.performeLevelEndResume();
+            Assert.Equal(2, g.difficulty);
+
+            f.ToMenu();
+            CMenuScreen m = game.menuScreen;
+            Assert.Equal(1, m.onePlayerSaveGameLevelIndex);
+            Assert.True(m.buttonTextResume.visible);
+            // The saved difficulty is locked.
+            Assert.Equal(2, m.difficulty);
+            m.performeDifficulty();
+            Assert.Equal(2, m.difficulty);
+            f.Play();
+            Assert.Equal(1, game.levelIndex);
+            Assert.Equal(1234, g.player1.score);
+            Assert.Equal(1, g.player1.weaponLevelGun);
+            Assert.Equal(2, g.difficulty);
+            f.Fly(20, Buttons.A);
+            Assert.Equal(EGMODE.GMODE_GAME, game.GameMode);
+        }
+
+        [Fact]
+        public void J11_HighscoreList()
+        {
+            f.ClearSaves();
+            f.ToMenu();
+            game.menuScreen.performeHighscore();
+            Assert.Equal(EGMODE.GMODE_HIGHSCORE, game.GameMode);
+            f.Frames(3);
+            f.Press(game.highscoreScreen.update, Buttons.A);
+            Assert.Equal(EGMODE.GMODE_MENU, game.GameMode);
+            f.Frames(2);
+        }
+
+        [Fact]
+        public void J12_AwardsEarnedShownAndSaved()
+        {
+            f.ClearSaves();
+            f.ToMenu();
+            Assert.False(game.achievment100k.isEarned);
+            game.setAchievmentByScore(300000);
+            Assert.True(game.achievment100k.isEarned && game.achievment300k.isEarned);
+            Assert.False(game.achievment600k.isEarned);
+            // The popups show over the menu.
+            f.Frames(5);
+            string saved = WaitFile("ach.bin", "achievment300k=\"True\"");
+            Assert.Contains("achievment600k=\"False\"", saved);
+            game.menuScreen.performeAwards();
+            Assert.Equal(EGMODE.GMODE_AWARDS, game.GameMode);
+            f.Frames(3);
+            f.Press(game.awardsScreen.update, Buttons.LeftShoulder);
+            Assert.Equal(EGMODE.GMODE_MENU, game.GameMode);
+            game.loadAchievements();
+            Assert.True(game.achievment300k.isEarned);
+            Assert.False(game.achievment600k.isEarned);
+        }
+
+        [Fact]
+        public void J13_HelpPages()
+        {
+            f.ToMenu();
+            game.menuScreen.performeHelp();
+            Assert.Equal(EGMODE.GMODE_HOWTOPLAY, game.GameMode);
+            for (int page = 0; page < 3; page++)
+            {
+                Assert.Equal(page, game.helpScreen.currentHowToPlayScreenIndex);
+                f.Frames(2);
+                f.Press(game.helpScreen.update, Buttons.A);
+            }
+            Assert.Equal(EGMODE.GMODE_MENU, game.GameMode);
+        }
+
+        [Fact]
+        public void J14_TrialCapsTheLevelsAndBuyingStaysUnpaid()
+        {
+            f.ClearSaves();
+            f.ToMenu();
+            Assert.True(game.isTrial);
+            // A game saved at the third level (index 2), which the trial does not finish.
+            game.gameLoop.players = 1;
+            game.levelIndex = 2;
+            game.saveCurrentLevelData();
+            f.ToMenu();
+            f.Play();
+            CGameLoopScreen g = game.gameLoop;
+            Assert.Equal(2, game.levelIndex);
+            g.player1.godMod = 1000;
+            g.moveLevel(0, 62500 - GameFixture.Get<Vector2>(g, "levelPos").Y);
+            f.Fly(400);
+            Assert.Equal(EGMODE.GMODE_GAMEOVER, game.GameMode);
+            Assert.Equal("End of Demo - Thanks for playing", Text(game.levelEndScreen.headLine));
+
+            // Exit in the trial offers the purchase; buying (Y) here buys nothing.
+            f.ToMenu();
+            game.menuScreen.performeExit();
+            Assert.Equal(EGMODE.GMODE_PURCHASE, game.GameMode);
+            f.Frames(2);
+            f.Release(game.purchaseScreen.update, Buttons.Y);
+            Assert.True(Guide.IsTrialMode);
+            Assert.True(game.isTrial);
+            Assert.Equal(EGMODE.GMODE_PURCHASE, game.GameMode);
+        }
+
+        [Fact]
+        public void J15_ShareWithoutLiveShowsTheMessageBox()
+        {
+            f.ToMenu();
+            TextWriter stdout = Console.Out;
+            StringWriter console = new StringWriter();
+            Console.SetOut(console);
+            try
+            {
+                game.menuScreen.performeShare();
+            }
+            finally
+            {
+                Console.SetOut(stdout);
+            }
+            Assert.Contains("Please login to Xbox Live", console.ToString());
+        }
+
+        [Fact]
+        public void J16_NoSoundAndNoMusic()
+        {
+            f.ClearSaves();
+            f.ToMenu();
+            CMenuScreen m = game.menuScreen;
+            Assert.Equal(MediaState.Playing, MediaPlayer.State);
+            m.performeSoundSettings();
+            Assert.NotEqual(MediaState.Playing, MediaPlayer.State);
+            // Music stays off in a level too, and the choice survives a new sign-in.
+            f.Play();
+            f.Fly(10, Buttons.A);
+            Assert.NotEqual(MediaState.Playing, MediaPlayer.State);
+            f.ToMenu();
+            Assert.True(game.noMusic);
+            m.performeSoundSettings();
+            f.ToMenu();
+            Assert.True(game.noMusic && game.noSound);
+            Assert.True(m.buttonNoSound.visible);
+            f.Play();
+            f.Fly(10, Buttons.A);
+            f.ToMenu();
+            // Everything on again: the title music plays on the next menu update.
+            m.performeSoundSettings();
+            f.Frames(2);
+            Assert.False(game.noMusic || game.noSound);
+            Assert.Equal(MediaState.Playing, MediaPlayer.State);
+        }
+
+        [Fact]
+        public void J17_GermanTexts()
+        {
+            f.ToMenu();
+            try
+            {
+                ixleroCatalog.de = true;
+                Assert.Equal(germanCatalog.strings[(int)MSG.MSG_IDLOADING], ixleroCatalog.getString(MSG.MSG_IDLOADING));
+                Assert.NotEqual(englishCatalog.strings[(int)MSG.MSG_IDLOADING], germanCatalog.strings[(int)MSG.MSG_IDLOADING]);
+                game.levelEndScreen.gameOver = false;
+                game.levelEndScreen.reset();
+                Assert.Equal(germanCatalog.strings[(int)MSG.MSG_IDVICTORY], Text(game.levelEndScreen.headLine));
+                game.loadingScreen.LoadContent(game.Content);
+                Assert.Equal(germanCatalog.strings[(int)MSG.MSG_IDLOADING], game.loadingScreen.loading);
+            }
+            finally
+            {
+                ixleroCatalog.de = false;
+                game.loadingScreen.LoadContent(game.Content);
+                game.levelEndScreen.gameOver = true;
+            }
         }
     }
 }
