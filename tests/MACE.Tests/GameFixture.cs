@@ -30,6 +30,8 @@ namespace MACE.Tests
             string root = Directory.CreateTempSubdirectory("mace-tests").FullName;
             Environment.SetEnvironmentVariable("MACE_SAVE_DIR", root);
             SaveDir = Path.Combine(root, "MACESave");
+            // The high-score name is read from standard input: empty input keeps the default name.
+            Console.SetIn(new StringReader(""));
             Game = new GameActivity();
             VirtualGamePad.Attach(Game);
             for (int i = 0; i < 30 && Game.GameMode != EGMODE.GMODE_START; i++)
@@ -101,6 +103,7 @@ namespace MACE.Tests
         /// </summary>
         public void ToMenu()
         {
+            Until(() => !Guide.IsVisible);
             Guide.IsTrialMode = true;
             Game.isTrial = true;
             if (Game.gameLoop.players == 0)

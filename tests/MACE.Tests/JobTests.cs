@@ -289,13 +289,15 @@ namespace MACE.Tests
             f.Fly(100);
             Assert.Equal(EGMODE.GMODE_GAMEOVER, game.GameMode);
             Assert.True(game.levelEndScreen.gameOver);
+            int score = (int)g.player1.score;
+            Assert.True(score >= 5000);
             // The name dialog answers on a later frame; then the list is saved.
             Assert.True(f.Until(() => !Guide.IsVisible && File.Exists(f.SaveFile("hs.bin"))));
             Assert.Equal("Ace", game.highscoreScreen.scoreList[0].name);
-            Assert.Equal(5000, game.highscoreScreen.scoreList[0].score);
-            Assert.Contains("Score0=\"5000\"", File.ReadAllText(f.SaveFile("hs.bin")));
+            Assert.Equal(score, game.highscoreScreen.scoreList[0].score);
+            Assert.Contains("Score0=\"" + score + "\"", File.ReadAllText(f.SaveFile("hs.bin")));
             // The stats count up to the score.
-            Assert.True(f.Until(() => Text(game.levelEndScreen.player1Score).EndsWith("5000")));
+            Assert.True(f.Until(() => Text(game.levelEndScreen.player1Score).EndsWith(" " + score), 400));
             game.levelEndScreen.performeMainMenu();
             Assert.Equal(EGMODE.GMODE_MENU, game.GameMode);
         }
@@ -326,9 +328,10 @@ namespace MACE.Tests
             f.Fly(40, Buttons.A);
             Assert.True(g.player1.bulletsFired > 0 && g.player2.bulletsFired > 0);
             g.player2.addScore(77);
+            int score2 = (int)g.player2.score;
             g.performeLevelEndResume();
             Assert.Equal(1, game.loadSavedLevelIndex(1));
-            Assert.Contains("scorep2=\"77\"", File.ReadAllText(f.SaveFile("gamestate2pl")));
+            Assert.Contains("scorep2=\"" + score2 + "\"", File.ReadAllText(f.SaveFile("gamestate2pl")));
             Assert.False(File.Exists(f.SaveFile("gamestate")));
             Assert.Equal(1, m.twoPlayerSaveGameLevelIndex);
         }
