@@ -97,9 +97,12 @@ namespace Microsoft.Xna.Framework.GamerServices
             Console.WriteLine("[Guide] Marketplace: no store here, nothing bought; the game stays in trial.");
         }
 
+        /// <summary>
+        /// Messages go through Live, and no profile here is signed in to it: always refused.
+        /// </summary>
         public static void ShowComposeMessage(PlayerIndex player, string text, IEnumerable<Gamer> recipients)
         {
-            Console.WriteLine("[Guide] Compose message: " + text);
+            throw new InvalidOperationException("Sending a message needs a profile signed in to Live.");
         }
 
         public static IAsyncResult BeginShowMessageBox(string title, string text, IEnumerable<string> buttons, int focusButton, MessageBoxIcon icon, AsyncCallback callback, object state)
