@@ -517,5 +517,31 @@ namespace MACE.Tests
                 game.levelEndScreen.gameOver = true;
             }
         }
+
+        [Fact]
+        public void J18_EveryLevelLoadsAndSpawnsAllItsFormations()
+        {
+            f.ToMenu();
+            f.Play();
+            CGameLoopScreen g = game.gameLoop;
+            g.player1.godMod = 100000;
+            var types = new System.Collections.Generic.HashSet<string>();
+            for (int level = 0; level < 18; level++)
+            {
+                g.loadLevel(level);
+                Assert.NotEmpty(CLevelLayoutObj.hotspots);
+                // Scroll the whole level in steps, letting each formation fly and shoot a while.
+                for (int step = 0; step < 42 && CLevelLayoutObj.hotspots.Any(h => !h.isThere); step++)
+                {
+                    g.moveLevel(0, 1500);
+                    f.Fly(10, Buttons.A);
+                }
+                Assert.All(CLevelLayoutObj.hotspots, h => Assert.True(h.isThere, h.type.hotSpotName));
+                foreach (CHotspot h in CLevelLayoutObj.hotspots)
+                    types.Add(h.type.hotSpotName);
+            }
+            // Every formation but the two that have no spline (ENEMY1/12_FORMATION4_5).
+            Assert.Equal(86, types.Count);
+        }
     }
 }
