@@ -35,9 +35,6 @@ namespace DradeVia
 
         private string name;
         private string text;
-        // The speed factors a and b given to load. Only offset calls that do not ignore the speed
-        // would apply them, and there are none.
-        private Vector2 speed;
         private CLayOutObjListener listener;
 
         GameActivity mainGame;
@@ -54,7 +51,8 @@ namespace DradeVia
 
         /// <summary>
         /// Reads Content/file and builds its nodes under this one. x and y are the initial offsets of
-        /// every node. With a listener, every node comes from getNewInstance, then gets
+        /// every node; a and b are speed factors that only offset calls not ignoring the speed would
+        /// apply, and there are none. With a listener, every node comes from getNewInstance, then gets
         /// onLoadElement, and onInitElement once its own XML children are built.
         /// </summary>
         public void load(string file, float x, float y, float a, float b)
@@ -66,7 +64,6 @@ namespace DradeVia
 
             XOffset = x;
             YOffset = y;
-            speed = new Vector2(a, b);
             loadElement(doc.Root, this);
         }
 
@@ -78,7 +75,6 @@ namespace DradeVia
             else
                 node = new CLayoutObjXNA(mainGame);
 
-            node.speed = speed;
             node.name = MiscHelper.parseStringOfNodeAttribute(el, "name");
 
             string s = MiscHelper.parseStringOfNodeAttribute(el, "x");
