@@ -150,12 +150,12 @@ namespace DradeVia
                 return;
             }
             
-            // Removes carriage returns so lines ending in CRLF split cleanly on '\n'. A trailing
-            // newline still produces an empty last entry.
+            // Removes carriage returns so lines ending in CRLF split cleanly on '\n'; empty lines,
+            // such as after a trailing newline, name no frame.
             tt = tt.Replace("\r", "");
 
             char[] trennArray = {'\n'};
-            entries = tt.Split(trennArray);
+            entries = tt.Split(trennArray, StringSplitOptions.RemoveEmptyEntries);
 
             int cnt = entries.Length;
 

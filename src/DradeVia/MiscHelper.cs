@@ -189,7 +189,7 @@ public static class MiscHelper
 		{
 			String tmp=getAttribute(attribs,(name));
 			if(tmp.Length>0)
-				return (float)Convert.ToDouble(tmp);
+				return Float.parseFloat(tmp);
 		}
 		catch (Exception e)
 		{
@@ -227,7 +227,7 @@ public static class MiscHelper
 		{
 			String tmp=getAttribute(el,(attrib));
 			if(tmp.Length>0)
-				return (float)Convert.ToDouble(tmp);
+				return Float.parseFloat(tmp);
 		}
 		catch (Exception e)
 		{

@@ -168,7 +168,7 @@ namespace MACE
                                 tmpVec.X = pos.X;
                                 // Magma smoke starts 70 units behind the bullet and drifts away:
                                 // downward for player bullets, upward for enemy ones.
-                                tmpVec.Y = pos.Y + (this.player == null ? 70 : -70);
+                                tmpVec.Y = pos.Y + (this.player == null ? -70 : 70);
                                 tmpVec2.X = 0;
                                 tmpVec2.Y = (this.player == null ? -250 : +250);
 
@@ -246,9 +246,10 @@ namespace MACE
                 }
                 else
                 {
+                    // The target's nearest point is read again each frame, shifted by one frame
+                    // of scrolling, so the bullet follows the enemy.
+                    enemyPos = target.getNearestPos(pos);
                     targetPos.X = enemyPos.X;
-                    // The stored position is shifted by the scroll speed to follow the enemy as
-                    // the level scrolls.
                     targetPos.Y = enemyPos.Y - mainGame.gameLoop.levelScrollingSpeed * time;
                 }
             }

@@ -34,7 +34,7 @@ namespace MACE
                 this.texture = this.mainGame.gameLoop.enemy14Texture[1];
             }
             this.origin.X = this.texture.Width / 2f;
-            this.origin.Y = this.texture.Width / 2f;
+            this.origin.Y = this.texture.Height / 2f;
         }
 
         public override Rectangle getClipRect()

@@ -58,13 +58,6 @@ namespace MACE
                     shotrotation5 = shotrotation1 - MathHelper.ToRadians(-10);
                 }
                 burstBulletCount++;
-                // The fifth shot resets the count to 0 before the switch, so case 5 never runs and
-                // a burst fires only four bullets.
-                if (burstBulletCount >= 5)
-                {
-                    nextBurstTimer = 2;
-                    burstBulletCount = 0;
-                }
 
                 switch (burstBulletCount)
                 {
@@ -83,6 +76,12 @@ namespace MACE
                     case 5:
                         mainGame.gameLoop.addBullet(bulletType, pos, shotrotation5, null, this, false, 0);
                         break;
+                }
+                // The fifth shot ends the burst.
+                if (burstBulletCount >= 5)
+                {
+                    nextBurstTimer = 2;
+                    burstBulletCount = 0;
                 }
 
                 curshootSpeed = bulletType.shootSpeed;

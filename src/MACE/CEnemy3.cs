@@ -104,8 +104,6 @@ namespace MACE
                 }
                 else
                 {
-                    // Because health is set back to 1, prevHealth - health can be negative, so the
-                    // player loses score here.
                     health = 1;
                 }
                 
@@ -115,9 +113,10 @@ namespace MACE
                 healthIndicator = 0.1f;
             }
 
+            // Health set back to 1 can exceed prevHealth; that takes no score away.
             if (player != null)
             {
-                player.addScore(prevHealth - health);
+                player.addScore(Math.Max(0, prevHealth - health));
             }
             
         }

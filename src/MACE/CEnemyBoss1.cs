@@ -103,7 +103,7 @@ namespace MACE
             texture = mainGame.gameLoop.boss1Texture[0];
 
             origin.X = texture.Width / 2f;
-            origin.Y = texture.Width / 2f;
+            origin.Y = texture.Height / 2f;
 
             // With this value, shoot takes the rotating two-gun branch. Any other userData gives
             // the four-gun burst pattern.

@@ -78,7 +78,7 @@ namespace MACE
             }
 
             origin.X = texture.Width / 2.0f;
-            origin.Y = texture.Width / 2.0f;
+            origin.Y = texture.Height / 2.0f;
 
 
             // Initial cooldown is longer toward the tail. With size 6, index 0 starts at 0.6 and

@@ -48,10 +48,9 @@ namespace MACE
 
         public override Rectangle getClipRect()
         {
-            // The clip rect's corner is at the turret offset, whereas drawing centres the texture
-            // on that point, so the two do not coincide.
-            rect.X = (int)pos.X + 56;
-            rect.Y = (int)pos.Y - 12;
+            // Centred on the turret offset, as the turret is drawn.
+            rect.X = (int)(pos.X + 56 - texture.Width / 2f);
+            rect.Y = (int)(pos.Y - 12 - texture.Height / 2f);
             rect.Width = texture.Width;
             rect.Height = texture.Height;
 

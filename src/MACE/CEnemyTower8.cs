@@ -175,8 +175,8 @@ namespace MACE
             }
             else
             {
-                // When destroyed, only the stand is drawn, using the gun's rotation.
-                mainGame.spriteBatch.Draw(textureStand, tmpVector, null, defaultSceneColor, rotation, standOrigin, 1.0f, SpriteEffects.None, 0);
+                // When destroyed, only the stand is drawn, unrotated as while alive.
+                mainGame.spriteBatch.Draw(textureStand, tmpVector, null, defaultSceneColor, 0, standOrigin, 1.0f, SpriteEffects.None, 0);
             }
         }
        

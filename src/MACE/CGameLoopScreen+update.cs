@@ -352,7 +352,7 @@ namespace MACE
 				if( enemy.isThere ) {
 					foreach (CBullet bullet in bullets) {
 						if (!bullet.isThere) {
-							break;
+							continue;
 						}
 						
 						if (bullet.player == null && !bullet.type.damageAll) {
@@ -401,7 +401,7 @@ namespace MACE
 					if (enemy.hotspot == enemy2.hotspot) {
 						continue;
 					}
-					if (enemy2.enemyHitUpdate(enemy2, time)) {
+					if (enemy2.enemyHitUpdate(enemy, time)) {
                         enemy2.dealDamage(enemy2.hotspot.type.colDamage * time, null);
 					}
 				}

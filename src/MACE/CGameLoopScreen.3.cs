@@ -2378,6 +2378,7 @@ namespace MACE {
             this.bulletGunBoss3_1.shootSpeed = 0.2f;
             this.bulletGunBoss3_1.anim = new CAnimObject( this.mainGame );
             this.bulletGunBoss3_1.anim.init( "gfx/bullets/boss3_1", 15, -1 );
+            this.bulletGunBoss3_1.image = this.bulletGunBoss3_1.anim.getTexture();
             this.bulletGunBoss3_1.origin.X = ( Single )this.bulletGunBoss3_1.image.Width / 2f;
             this.bulletGunBoss3_1.origin.Y = ( Single )this.bulletGunBoss3_1.image.Height / 2f;
             this.bulletGunBoss3_1.colRect.X = ( Int32 )( ( Single )( -this.bulletGunBoss3_1.image.Width / 2 ) );

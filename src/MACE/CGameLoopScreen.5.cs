@@ -521,9 +521,7 @@ namespace MACE
                 {
                     return true;
                 }
-                // Outside its window, V_FORMATION11 falls through to the final return, which gives
-                // true.
-                break;
+                return false;
             case EFORMATIONSTYPE.TOWER_1:
             case EFORMATIONSTYPE.TOWER_2:
             case EFORMATIONSTYPE.TOWER_3:

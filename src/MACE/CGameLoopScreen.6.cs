@@ -84,7 +84,6 @@ namespace MACE {
 
 				tmpVector4.X += player1.leftTrailPos[player1.currentImageIndex].X;
 				tmpVector4.Y += player1.leftTrailPos[player1.currentImageIndex].Y;
-				if (GameActivity.modi3D) tmpVector4.X += GameActivity.inGameXOffset * 0.1f;
 				spriteBatch.Draw(player1.anim.getTexture(), tmpVector4, null, defaultSceneColor,
 					0.0f, player1.origin, 1.0f, SpriteEffects.None, 0.0f);
 

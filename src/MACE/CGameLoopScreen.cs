@@ -451,14 +451,17 @@ namespace MACE
         {
             // Begin the sprite batch and draw the scene.
             spriteBatch.Begin(GameActivity.orthoMatrix);
-            // In 3D mode the in-game offset is added to the layout on every draw call through
-            // addOffset rather than setOffset. The scene layout therefore takes the offset
-            // cumulatively, unlike the pause and level-end layouts below.
+            // In 3D mode the in-game offset is added to the scene layout's own offset for this draw
+            // only, and taken off again after it.
             if (GameActivity.modi3D)
             {
                 mainLayout.addOffsetIgnoreSpeedAll(mainLayout, GameActivity.inGameXOffset, 0);
             }
             mainLayout.drawAll(defaultSceneColor);
+            if (GameActivity.modi3D)
+            {
+                mainLayout.addOffsetIgnoreSpeedAll(mainLayout, -GameActivity.inGameXOffset, 0);
+            }
             spriteBatch.End();
 
             // The HUD is drawn in a second batch with additive blending and back-to-front sorting,
@@ -481,7 +484,7 @@ namespace MACE
             {
                 spriteBatch.Draw(hudBombTexture, hudBombPosition + tmpXOffset, defaultSceneColor);
             }
-            if (smartBombIconPressed2 && player1.nextSmartBombTimer <= 0)
+            if (smartBombIconPressed2 && player2.nextSmartBombTimer <= 0)
             {
                 spriteBatch.Draw(hudBombTexture, hudBombPosition2 + tmpXOffset, null, defaultSceneColor, 0, Vector2.Zero, 1f, SpriteEffects.FlipHorizontally, 0f);
             }
@@ -548,7 +551,7 @@ namespace MACE
                 }
                 else if (player1.lifes > 0 && pressButtonShow)
                 {
-                    tmpVector.X = 414 + (int)tmpXOffset.X;
+                    tmpVector.X = 414;
                     tmpVector.Y = hudTopLeftPosition.Y + 100;
                     spriteBatch.DrawString(mainGame.font1, pressButtonString, tmpVector + tmpXOffset, defaultSceneColor);
                 }
@@ -567,7 +570,7 @@ namespace MACE
                 }
                 else if (player1.lifes > 0 && pressButtonShow)
                 {
-                    tmpVector.X = hudTopRightPosition.X + (int)tmpXOffset.X;
+                    tmpVector.X = hudTopRightPosition.X;
                     tmpVector.Y = hudTopRightPosition.Y + 100;
                     spriteBatch.DrawString(mainGame.font1, pressButtonString, tmpVector + tmpXOffset, defaultSceneColor);
                 }

@@ -317,7 +317,9 @@ namespace MACE
                 headLine.pos.X = levelEndGameOver.pos.X + levelEndGameOver.XOffset + levelEndGameOver.image.Width / 2f - headLine.Width / 2;
             }
 
-            // Displayed labels start at zero, but the current* counters are not cleared here.
+            // Displayed labels and the counters they count up with start at zero.
+            currentLevelEndScore = currentLevelEndKilledEnemys = currentLevelEndFiredBulleds = 0;
+            currentP2LevelEndScore = currentP2LevelEndKilledEnemys = currentP2LevelEndFiredBulleds = 0;
             player1Score.setText(ixleroCatalog.getString(MSG.MSG_IDSCORE) + "  0");
             player1Score.pos.X = levelEndGameOver.pos.X + levelEndGameOver.XOffset + levelEndGameOver.image.Width / 2f - player1Score.Width / 2;
             player1KilledEnemies.setText(ixleroCatalog.getString(MSG.MSG_IDKILLEDENEMYS) + "  0");

@@ -203,21 +203,21 @@ namespace MACE
                 {
 
                     // random velocity and scale
-                    tempVector1.X = ((float)mGame.random.Next((int)bVelocity.X)) + (int)aVelocity.X * 2;
-                    tempVector1.Y = ((float)mGame.random.Next((int)bVelocity.Y)) + (int)aVelocity.Y * 2;
+                    tempVector1.X = (float)mGame.random.Next((int)MathHelper.Min(aVelocity.X, bVelocity.X), (int)MathHelper.Max(aVelocity.X, bVelocity.X));
+                    tempVector1.Y = (float)mGame.random.Next((int)MathHelper.Min(aVelocity.Y, bVelocity.Y), (int)MathHelper.Max(aVelocity.Y, bVelocity.Y));
 
                     // now init the particle
                     if (anim != null)
                     {
                         // Scale is picked in thousandths so that Random.Next, which works on
                         // integers, gives fractional scales.
-                        drops[a].init(new CAnimObject(anim, mGame), pos, tempVector1, (((float)mGame.random.Next((int)(maxScale * 1000))) + (int)(minScale * 1000) * 2) / 1000,
+                        drops[a].init(new CAnimObject(anim, mGame), pos, tempVector1, ((float)mGame.random.Next((int)(MathHelper.Min(minScale, maxScale) * 1000), (int)(MathHelper.Max(minScale, maxScale) * 1000))) / 1000,
                                     maxLifeTime);
                         drops[a].curfadeinTime = drops[a].fadeinTime = fadeinTime;
                     }
                     else
                     {
-                        drops[a].init(texture, pos, tempVector1, (((float)mGame.random.Next((int)(maxScale * 1000))) + (int)(minScale * 1000) * 2) / 1000,
+                        drops[a].init(texture, pos, tempVector1, ((float)mGame.random.Next((int)(MathHelper.Min(minScale, maxScale) * 1000), (int)(MathHelper.Max(minScale, maxScale) * 1000))) / 1000,
                                     maxLifeTime);
                         drops[a].curfadeinTime = drops[a].fadeinTime = fadeinTime;
                     }

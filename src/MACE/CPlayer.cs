@@ -569,6 +569,7 @@ namespace MACE
 			if(shield > 0)
 			{
 				shield -= damage;
+				damage = 0;
 			}
 			if(shield <= 0)
 			{

@@ -340,8 +340,11 @@ namespace MACE
         {
             try
             {
-                // A failed or cancelled keyboard dialog is ignored, so no score is added.
-                playerName = Guide.EndShowKeyboardInput(result);
+                // A failed or cancelled (null) keyboard dialog is ignored, so no score is added.
+                string name = Guide.EndShowKeyboardInput(result);
+                if (name == null)
+                    return;
+                playerName = name;
                 highscoreScreen.setHighscoreForName((int)result.AsyncState, playerName);
             }
             catch { }
@@ -1489,6 +1492,8 @@ namespace MACE
                     gameLoop.player2.secondBulletType = null;
                     gameLoop.player2.companion = null;
                     gameLoop.player2.bulletType = gameLoop.bulletGun;
+                    gameLoop.player2.enemysKilled = 0;
+                    gameLoop.player2.bulletsFired = 0;
 
                     gameLoop.player1.isDeath = false;
 

@@ -283,6 +283,8 @@ namespace MACE.Tests
             g.player1.addScore(5000);
             g.player1.lifes = 0;
             g.player1.godMod = 0;
+            // An earlier end screen counted up to a higher score.
+            game.levelEndScreen.currentLevelEndScore = 9999999;
             Console.SetIn(new StringReader("Ace\n"));
             g.player1.dealDamage(1000);
             Assert.True(g.player1.isDeath);

@@ -95,6 +95,20 @@ namespace MACE.Tests
             Assert.True(MiscHelper.parseBooleanOfElementAttribute(el, "b"));
             Assert.False(MiscHelper.parseBooleanOfElementAttribute(el, "bad"));
             Assert.Equal("", MiscHelper.parseStringOfNodeAttribute(el, "missing"));
+            // Where a comma is the decimal mark the game sets convertToComma, and "1.5" is still 1.5.
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            try
+            {
+                System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                GameActivity.convertToComma = true;
+                Assert.Equal(1.5f, MiscHelper.parseFloatOfElementAttribute(el, "f"));
+                Assert.Equal(1.5f, MiscHelper.parseFloatOfNamedNodeMapItem(el, "f"));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = culture;
+                GameActivity.convertToComma = false;
+            }
             // A node that is not an element (a leading comment) reads as empty.
             XNode first = XDocument.Parse("<!-- c --><a i=\"1\"/>").FirstNode;
             Assert.Equal(0, MiscHelper.parseIntegerOfElementAttribute(first, "i"));
@@ -175,6 +189,32 @@ namespace MACE.Tests
             Assert.Same(tex[0], looped.getTexture());
             foreach (Texture2D t in tex)
                 t.Dispose();
+
+            // A frame list ("files", a string asset) that ends with a newline, beside its one frame.
+            string dir = Path.Combine(AppContext.BaseDirectory, "Content", "testAnim");
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(AppContext.BaseDirectory, "Content", "gfx", "awards", "1.xnb"), Path.Combine(dir, "a.xnb"), true);
+            MemoryStream body = new MemoryStream();
+            BinaryWriter w = new BinaryWriter(body);
+            w.Write((byte)1);
+            w.Write("Microsoft.Xna.Framework.Content.StringReader");
+            w.Write(0);
+            w.Write((byte)0);
+            w.Write((byte)1);
+            w.Write("a.png\n");
+            w.Flush();
+            using (BinaryWriter xnb = new BinaryWriter(File.Create(Path.Combine(dir, "files.xnb"))))
+            {
+                xnb.Write("XNBd"u8.ToArray());
+                xnb.Write((byte)5);
+                xnb.Write((byte)0);
+                xnb.Write(10 + (int)body.Length);
+                xnb.Write(body.ToArray());
+            }
+            CAnimObject listed = new CAnimObject(game);
+            listed.init("testAnim", 10, -1);
+            Assert.Equal(1, GameFixture.Get<int>(listed, "count"));
+            Assert.NotNull(listed.getTexture());
         }
 
         [Fact]
@@ -345,6 +385,159 @@ namespace MACE.Tests
             f.Release(game.menuScreen.update, Microsoft.Xna.Framework.Input.Buttons.Back);
             Assert.Equal(EGMODE.GMODE_START, game.GameMode);
             Assert.True(Guide.IsTrialMode);
+        }
+
+        [Fact]
+        public void Enemies_PivotsHitBoxesAndFiring()
+        {
+            f.ToMenu();
+            f.Play();
+            CGameLoopScreen g = game.gameLoop;
+            CHotspot spot = CLevelLayoutObj.hotspots[0];
+
+            // Boss sprites turn about the centre of their texture, square or not.
+            Texture2D wide = new Texture2D(game.GraphicsDevice, 200, 100);
+            Texture2D boss1 = g.boss1Texture[0], boss2 = g.boss2Texture[2];
+            try
+            {
+                g.boss1Texture[0] = g.boss2Texture[2] = wide;
+                CEnemyBoss1 b1 = new CEnemyBoss1(game);
+                b1.init(spot, 0);
+                Assert.Equal(new Vector2(100, 50), b1.origin);
+                CEnemyBoss2 b2 = new CEnemyBoss2(game);
+                b2.init(spot, 0);
+                Assert.Equal(new Vector2(100, 50), b2.origin);
+            }
+            finally
+            {
+                g.boss1Texture[0] = boss1;
+                g.boss2Texture[2] = boss2;
+                wide.Dispose();
+            }
+
+            // Tower 4's turret is drawn centred at pos + (56, -12); its hit box is centred there too.
+            CEnemyTower4 tower = new CEnemyTower4(game) { texture = g.tower4Texture, pos = new Vector2(500, 500) };
+            Assert.Equal(new Point(556, 488), tower.getClipRect().Center);
+
+            // Boss 3's second bullet is sized from its own animation.
+            Assert.Same(g.bulletGunBoss3_1.anim.getTexture(), g.bulletGunBoss3_1.image);
+
+            // V formation 11: index 3 fires only while its time is between 1.3 and 1.8 s.
+            CHotspotType v11 = g.hotSpotTypes.First(t => t.type == EFORMATIONSTYPE.V_FORMATION11);
+            CEnemy member = new CEnemy(game) { hotspot = new CHotspot(v11, null), index = 3, pos = new Vector2(500, 500) };
+            Assert.True(g.isShooting(member, 1.5f));
+            Assert.False(g.isShooting(member, 1.0f));
+            Assert.False(g.isShooting(member, 3.0f));
+
+            // Enemy 2 fires bursts of five, then waits.
+            CEnemy2 e2 = new CEnemy2(game) { hotspot = spot, bulletType = g.bulletGunEnemy1, isThere = true, pos = new Vector2(500, 300) };
+            for (int i = 0; i < 6; i++)
+            {
+                e2.curshootSpeed = 0;
+                e2.shoot();
+            }
+            Assert.Equal(5, g.bullets.Count(b => b.enemy == e2));
+            Assert.Equal(2, e2.nextBurstTimer);
+        }
+
+        [Fact]
+        public void Bullets_HomingFollowsItsTargetAndHitsSkipRemovedBullets()
+        {
+            f.ToMenu();
+            f.Play();
+            CGameLoopScreen g = game.gameLoop;
+            g.player1.godMod = 1000;
+
+            // A homing rocket locked on an enemy aims at where the enemy is now.
+            CEnemy target = new CEnemy(game) { isThere = true, pos = new Vector2(800, 400) };
+            CBullet rocket = new CBullet(game) { type = g.bulletRocket, isThere = true, pos = new Vector2(1000, 1200), targetTime = 0, player = g.player1 };
+            rocket.update(0.01f);
+            rocket.target = target;
+            rocket.update(0.01f);
+            target.pos = new Vector2(1500, 600);
+            rocket.update(0.01f);
+            // (less one frame of scrolling)
+            Assert.Equal(1500, rocket.targetPos.X);
+            Assert.InRange(rocket.targetPos.Y, 590, 600);
+
+            // A bullet removed earlier in the frame does not keep later bullets from hitting.
+            System.Collections.Generic.List<CEnemy> enemies = GameFixture.Get<System.Collections.Generic.List<CEnemy>>(g, "enemies");
+            Func<CEnemy> onScreen = () => enemies.FirstOrDefault(e => e.isThere && e.health > 0 && e.hotspot.type.collidable && e.pos.Y > 300 && e.pos.Y < 1200);
+            Assert.True(f.Until(() => { f.Fly(1); return onScreen() != null; }, 600));
+            CEnemy enemy = onScreen();
+            Point centre = enemy.getClipRect().Center;
+            Rectangle col = g.bulletGun.colRect;
+            CBullet removed = new CBullet(game) { type = g.bulletGun };
+            CBullet hit = new CBullet(game) { type = g.bulletGun, isThere = true, player = g.player1, damage = 1,
+                pos = new Vector2(centre.X - col.X - col.Width / 2, centre.Y - col.Y - col.Height / 2) };
+            g.bullets.Insert(0, removed);
+            g.bullets.Add(hit);
+            f.Input(t => g.update(0.001f), GameFixture.Pad(), GameFixture.Pad());
+            g.bullets.Remove(removed);
+            Assert.False(hit.isThere);
+        }
+
+        [Fact]
+        public void Player_ShieldTakesHitsUpToItsStrength()
+        {
+            f.ToMenu();
+            f.Play();
+            CPlayer p = game.gameLoop.player1;
+            p.godMod = 0;
+            p.health = 100;
+            p.shield = 20;
+            p.dealDamage(20);
+            Assert.Equal(0, p.shield);
+            Assert.Equal(100, p.health);
+            // What the shield cannot hold goes to health; without a shield all of it does.
+            p.shield = 10;
+            p.dealDamage(30);
+            Assert.Equal(80, p.health);
+            p.dealDamage(5);
+            Assert.Equal(75, p.health);
+        }
+
+        [Fact]
+        public void Particles_EmitAtAPointWithinTheirRanges()
+        {
+            Texture2D tex = new Texture2D(game.GraphicsDevice, 1, 1);
+            CParticleEmitter em = new CParticleEmitter(game);
+            em.init(tex, Vector2.Zero, Vector2.Zero, new Vector2(-100, 10), new Vector2(-50, 20), 1, 1, 1);
+            for (int i = 0; i < 5; i++)
+                em.emitt(new Vector2(5, 5));
+            CParticle[] drops = GameFixture.Get<CParticle[]>(em, "drops");
+            Assert.Equal(5, drops.Count(d => d.isThere));
+            foreach (CParticle d in drops.Where(d => d.isThere))
+            {
+                Vector2 v = GameFixture.Get<Vector2>(d, "velocity");
+                Assert.InRange(v.X, -100, -50);
+                Assert.InRange(v.Y, 10, 20);
+                Assert.Equal(1f, d.scale);
+                Assert.Equal(new Vector2(5, 5), d.pos);
+            }
+            tex.Dispose();
+        }
+
+        [Fact]
+        public void ThreeD_SceneOffsetHoldsAcrossDraws()
+        {
+            f.ToMenu();
+            f.Play();
+            CGameLoopScreen g = game.gameLoop;
+            float x = g.mainLayout.XOffset;
+            try
+            {
+                GameActivity.modi3D = true;
+                GameActivity.inGameXOffset = 10;
+                for (int i = 0; i < 3; i++)
+                    g.draw(Color.White);
+            }
+            finally
+            {
+                GameActivity.modi3D = false;
+                GameActivity.inGameXOffset = 0;
+            }
+            Assert.Equal(x, g.mainLayout.XOffset);
         }
     }
 }
