@@ -1023,6 +1023,7 @@ namespace MACE
             {
                 button2D.visible = false;
                 button3D.visible = true;
+                buttonScreen.setAlpha(0.3f);
             }
             else
             {
