@@ -463,8 +463,10 @@ namespace MACE.Tests
             // A bullet removed earlier in the frame does not keep later bullets from hitting.
             System.Collections.Generic.List<CEnemy> enemies = GameFixture.Get<System.Collections.Generic.List<CEnemy>>(g, "enemies");
             Func<CEnemy> onScreen = () => enemies.FirstOrDefault(e => e.isThere && e.health > 0 && e.hotspot.type.collidable && e.pos.Y > 300 && e.pos.Y < 1200);
-            Assert.True(f.Until(() => { f.Fly(1); return onScreen() != null; }, 600));
+            for (int i = 0; i < 600 && onScreen() == null; i++)
+                f.Fly(1);
             CEnemy enemy = onScreen();
+            Assert.NotNull(enemy);
             Point centre = enemy.getClipRect().Center;
             Rectangle col = g.bulletGun.colRect;
             CBullet removed = new CBullet(game) { type = g.bulletGun };
