@@ -59,10 +59,8 @@ public class CVertices2D
 	
 	public void getRotatedVertices(float angle, Vector2 origin, CVertices2D outVertices)
 	{
-		// Names are swapped: sine holds cos and cosine holds sin, so the formula below is a
-		// standard rotation by angle.
-		float sine = (float)Math.Cos(angle);
-		float cosine = (float)Math.Sin(angle);
+		float cosine = (float)Math.Cos(angle);
+		float sine = (float)Math.Sin(angle);
 		
 		for(int ii=0; ii<count; ii++)
 		{
@@ -72,8 +70,8 @@ public class CVertices2D
 		
 		for(int ii=0; ii<count; ii++)
 		{
-			float tempX = outVertices.vert[ii].X * sine - outVertices.vert[ii].Y * cosine;
-			float tempY = outVertices.vert[ii].Y * sine + outVertices.vert[ii].X * cosine;
+			float tempX = outVertices.vert[ii].X * cosine - outVertices.vert[ii].Y * sine;
+			float tempY = outVertices.vert[ii].Y * cosine + outVertices.vert[ii].X * sine;
 			
 			outVertices.vert[ii].X = tempX;
 			outVertices.vert[ii].Y = tempY;
