@@ -106,7 +106,7 @@ namespace DradeVia
 				texture[i]=tex[i];
 			
 			count=cnt;
-			frameTime=(1.0f/(float)fps);
+			frameTime=(1.0f/fps);
 			animTime=(float)(frameTime*count);
 			this.loop=loop;
 			currentloop=0;
@@ -134,11 +134,11 @@ namespace DradeVia
 		{
             path=path.Replace("/", GameActivity.fileSeperator);
             string[] entries = null;
-            string tt;
+            string fileList;
 
 		    try
 		    {
-		        tt = mainGame.Content.Load<string>(path + GameActivity.fileSeperator + "files");
+		        fileList = mainGame.Content.Load<string>(path + GameActivity.fileSeperator + "files");
 
             }
 		    catch
@@ -152,20 +152,20 @@ namespace DradeVia
             
             // Removes carriage returns so lines ending in CRLF split cleanly on '\n'; empty lines,
             // such as after a trailing newline, name no frame.
-            tt = tt.Replace("\r", "");
+            fileList = fileList.Replace("\r", "");
 
             char[] trennArray = {'\n'};
-            entries = tt.Split(trennArray, StringSplitOptions.RemoveEmptyEntries);
+            entries = fileList.Split(trennArray, StringSplitOptions.RemoveEmptyEntries);
 
             int cnt = entries.Length;
 
-		    Texture2D[] text = new Texture2D[cnt];
+		    Texture2D[] textures = new Texture2D[cnt];
 
 		    int g = 0;
             foreach (string s in entries)
-		        text[g++] = mainGame.Content.Load<Texture2D>(path + GameActivity.fileSeperator + s.Replace(".png", ""));
+		        textures[g++] = mainGame.Content.Load<Texture2D>(path + GameActivity.fileSeperator + s.Replace(".png", ""));
 
-            init(text, cnt, fps, loop);
+            init(textures, cnt, fps, loop);
 		}
 
 		public void init(Texture2D[] tex, int cnt, int fps, int loop)
@@ -175,7 +175,7 @@ namespace DradeVia
 				texture[i]=tex[i];
 			
 			count=cnt;
-			frameTime=(1.0f/(float)fps);
+			frameTime=(1.0f/fps);
 			animTime=(float)(frameTime*count);
 			this.loop=loop;
 			currentloop=0;
@@ -187,7 +187,7 @@ namespace DradeVia
 		    if (keyframe != null)
 		        return;
 
-			frameTime=(1.0f/(float)fps);
+			frameTime=(1.0f/fps);
 			animTime=(float)(frameTime*count);
 		}
 		
