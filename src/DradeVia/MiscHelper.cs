@@ -31,7 +31,7 @@ public static class MiscHelper
 	{
 		try
 		{
-			return getAttribute(attribs,(name));
+			return getAttribute(attribs,name);
 		}
 		catch (Exception e)
 		{
@@ -139,8 +139,7 @@ public static class MiscHelper
 	{
 		// Returns the first node of the document, which can be a comment or declaration rather
 		// than the root element.
-		XNode tmpNode = doc.doc.FirstNode;
-		return tmpNode;
+		return doc.doc.FirstNode;
 	}
 	
 	public static  void closeOpenDoc(XDoc doc)
@@ -173,7 +172,7 @@ public static class MiscHelper
 	{
 		try
 		{
-			String tmp=getAttribute(attribs,(name));
+			String tmp=getAttribute(attribs,name);
 			if(tmp.Length>0)
 				return Convert.ToInt32(tmp);
 		}
@@ -187,7 +186,7 @@ public static class MiscHelper
 	{
 		try
 		{
-			String tmp=getAttribute(attribs,(name));
+			String tmp=getAttribute(attribs,name);
 			if(tmp.Length>0)
 				return Float.parseFloat(tmp);
 		}
@@ -204,15 +203,9 @@ public static class MiscHelper
 	{
 		try
 		{
-		    try
-		    {
-		    	String tmp=getAttribute(attribs,(name));
-				if(tmp.Length>0)
-					return Convert.ToBoolean(tmp);
-			}
-			catch (Exception e)
-			{
-		   }
+	    	String tmp=getAttribute(attribs,name);
+			if(tmp.Length>0)
+				return Convert.ToBoolean(tmp);
 		}
 		catch (Exception e)
 		{
@@ -225,7 +218,7 @@ public static class MiscHelper
 	{
 		try
 		{
-			String tmp=getAttribute(el,(attrib));
+			String tmp=getAttribute(el,attrib);
 			if(tmp.Length>0)
 				return Float.parseFloat(tmp);
 		}
@@ -239,7 +232,7 @@ public static class MiscHelper
 	{
 		try
 		{
-			String tmp=getAttribute(el,(attrib));
+			String tmp=getAttribute(el,attrib);
 			if(tmp.Length>0)
 				return Convert.ToInt32(tmp);
 		}
@@ -253,7 +246,7 @@ public static class MiscHelper
 	{
 		try
 		{
-			String tmp=getAttribute(el,(attrib));
+			String tmp=getAttribute(el,attrib);
 			if(tmp.Length>0)
 				return Convert.ToInt32(tmp);
 		}
@@ -267,7 +260,7 @@ public static class MiscHelper
 	{
 		try
 		{
-	    	String tmp=getAttribute(el,(attrib));
+	    	String tmp=getAttribute(el,attrib);
 			if(tmp.Length>0)
 				return Convert.ToBoolean(tmp);
 		}
@@ -282,8 +275,7 @@ public static class MiscHelper
 	{
 		try
 		{
-			String tmp=getAttribute(el,(attrib));
-			return tmp;
+			return getAttribute(el,attrib);
 		}
 		catch (Exception e)
 		{
