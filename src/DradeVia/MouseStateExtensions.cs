@@ -24,18 +24,16 @@ namespace DradeVia
         /// </summary>
         public static Vector2 Position(this MouseState mouseState, int stub)
         {
-            Vector3 input1 = new Vector3(mouseState.X, mouseState.Y, 0);  
+            Vector3 input = new Vector3(mouseState.X, mouseState.Y, 0);  
 
             // Apply the inverse of the XNA resolution scale. 
-            input1 *= 1.0f / GameActivity.scaleFactor;
+            input *= 1.0f / GameActivity.scaleFactor;
 
             // Remove the scaled screen offsets.
-            input1.Y = input1.Y - GameActivity.scaledYOffset;
-            input1.X = input1.X - GameActivity.scaledXOffset;
+            input.Y = input.Y - GameActivity.scaledYOffset;
+            input.X = input.X - GameActivity.scaledXOffset;
 
-            Vector2 input2 = new Vector2(input1.X, input1.Y);
-
-            return input2;
+            return new Vector2(input.X, input.Y);
         }
     }
 }
