@@ -51,11 +51,12 @@ namespace DradeVia
 
         /// <summary>
         /// Reads Content/file and builds its nodes under this one. x and y are the initial offsets of
-        /// every node; a and b are speed factors that only offset calls not ignoring the speed would
-        /// apply, and there are none. With a listener, every node comes from getNewInstance, then gets
-        /// onLoadElement, and onInitElement once its own XML children are built.
+        /// every node; speedX and speedY are speed factors that only offset calls not ignoring the
+        /// speed would apply, and there are none. With a listener, every node comes from
+        /// getNewInstance, then gets onLoadElement, and onInitElement once its own XML children are
+        /// built.
         /// </summary>
-        public void load(string file, float x, float y, float a, float b)
+        public void load(string file, float x, float y, float speedX, float speedY)
         {
             XDocument doc;
             string path = (mainGame.Content.RootDirectory + "/" + file).Replace('\\', '/');
