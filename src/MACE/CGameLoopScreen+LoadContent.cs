@@ -104,14 +104,14 @@ namespace MACE {
             // while top parts sit at the safe-area top. Example: with Y 36, the bomb row sits at
             // 1234 - 36 = 1198.
             int num1 = this.mainGame.tileSafeArea.Y;
-            this.hudItemShipPosition = new Vector2( ( float )1598, ( float )( 1234 - num1 ) );
-            this.hudItemBombPosition = new Vector2( ( float )1598, ( float )( 1234 - num1 ) );
-            this.hudBombPosition = new Vector2( ( float )1608, ( float )( 1234 - num1 ) );
-            this.hudBottomLeftPosition = new Vector2( ( float )-10, ( float )( 1413 - num1 ) );
-            this.hudBombPosition2 = new Vector2( ( float )-10, ( float )( 1234 - num1 ) );
-            this.hudBottomRightPosition = new Vector2( ( float )1284, ( float )( 1413 - num1 ) );
-            this.hudTopLeftPosition = new Vector2( ( float )-10, ( float )num1 );
-            this.hudTopRightPosition = new Vector2( ( float )1284, ( float )num1 );
+            this.hudItemShipPosition = new Vector2( 1598, 1234 - num1 );
+            this.hudItemBombPosition = new Vector2( 1598, 1234 - num1 );
+            this.hudBombPosition = new Vector2( 1608, 1234 - num1 );
+            this.hudBottomLeftPosition = new Vector2( -10, 1413 - num1 );
+            this.hudBombPosition2 = new Vector2( -10, 1234 - num1 );
+            this.hudBottomRightPosition = new Vector2( 1284, 1413 - num1 );
+            this.hudTopLeftPosition = new Vector2( -10, num1 );
+            this.hudTopRightPosition = new Vector2( 1284, num1 );
             this.explosion1Snd = new CTimedSound( new CSound( this.mainGame, "snd/explosion" ) );
             this.explosion2Snd = new CTimedSound( new CSound( this.mainGame, "snd/explosion2" ) );
             this.explosion3Snd = new CTimedSound( new CSound( this.mainGame, "snd/explosion3" ) );
@@ -1473,17 +1473,17 @@ namespace MACE {
             this.companionShot = new CTimedSound( new CSound( this.mainGame, "snd/companionShot" ) );
             this.smartBombShot = new CTimedSound( new CSound( this.mainGame, "snd/smartBomb" ) );
             this.sonic1GlowTexture = Content.Load<Texture2D>( "gfx/bullets/sonic/1g" );
-            this.sonic1GlowOrigin = new Vector2( ( float )this.sonic1GlowTexture.Width / 2f, ( float )this.sonic1GlowTexture.Height / 2f );
+            this.sonic1GlowOrigin = new Vector2( this.sonic1GlowTexture.Width / 2f, this.sonic1GlowTexture.Height / 2f );
             this.sonic2GlowTexture = Content.Load<Texture2D>( "gfx/bullets/sonic/2g" );
-            this.sonic2GlowOrigin = new Vector2( ( float )this.sonic2GlowTexture.Width / 2f, ( float )this.sonic2GlowTexture.Height / 2f );
+            this.sonic2GlowOrigin = new Vector2( this.sonic2GlowTexture.Width / 2f, this.sonic2GlowTexture.Height / 2f );
             this.sonic3GlowTexture = Content.Load<Texture2D>( "gfx/bullets/sonic/3g" );
-            this.sonic3GlowOrigin = new Vector2( ( float )this.sonic3GlowTexture.Width / 2f, ( float )this.sonic3GlowTexture.Height / 2f );
+            this.sonic3GlowOrigin = new Vector2( this.sonic3GlowTexture.Width / 2f, this.sonic3GlowTexture.Height / 2f );
             this.magma1GlowTexture = Content.Load<Texture2D>( "gfx/bullets/magma/1g" );
-            this.magma1GlowOrigin = new Vector2( ( float )this.magma1GlowTexture.Width / 2f, ( float )this.magma1GlowTexture.Height / 2f );
+            this.magma1GlowOrigin = new Vector2( this.magma1GlowTexture.Width / 2f, this.magma1GlowTexture.Height / 2f );
             this.magma2GlowTexture = Content.Load<Texture2D>( "gfx/bullets/magma/2g" );
-            this.magma2GlowOrigin = new Vector2( ( float )this.magma2GlowTexture.Width / 2f, ( float )this.magma2GlowTexture.Height / 2f );
+            this.magma2GlowOrigin = new Vector2( this.magma2GlowTexture.Width / 2f, this.magma2GlowTexture.Height / 2f );
             this.magma3GlowTexture = Content.Load<Texture2D>( "gfx/bullets/magma/3g" );
-            this.magma3GlowOrigin = new Vector2( ( float )this.magma3GlowTexture.Width / 2f, ( float )this.magma3GlowTexture.Height / 2f );
+            this.magma3GlowOrigin = new Vector2( this.magma3GlowTexture.Width / 2f, this.magma3GlowTexture.Height / 2f );
             this.bulletGun = new CBulletType();
             this.bulletGun.sound = this.gunShot;
             this.bulletGun.damage = 700f;
@@ -1494,12 +1494,12 @@ namespace MACE {
             // point, so changing either one later requires calling this again.
             MathHelperExtensions.getSinCos( -1.5707964f + this.bulletGun.rotation, this.bulletGun.moveSpeed, out this.bulletGun.velocity );
             this.bulletGun.image = Content.Load<Texture2D>( "gfx/bullets/gun/1" );
-            this.bulletGun.origin.X = ( Single )this.bulletGun.image.Width / 2f;
-            this.bulletGun.origin.Y = ( Single )this.bulletGun.image.Height / 2f;
+            this.bulletGun.origin.X = this.bulletGun.image.Width / 2f;
+            this.bulletGun.origin.Y = this.bulletGun.image.Height / 2f;
             // The collision rectangle is centred on the bullet origin. The halving is integer
-            // division before the cast, so an odd width of 15 gives X = -7 with Width 15.
-            this.bulletGun.colRect.X = ( Int32 )( ( Single )( -this.bulletGun.image.Width / 2 ) );
-            this.bulletGun.colRect.Y = ( Int32 )( ( Single )( -this.bulletGun.image.Height / 2 ) );
+            // division, so an odd width of 15 gives X = -7 with Width 15.
+            this.bulletGun.colRect.X = -this.bulletGun.image.Width / 2;
+            this.bulletGun.colRect.Y = -this.bulletGun.image.Height / 2;
             this.bulletGun.colRect.Height = this.bulletGun.image.Height;
             this.bulletGun.colRect.Width = this.bulletGun.image.Width;
             this.bulletGun.pos.X = 0.0f;
@@ -1521,10 +1521,10 @@ namespace MACE {
             // This type reuses the gun texture and sizes its origin and collision box from
             // bulletGun.image, so all gun variants share one texture.
             this.bulletGun2.image = this.bulletGun.image;
-            this.bulletGun2.origin.X = ( Single )this.bulletGun.image.Width / 2f;
-            this.bulletGun2.origin.Y = ( Single )this.bulletGun.image.Height / 2f;
-            this.bulletGun2.colRect.X = ( Int32 )( ( Single )( -this.bulletGun.image.Width / 2 ) );
-            this.bulletGun2.colRect.Y = ( Int32 )( ( Single )( -this.bulletGun.image.Height / 2 ) );
+            this.bulletGun2.origin.X = this.bulletGun.image.Width / 2f;
+            this.bulletGun2.origin.Y = this.bulletGun.image.Height / 2f;
+            this.bulletGun2.colRect.X = -this.bulletGun.image.Width / 2;
+            this.bulletGun2.colRect.Y = -this.bulletGun.image.Height / 2;
             this.bulletGun2.colRect.Height = this.bulletGun.image.Height;
             this.bulletGun2.colRect.Width = this.bulletGun.image.Width;
             // bulletGun2 and bulletGun3 sit at -10 and +10. Because bulletGun3 lists bulletGun2,
@@ -1539,10 +1539,10 @@ namespace MACE {
             this.bulletGun3.moveSpeed = 700f;
             MathHelperExtensions.getSinCos( -1.5707964f + this.bulletGun3.rotation, this.bulletGun3.moveSpeed, out this.bulletGun3.velocity );
             this.bulletGun3.image = this.bulletGun.image;
-            this.bulletGun3.origin.X = ( Single )this.bulletGun.image.Width / 2f;
-            this.bulletGun3.origin.Y = ( Single )this.bulletGun.image.Height / 2f;
-            this.bulletGun3.colRect.X = ( Int32 )( ( Single )( -this.bulletGun.image.Width / 2 ) );
-            this.bulletGun3.colRect.Y = ( Int32 )( ( Single )( -this.bulletGun.image.Height / 2 ) );
+            this.bulletGun3.origin.X = this.bulletGun.image.Width / 2f;
+            this.bulletGun3.origin.Y = this.bulletGun.image.Height / 2f;
+            this.bulletGun3.colRect.X = -this.bulletGun.image.Width / 2;
+            this.bulletGun3.colRect.Y = -this.bulletGun.image.Height / 2;
             this.bulletGun3.colRect.Height = this.bulletGun.image.Height;
             this.bulletGun3.colRect.Width = this.bulletGun.image.Width;
             this.bulletGun3.pos.X = 10f;
@@ -1561,10 +1561,10 @@ namespace MACE {
             this.bulletGun4.moveSpeed = 700f;
             MathHelperExtensions.getSinCos( -1.5707964f + this.bulletGun4.rotation, this.bulletGun4.moveSpeed, out this.bulletGun4.velocity );
             this.bulletGun4.image = this.bulletGun.image;
-            this.bulletGun4.origin.X = ( Single )this.bulletGun.image.Width / 2f;
-            this.bulletGun4.origin.Y = ( Single )this.bulletGun.image.Height / 2f;
-            this.bulletGun4.colRect.X = ( Int32 )( ( Single )( -this.bulletGun.image.Width / 2 ) );
-            this.bulletGun4.colRect.Y = ( Int32 )( ( Single )( -this.bulletGun.image.Height / 2 ) );
+            this.bulletGun4.origin.X = this.bulletGun.image.Width / 2f;
+            this.bulletGun4.origin.Y = this.bulletGun.image.Height / 2f;
+            this.bulletGun4.colRect.X = -this.bulletGun.image.Width / 2;
+            this.bulletGun4.colRect.Y = -this.bulletGun.image.Height / 2;
             this.bulletGun4.colRect.Height = this.bulletGun.image.Height;
             this.bulletGun4.colRect.Width = this.bulletGun.image.Width;
             this.bulletGun4.pos.X = 0.0f;
@@ -1581,10 +1581,10 @@ namespace MACE {
             this.bulletGun5.flyRotation = this.bulletGun5.rotation = MathHelper.ToRadians( 30f );
             MathHelperExtensions.getSinCos( -1.5707964f + this.bulletGun5.rotation, this.bulletGun5.moveSpeed, out this.bulletGun5.velocity );
             this.bulletGun5.image = this.bulletGun.image;
-            this.bulletGun5.origin.X = ( Single )this.bulletGun.image.Width / 2f;
-            this.bulletGun5.origin.Y = ( Single )this.bulletGun.image.Height / 2f;
-            this.bulletGun5.colRect.X = ( Int32 )( ( Single )( -this.bulletGun.image.Width / 2 ) );
-            this.bulletGun5.colRect.Y = ( Int32 )( ( Single )( -this.bulletGun.image.Height / 2 ) );
+            this.bulletGun5.origin.X = this.bulletGun.image.Width / 2f;
+            this.bulletGun5.origin.Y = this.bulletGun.image.Height / 2f;
+            this.bulletGun5.colRect.X = -this.bulletGun.image.Width / 2;
+            this.bulletGun5.colRect.Y = -this.bulletGun.image.Height / 2;
             this.bulletGun5.colRect.Height = this.bulletGun.image.Height;
             this.bulletGun5.colRect.Width = this.bulletGun.image.Width;
             this.bulletGun5.pos.X = 0.0f;
@@ -1606,10 +1606,10 @@ namespace MACE {
             this.bulletMagma1.glowOrigin = this.magma1GlowOrigin;
             MathHelperExtensions.getSinCos( -1.5707964f + this.bulletMagma1.rotation, this.bulletMagma1.moveSpeed, out this.bulletMagma1.velocity );
             this.bulletMagma1.image = Content.Load<Texture2D>( "gfx/bullets/magma/1" );
-            this.bulletMagma1.origin.X = ( Single )this.bulletMagma1.image.Width / 2f;
-            this.bulletMagma1.origin.Y = ( Single )this.bulletMagma1.image.Height / 2f;
-            this.bulletMagma1.colRect.X = ( Int32 )( ( Single )( -this.bulletMagma1.image.Width / 2 ) );
-            this.bulletMagma1.colRect.Y = ( Int32 )( ( Single )( -this.bulletMagma1.image.Height / 2 ) );
+            this.bulletMagma1.origin.X = this.bulletMagma1.image.Width / 2f;
+            this.bulletMagma1.origin.Y = this.bulletMagma1.image.Height / 2f;
+            this.bulletMagma1.colRect.X = -this.bulletMagma1.image.Width / 2;
+            this.bulletMagma1.colRect.Y = -this.bulletMagma1.image.Height / 2;
             this.bulletMagma1.colRect.Height = this.bulletMagma1.image.Height;
             this.bulletMagma1.colRect.Width = this.bulletMagma1.image.Width;
             this.bulletMagma1.pos.X = 0.0f;
@@ -1625,10 +1625,10 @@ namespace MACE {
             this.bulletMagma2.glowOrigin = this.magma2GlowOrigin;
             MathHelperExtensions.getSinCos( -1.5707964f + this.bulletMagma2.rotation, this.bulletMagma2.moveSpeed, out this.bulletMagma2.velocity );
             this.bulletMagma2.image = Content.Load<Texture2D>( "gfx/bullets/magma/2" );
-            this.bulletMagma2.origin.X = ( Single )this.bulletMagma2.image.Width / 2f;
-            this.bulletMagma2.origin.Y = ( Single )this.bulletMagma2.image.Height / 2f;
-            this.bulletMagma2.colRect.X = ( Int32 )( ( Single )( -this.bulletMagma2.image.Width / 2 ) );
-            this.bulletMagma2.colRect.Y = ( Int32 )( ( Single )( -this.bulletMagma2.image.Height / 2 ) );
+            this.bulletMagma2.origin.X = this.bulletMagma2.image.Width / 2f;
+            this.bulletMagma2.origin.Y = this.bulletMagma2.image.Height / 2f;
+            this.bulletMagma2.colRect.X = -this.bulletMagma2.image.Width / 2;
+            this.bulletMagma2.colRect.Y = -this.bulletMagma2.image.Height / 2;
             this.bulletMagma2.colRect.Height = this.bulletMagma2.image.Height;
             this.bulletMagma2.colRect.Width = this.bulletMagma2.image.Width;
             this.bulletMagma2.pos.X = 0.0f;
@@ -1644,10 +1644,10 @@ namespace MACE {
             this.bulletMagma3.glowOrigin = this.magma3GlowOrigin;
             MathHelperExtensions.getSinCos( -1.5707964f + this.bulletMagma3.rotation, this.bulletMagma3.moveSpeed, out this.bulletMagma3.velocity );
             this.bulletMagma3.image = Content.Load<Texture2D>( "gfx/bullets/magma/3" );
-            this.bulletMagma3.origin.X = ( Single )this.bulletMagma3.image.Width / 2f;
-            this.bulletMagma3.origin.Y = ( Single )this.bulletMagma3.image.Height / 2f;
-            this.bulletMagma3.colRect.X = ( Int32 )( ( Single )( -this.bulletMagma3.image.Width / 2 ) );
-            this.bulletMagma3.colRect.Y = ( Int32 )( ( Single )( -this.bulletMagma3.image.Height / 2 ) );
+            this.bulletMagma3.origin.X = this.bulletMagma3.image.Width / 2f;
+            this.bulletMagma3.origin.Y = this.bulletMagma3.image.Height / 2f;
+            this.bulletMagma3.colRect.X = -this.bulletMagma3.image.Width / 2;
+            this.bulletMagma3.colRect.Y = -this.bulletMagma3.image.Height / 2;
             this.bulletMagma3.colRect.Height = this.bulletMagma3.image.Height;
             this.bulletMagma3.colRect.Width = this.bulletMagma3.image.Width;
             this.bulletMagma3.pos.X = 0.0f;
@@ -1664,10 +1664,10 @@ namespace MACE {
             this.bulletLaser.blend = GameActivity.BlendState_Add;
             MathHelperExtensions.getSinCos( -1.5707964f + this.bulletLaser.rotation, this.bulletLaser.moveSpeed, out this.bulletLaser.velocity );
             this.bulletLaser.image = Content.Load<Texture2D>( "gfx/bullets/laser/1" );
-            this.bulletLaser.origin.X = ( Single )this.bulletLaser.image.Width / 2f;
-            this.bulletLaser.origin.Y = ( Single )this.bulletLaser.image.Height / 2f;
-            this.bulletLaser.colRect.X = ( Int32 )( ( Single )( -this.bulletLaser.image.Width / 2 ) );
-            this.bulletLaser.colRect.Y = ( Int32 )( ( Single )( -this.bulletLaser.image.Height / 2 ) );
+            this.bulletLaser.origin.X = this.bulletLaser.image.Width / 2f;
+            this.bulletLaser.origin.Y = this.bulletLaser.image.Height / 2f;
+            this.bulletLaser.colRect.X = -this.bulletLaser.image.Width / 2;
+            this.bulletLaser.colRect.Y = -this.bulletLaser.image.Height / 2;
             this.bulletLaser.colRect.Height = this.bulletLaser.image.Height;
             this.bulletLaser.colRect.Width = this.bulletLaser.image.Width;
             this.bulletLaser.pos.X = 0.0f;
@@ -1708,10 +1708,10 @@ namespace MACE {
             this.bulletPlasma.moveSpeed = 500f;
             MathHelperExtensions.getSinCos( -1.5707964f + this.bulletPlasma.rotation, this.bulletPlasma.moveSpeed, out this.bulletPlasma.velocity );
             this.bulletPlasma.image = Content.Load<Texture2D>( "gfx/bullets/plasma/1" );
-            this.bulletPlasma.origin.X = ( Single )this.bulletPlasma.image.Width / 2f;
-            this.bulletPlasma.origin.Y = ( Single )this.bulletPlasma.image.Height / 2f;
-            this.bulletPlasma.colRect.X = ( Int32 )( ( Single )( -this.bulletPlasma.image.Width / 2 ) );
-            this.bulletPlasma.colRect.Y = ( Int32 )( ( Single )( -this.bulletPlasma.image.Height / 2 ) );
+            this.bulletPlasma.origin.X = this.bulletPlasma.image.Width / 2f;
+            this.bulletPlasma.origin.Y = this.bulletPlasma.image.Height / 2f;
+            this.bulletPlasma.colRect.X = -this.bulletPlasma.image.Width / 2;
+            this.bulletPlasma.colRect.Y = -this.bulletPlasma.image.Height / 2;
             this.bulletPlasma.colRect.Height = this.bulletPlasma.image.Height;
             this.bulletPlasma.colRect.Width = this.bulletPlasma.image.Width;
             this.bulletPlasma.blend = GameActivity.BlendState_Add;
@@ -1759,10 +1759,10 @@ namespace MACE {
             this.bulletSonic1.doNotDestroy = true;
             MathHelperExtensions.getSinCos( -1.5707964f + this.bulletSonic1.rotation, this.bulletSonic1.moveSpeed, out this.bulletSonic1.velocity );
             this.bulletSonic1.image = Content.Load<Texture2D>( "gfx/bullets/sonic/1" );
-            this.bulletSonic1.origin.X = ( Single )this.bulletSonic1.image.Width / 2f;
-            this.bulletSonic1.origin.Y = ( Single )this.bulletSonic1.image.Height / 2f;
-            this.bulletSonic1.colRect.X = ( Int32 )( ( Single )( -this.bulletSonic1.image.Width / 2 ) );
-            this.bulletSonic1.colRect.Y = ( Int32 )( ( Single )( -this.bulletSonic1.image.Height / 2 ) );
+            this.bulletSonic1.origin.X = this.bulletSonic1.image.Width / 2f;
+            this.bulletSonic1.origin.Y = this.bulletSonic1.image.Height / 2f;
+            this.bulletSonic1.colRect.X = -this.bulletSonic1.image.Width / 2;
+            this.bulletSonic1.colRect.Y = -this.bulletSonic1.image.Height / 2;
             this.bulletSonic1.colRect.Height = this.bulletSonic1.image.Height;
             this.bulletSonic1.colRect.Width = this.bulletSonic1.image.Width;
             this.bulletSonic1.pos.X = 0.0f;
@@ -1779,10 +1779,10 @@ namespace MACE {
             this.bulletSonic2.doNotDestroy = true;
             MathHelperExtensions.getSinCos( -1.5707964f + this.bulletSonic2.rotation, this.bulletSonic2.moveSpeed, out this.bulletSonic2.velocity );
             this.bulletSonic2.image = Content.Load<Texture2D>( "gfx/bullets/sonic/2" );
-            this.bulletSonic2.origin.X = ( Single )this.bulletSonic2.image.Width / 2f;
-            this.bulletSonic2.origin.Y = ( Single )this.bulletSonic2.image.Height / 2f;
-            this.bulletSonic2.colRect.X = ( Int32 )( ( Single )( -this.bulletSonic2.image.Width / 2 ) );
-            this.bulletSonic2.colRect.Y = ( Int32 )( ( Single )( -this.bulletSonic2.image.Height / 2 ) );
+            this.bulletSonic2.origin.X = this.bulletSonic2.image.Width / 2f;
+            this.bulletSonic2.origin.Y = this.bulletSonic2.image.Height / 2f;
+            this.bulletSonic2.colRect.X = -this.bulletSonic2.image.Width / 2;
+            this.bulletSonic2.colRect.Y = -this.bulletSonic2.image.Height / 2;
             this.bulletSonic2.colRect.Height = this.bulletSonic2.image.Height;
             this.bulletSonic2.colRect.Width = this.bulletSonic2.image.Width;
             this.bulletSonic2.pos.X = 0.0f;
@@ -1799,10 +1799,10 @@ namespace MACE {
             this.bulletSonic3.doNotDestroy = true;
             MathHelperExtensions.getSinCos( -1.5707964f + this.bulletSonic3.rotation, this.bulletSonic3.moveSpeed, out this.bulletSonic3.velocity );
             this.bulletSonic3.image = Content.Load<Texture2D>( "gfx/bullets/sonic/3" );
-            this.bulletSonic3.origin.X = ( Single )this.bulletSonic3.image.Width / 2f;
-            this.bulletSonic3.origin.Y = ( Single )this.bulletSonic3.image.Height / 2f;
-            this.bulletSonic3.colRect.X = ( Int32 )( ( Single )( -this.bulletSonic3.image.Width / 2 ) );
-            this.bulletSonic3.colRect.Y = ( Int32 )( ( Single )( -this.bulletSonic3.image.Height / 2 ) );
+            this.bulletSonic3.origin.X = this.bulletSonic3.image.Width / 2f;
+            this.bulletSonic3.origin.Y = this.bulletSonic3.image.Height / 2f;
+            this.bulletSonic3.colRect.X = -this.bulletSonic3.image.Width / 2;
+            this.bulletSonic3.colRect.Y = -this.bulletSonic3.image.Height / 2;
             this.bulletSonic3.colRect.Height = this.bulletSonic3.image.Height;
             this.bulletSonic3.colRect.Width = this.bulletSonic3.image.Width;
             this.bulletSonic3.pos.X = 0.0f;
@@ -1819,37 +1819,37 @@ namespace MACE {
             MathHelperExtensions.getSinCos( -1.5707964f + this.bulletRocket.rotation, this.bulletRocket.moveSpeed, out this.bulletRocket.velocity );
             this.bulletRocket.rotationsSpeed = 5f;
             this.bulletRocket.image = Content.Load<Texture2D>( "gfx/player/rocket/1" );
-            this.bulletRocket.origin.X = ( Single )this.bulletRocket.image.Width / 2f;
-            this.bulletRocket.origin.Y = ( Single )this.bulletRocket.image.Height / 2f;
-            this.bulletRocket.colRect.X = ( Int32 )( ( Single )( -this.bulletRocket.image.Width / 2 ) );
-            this.bulletRocket.colRect.Y = ( Int32 )( ( Single )( -this.bulletRocket.image.Height / 2 ) );
+            this.bulletRocket.origin.X = this.bulletRocket.image.Width / 2f;
+            this.bulletRocket.origin.Y = this.bulletRocket.image.Height / 2f;
+            this.bulletRocket.colRect.X = -this.bulletRocket.image.Width / 2;
+            this.bulletRocket.colRect.Y = -this.bulletRocket.image.Height / 2;
             this.bulletRocket.colRect.Height = this.bulletRocket.image.Height;
             this.bulletRocket.colRect.Width = this.bulletRocket.image.Width;
             this.bulletRocket.pos.X = 0.0f;
             this.bulletRocket.pos.Y = -( this.player1Texture[2].Height / 2f + this.bulletRocket.image.Height / 2f );
             this.shieldTexture = Content.Load<Texture2D>( "gfx/shield" );
-            this.shieldOrigin = new Vector2( ( Single )this.shieldTexture.Width / 2f, ( Single )this.shieldTexture.Height / 2f );
+            this.shieldOrigin = new Vector2( this.shieldTexture.Width / 2f, this.shieldTexture.Height / 2f );
             this.healthDotTexture = Content.Load<Texture2D>( "gfx/healthDot" );
             // The health and life HUD anchors sit a fixed distance below the top of the tile-safe
             // area, so they move with it on displays that have overscan.
-            this.healthStart = new Vector2( ( Single )700, ( Single )( this.mainGame.tileSafeArea.Y + 30 ) );
-            this.lifeStart = new Vector2( ( Single )700, ( Single )( this.mainGame.tileSafeArea.Y + 10 ) );
-            this.healthStart1 = new Vector2( ( Single )650, ( Single )( this.mainGame.tileSafeArea.Y + 40 ) );
-            this.lifeStart1 = new Vector2( ( Single )650, ( Single )( this.mainGame.tileSafeArea.Y + 20 ) );
-            this.healthStart2 = new Vector2( ( Single )1150, ( Single )( this.mainGame.tileSafeArea.Y + 40 ) );
+            this.healthStart = new Vector2( 700, this.mainGame.tileSafeArea.Y + 30 );
+            this.lifeStart = new Vector2( 700, this.mainGame.tileSafeArea.Y + 10 );
+            this.healthStart1 = new Vector2( 650, this.mainGame.tileSafeArea.Y + 40 );
+            this.lifeStart1 = new Vector2( 650, this.mainGame.tileSafeArea.Y + 20 );
+            this.healthStart2 = new Vector2( 1150, this.mainGame.tileSafeArea.Y + 40 );
             this.trailAnim = new CAnimObject( this.mainGame );
             this.trailAnim.init( "gfx/player/trail", 50, -1 );
             this.player1 = new CPlayer( this.mainGame, this.player1Texture, this.trailAnim, this.bulletGun, ( CBulletType )null );
             this.player1.addSmartBomb( 3 );
             // Both X values are written again at line 1844, so player 1 ends at 800 - levelXOffset
             // on both pos.X and endPos.X.
-            this.player1.endPos.X = this.player1.pos.X = ( Single )1024 - this.levelXOffset;
+            this.player1.endPos.X = this.player1.pos.X = 1024 - this.levelXOffset;
             // The ship starts 1000 pixels below the bottom of the safe area, and endPos.Y lies two
             // ship-frame heights above that bottom. This leaves room for the ship to fly in from
             // off screen.
-            this.player1.pos.Y = ( Single )( this.mainGame.tileSafeArea.Height + this.mainGame.tileSafeArea.Y + 1000 );
-            this.player1.endPos.Y = ( Single )( this.mainGame.tileSafeArea.Height + this.mainGame.tileSafeArea.Y - this.player1.image[2].Height * 2 );
-            this.player1.endPos.X = this.player1.pos.X = ( float )800 - this.levelXOffset;
+            this.player1.pos.Y = this.mainGame.tileSafeArea.Height + this.mainGame.tileSafeArea.Y + 1000;
+            this.player1.endPos.Y = this.mainGame.tileSafeArea.Height + this.mainGame.tileSafeArea.Y - this.player1.image[2].Height * 2;
+            this.player1.endPos.X = this.player1.pos.X = 800 - this.levelXOffset;
             this.player2 = new CPlayer( this.mainGame, this.player2Texture, this.trailAnim, this.bulletGun, ( CBulletType )null );
             this.player2.player = 2;
             // Both players draw from player 1's life count, which now holds the sum of both
@@ -1858,10 +1858,10 @@ namespace MACE {
             this.player2.addSmartBomb( 3 );
             // Player 2 starts 548 pixels to the right of player 1, and its score and smart-bomb
             // display are placed on the right-hand HUD.
-            this.player2.endPos.X = this.player2.pos.X = ( Single )1348 - this.levelXOffset;
-            this.player2.pos.Y = ( Single )( this.mainGame.tileSafeArea.Height + this.mainGame.tileSafeArea.Y + 1000 );
-            this.player2.endPos.Y = ( Single )( this.mainGame.tileSafeArea.Height + this.mainGame.tileSafeArea.Y - this.player2.image[2].Height * 2 );
-            this.player2.scorePos.X = ( Single )1800;
+            this.player2.endPos.X = this.player2.pos.X = 1348 - this.levelXOffset;
+            this.player2.pos.Y = this.mainGame.tileSafeArea.Height + this.mainGame.tileSafeArea.Y + 1000;
+            this.player2.endPos.Y = this.mainGame.tileSafeArea.Height + this.mainGame.tileSafeArea.Y - this.player2.image[2].Height * 2;
+            this.player2.scorePos.X = 1800;
             this.player2.scorePos.Y = this.hudTopLeftPosition.Y + 30f;
             this.player2.smartBombsPos.X = this.hudBombPosition.X + 210f;
             this.player2.smartBombsPos.Y = this.hudBombPosition.Y + 100f;
@@ -2266,10 +2266,10 @@ namespace MACE {
             // The static image is the current frame of the animation, so the origin and collision
             // box are sized from a single frame.
             this.bulletGunEnemy1.image = this.bulletGunEnemy1.anim.getTexture();
-            this.bulletGunEnemy1.origin.X = ( Single )this.bulletGunEnemy1.image.Width / 2f;
-            this.bulletGunEnemy1.origin.Y = ( Single )this.bulletGunEnemy1.image.Height / 2f;
-            this.bulletGunEnemy1.colRect.X = ( Int32 )( ( Single )( -this.bulletGunEnemy1.image.Width / 2 ) );
-            this.bulletGunEnemy1.colRect.Y = ( Int32 )( ( Single )( -this.bulletGunEnemy1.image.Height / 2 ) );
+            this.bulletGunEnemy1.origin.X = this.bulletGunEnemy1.image.Width / 2f;
+            this.bulletGunEnemy1.origin.Y = this.bulletGunEnemy1.image.Height / 2f;
+            this.bulletGunEnemy1.colRect.X = -this.bulletGunEnemy1.image.Width / 2;
+            this.bulletGunEnemy1.colRect.Y = -this.bulletGunEnemy1.image.Height / 2;
             this.bulletGunEnemy1.colRect.Height = this.bulletGunEnemy1.image.Height;
             this.bulletGunEnemy1.colRect.Width = this.bulletGunEnemy1.image.Width;
             this.bulletGunEnemy1.pos.X = 0.0f;
@@ -2291,10 +2291,10 @@ namespace MACE {
             this.bulletGunBoss3_1.anim = new CAnimObject( this.mainGame );
             this.bulletGunBoss3_1.anim.init( "gfx/bullets/boss3_1", 15, -1 );
             this.bulletGunBoss3_1.image = this.bulletGunBoss3_1.anim.getTexture();
-            this.bulletGunBoss3_1.origin.X = ( Single )this.bulletGunBoss3_1.image.Width / 2f;
-            this.bulletGunBoss3_1.origin.Y = ( Single )this.bulletGunBoss3_1.image.Height / 2f;
-            this.bulletGunBoss3_1.colRect.X = ( Int32 )( ( Single )( -this.bulletGunBoss3_1.image.Width / 2 ) );
-            this.bulletGunBoss3_1.colRect.Y = ( Int32 )( ( Single )( -this.bulletGunBoss3_1.image.Height / 2 ) );
+            this.bulletGunBoss3_1.origin.X = this.bulletGunBoss3_1.image.Width / 2f;
+            this.bulletGunBoss3_1.origin.Y = this.bulletGunBoss3_1.image.Height / 2f;
+            this.bulletGunBoss3_1.colRect.X = -this.bulletGunBoss3_1.image.Width / 2;
+            this.bulletGunBoss3_1.colRect.Y = -this.bulletGunBoss3_1.image.Height / 2;
             this.bulletGunBoss3_1.colRect.Height = this.bulletGunBoss3_1.image.Height;
             this.bulletGunBoss3_1.colRect.Width = this.bulletGunBoss3_1.image.Width;
             this.bulletGunBoss3_1.damage = 20f;
@@ -2312,10 +2312,10 @@ namespace MACE {
             this.bulletGunTower7.rotation = 0.0f;
             this.bulletGunTower7.velocity.Y = this.bulletGunTower7.moveSpeed;
             this.bulletGunTower7.image = Content.Load<Texture2D>( "gfx/bullets/bullet02" );
-            this.bulletGunTower7.origin.X = ( Single )this.bulletGunTower7.image.Width / 2f;
-            this.bulletGunTower7.origin.Y = ( Single )this.bulletGunTower7.image.Height / 2f;
-            this.bulletGunTower7.colRect.X = ( Int32 )( ( Single )( -this.bulletGunTower7.image.Width / 2 ) );
-            this.bulletGunTower7.colRect.Y = ( Int32 )( ( Single )( -this.bulletGunTower7.image.Height / 2 ) );
+            this.bulletGunTower7.origin.X = this.bulletGunTower7.image.Width / 2f;
+            this.bulletGunTower7.origin.Y = this.bulletGunTower7.image.Height / 2f;
+            this.bulletGunTower7.colRect.X = -this.bulletGunTower7.image.Width / 2;
+            this.bulletGunTower7.colRect.Y = -this.bulletGunTower7.image.Height / 2;
             this.bulletGunTower7.colRect.Height = this.bulletGunTower7.image.Height;
             this.bulletGunTower7.colRect.Width = this.bulletGunTower7.image.Width;
             this.bulletGunTower7.pos.X = 0.0f;
@@ -2327,21 +2327,21 @@ namespace MACE {
             this.bulletGunTower8.copy( this.bulletGunTower7 );
             this.bulletGunTower8.moveSpeed = 800f;
             this.bulletGunTower8.image = Content.Load<Texture2D>( "gfx/bullets/bullet03" );
-            this.bulletGunTower8.origin.X = ( Single )this.bulletGunTower8.image.Width / 2f;
+            this.bulletGunTower8.origin.X = this.bulletGunTower8.image.Width / 2f;
             // The pivot is the bottom-centre of the sprite rather than the centre, so the bullet
             // extends back from its position.
-            this.bulletGunTower8.origin.Y = ( Single )this.bulletGunTower8.image.Height;
-            this.bulletGunTower8.colRect.X = ( Int32 )( ( Single )( -this.bulletGunTower8.image.Width / 2 ) );
-            this.bulletGunTower8.colRect.Y = ( Int32 )( ( Single )( -this.bulletGunTower8.image.Height / 2 ) );
+            this.bulletGunTower8.origin.Y = this.bulletGunTower8.image.Height;
+            this.bulletGunTower8.colRect.X = -this.bulletGunTower8.image.Width / 2;
+            this.bulletGunTower8.colRect.Y = -this.bulletGunTower8.image.Height / 2;
             this.bulletGunTower8.colRect.Height = this.bulletGunTower8.image.Height;
             this.bulletGunTower8.colRect.Width = this.bulletGunTower8.image.Width;
             this.bulletGunTower8.shootSpeed = 1f;
             this.tower7FireTexture = Content.Load<Texture2D>( "gfx/tower7/fire" );
-            this.tower7FireOrigin = new Vector2( ( Single )this.tower7FireTexture.Width / 2f, ( Single )this.tower7FireTexture.Height / 2f );
+            this.tower7FireOrigin = new Vector2( this.tower7FireTexture.Width / 2f, this.tower7FireTexture.Height / 2f );
             this.tower8FireTexture = Content.Load<Texture2D>( "gfx/tower8/fire" );
             // The fire sprite's pivot is moved 70 pixels above its centre, which shifts where the
             // flash sits relative to the tower.
-            this.tower8FireOrigin = new Vector2( ( Single )this.tower8FireTexture.Width / 2f, ( Single )this.tower8FireTexture.Height / 2f - 70f );
+            this.tower8FireOrigin = new Vector2( this.tower8FireTexture.Width / 2f, this.tower8FireTexture.Height / 2f - 70f );
             this.bulletGunEnemyFaster.copy( this.bulletGunEnemy1 );
             this.bulletGunEnemyFaster.shootSpeed = 0.1f;
             this.bulletGunEnemyFaster.moveSpeed = 600f;
@@ -2365,10 +2365,10 @@ namespace MACE {
             this.bulletGunBoss2_1.anim = new CAnimObject( this.mainGame );
             this.bulletGunBoss2_1.anim.init( "gfx/bullets/boss2_3", 15, -1 );
             this.bulletGunBoss2_1.image = this.bulletGunBoss2_1.anim.getTexture();
-            this.bulletGunBoss2_1.origin.X = ( Single )this.bulletGunBoss2_1.image.Width / 2f;
-            this.bulletGunBoss2_1.origin.Y = ( Single )this.bulletGunBoss2_1.image.Height / 2f;
-            this.bulletGunBoss2_1.colRect.X = ( Int32 )( ( Single )( -this.bulletGunBoss2_1.image.Width / 2 ) );
-            this.bulletGunBoss2_1.colRect.Y = ( Int32 )( ( Single )( -this.bulletGunBoss2_1.image.Height / 2 ) );
+            this.bulletGunBoss2_1.origin.X = this.bulletGunBoss2_1.image.Width / 2f;
+            this.bulletGunBoss2_1.origin.Y = this.bulletGunBoss2_1.image.Height / 2f;
+            this.bulletGunBoss2_1.colRect.X = -this.bulletGunBoss2_1.image.Width / 2;
+            this.bulletGunBoss2_1.colRect.Y = -this.bulletGunBoss2_1.image.Height / 2;
             this.bulletGunBoss2_1.colRect.Height = this.bulletGunBoss2_1.image.Height;
             this.bulletGunBoss2_1.colRect.Width = this.bulletGunBoss2_1.image.Width;
             this.bulletGunBoss2_1.pos.X = 0.0f;
@@ -2378,8 +2378,8 @@ namespace MACE {
             this.bulletGunBoss2_2.anim = new CAnimObject( this.mainGame );
             this.bulletGunBoss2_2.anim.init( "gfx/bullets/boss2_1", 15, -1 );
             this.bulletGunBoss2_2.image = this.bulletGunBoss2_2.anim.getTexture();
-            this.bulletGunBoss2_2.origin.X = ( Single )this.bulletGunBoss2_2.image.Width / 2f;
-            this.bulletGunBoss2_2.origin.Y = ( Single )this.bulletGunBoss2_2.image.Height / 2f;
+            this.bulletGunBoss2_2.origin.X = this.bulletGunBoss2_2.image.Width / 2f;
+            this.bulletGunBoss2_2.origin.Y = this.bulletGunBoss2_2.image.Height / 2f;
             // This is a fixed 140 x 130 box, starting at -70 horizontally and 0 vertically. It is
             // centred horizontally and extends only downward from the bullet position, independent
             // of the texture size.
@@ -2394,10 +2394,10 @@ namespace MACE {
             this.bulletGunBoss2_3.anim = new CAnimObject( this.mainGame );
             this.bulletGunBoss2_3.anim.init( "gfx/bullets/boss2_2", 15, -1 );
             this.bulletGunBoss2_3.image = this.bulletGunBoss2_3.anim.getTexture();
-            this.bulletGunBoss2_3.origin.X = ( Single )this.bulletGunBoss2_3.image.Width / 2f;
-            this.bulletGunBoss2_3.origin.Y = ( Single )this.bulletGunBoss2_3.image.Height / 2f;
-            this.bulletGunBoss2_3.colRect.X = ( Int32 )( ( Single )( -this.bulletGunBoss2_3.image.Width / 2 ) );
-            this.bulletGunBoss2_3.colRect.Y = ( Int32 )( ( Single )( -this.bulletGunBoss2_3.image.Height / 2 ) );
+            this.bulletGunBoss2_3.origin.X = this.bulletGunBoss2_3.image.Width / 2f;
+            this.bulletGunBoss2_3.origin.Y = this.bulletGunBoss2_3.image.Height / 2f;
+            this.bulletGunBoss2_3.colRect.X = -this.bulletGunBoss2_3.image.Width / 2;
+            this.bulletGunBoss2_3.colRect.Y = -this.bulletGunBoss2_3.image.Height / 2;
             this.bulletGunBoss2_3.colRect.Height = this.bulletGunBoss2_3.image.Height;
             this.bulletGunBoss2_3.colRect.Width = this.bulletGunBoss2_3.image.Width;
             this.bulletGunBoss2_3.moveSpeed = 1000f;
