@@ -1492,7 +1492,7 @@ namespace MACE {
             // The angle is offset by -1.5707964 (minus pi/2) so that a rotation of 0 maps onto the
             // screen-up direction. The velocity is derived from rotation and moveSpeed at this
             // point, so changing either one later requires calling this again.
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletGun.rotation, this.bulletGun.moveSpeed, out this.bulletGun.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletGun.rotation, this.bulletGun.moveSpeed, out this.bulletGun.velocity );
             this.bulletGun.image = Content.Load<Texture2D>( "gfx/bullets/gun/1" );
             this.bulletGun.origin.X = this.bulletGun.image.Width / 2f;
             this.bulletGun.origin.Y = this.bulletGun.image.Height / 2f;
@@ -1517,7 +1517,7 @@ namespace MACE {
             this.bulletGun2.damage = 400f;
             this.bulletGun2.moveSpeed = 700f;
             this.bulletGun2.type = EITEM.GUN;
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletGun2.rotation, this.bulletGun2.moveSpeed, out this.bulletGun2.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletGun2.rotation, this.bulletGun2.moveSpeed, out this.bulletGun2.velocity );
             // This type reuses the gun texture and sizes its origin and collision box from
             // bulletGun.image, so all gun variants share one texture.
             this.bulletGun2.image = this.bulletGun.image;
@@ -1537,7 +1537,7 @@ namespace MACE {
             this.bulletGun3.damage = 400f;
             this.bulletGun3.type = EITEM.GUN;
             this.bulletGun3.moveSpeed = 700f;
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletGun3.rotation, this.bulletGun3.moveSpeed, out this.bulletGun3.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletGun3.rotation, this.bulletGun3.moveSpeed, out this.bulletGun3.velocity );
             this.bulletGun3.image = this.bulletGun.image;
             this.bulletGun3.origin.X = this.bulletGun.image.Width / 2f;
             this.bulletGun3.origin.Y = this.bulletGun.image.Height / 2f;
@@ -1559,7 +1559,7 @@ namespace MACE {
             // velocity is computed, so the bullet looks and travels along the same angle.
             this.bulletGun4.flyRotation = this.bulletGun4.rotation = MathHelper.ToRadians( -30f );
             this.bulletGun4.moveSpeed = 700f;
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletGun4.rotation, this.bulletGun4.moveSpeed, out this.bulletGun4.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletGun4.rotation, this.bulletGun4.moveSpeed, out this.bulletGun4.velocity );
             this.bulletGun4.image = this.bulletGun.image;
             this.bulletGun4.origin.X = this.bulletGun.image.Width / 2f;
             this.bulletGun4.origin.Y = this.bulletGun.image.Height / 2f;
@@ -1579,7 +1579,7 @@ namespace MACE {
             // bulletGun4 in its list, this type fires five shots: -10, +10, centre, -30 degrees
             // and +30 degrees.
             this.bulletGun5.flyRotation = this.bulletGun5.rotation = MathHelper.ToRadians( 30f );
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletGun5.rotation, this.bulletGun5.moveSpeed, out this.bulletGun5.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletGun5.rotation, this.bulletGun5.moveSpeed, out this.bulletGun5.velocity );
             this.bulletGun5.image = this.bulletGun.image;
             this.bulletGun5.origin.X = this.bulletGun.image.Width / 2f;
             this.bulletGun5.origin.Y = this.bulletGun.image.Height / 2f;
@@ -1604,7 +1604,7 @@ namespace MACE {
             this.bulletMagma1.hasTail = true;
             this.bulletMagma1.glow = this.magma1GlowTexture;
             this.bulletMagma1.glowOrigin = this.magma1GlowOrigin;
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletMagma1.rotation, this.bulletMagma1.moveSpeed, out this.bulletMagma1.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletMagma1.rotation, this.bulletMagma1.moveSpeed, out this.bulletMagma1.velocity );
             this.bulletMagma1.image = Content.Load<Texture2D>( "gfx/bullets/magma/1" );
             this.bulletMagma1.origin.X = this.bulletMagma1.image.Width / 2f;
             this.bulletMagma1.origin.Y = this.bulletMagma1.image.Height / 2f;
@@ -1623,7 +1623,7 @@ namespace MACE {
             this.bulletMagma2.hasTail = true;
             this.bulletMagma2.glow = this.magma2GlowTexture;
             this.bulletMagma2.glowOrigin = this.magma2GlowOrigin;
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletMagma2.rotation, this.bulletMagma2.moveSpeed, out this.bulletMagma2.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletMagma2.rotation, this.bulletMagma2.moveSpeed, out this.bulletMagma2.velocity );
             this.bulletMagma2.image = Content.Load<Texture2D>( "gfx/bullets/magma/2" );
             this.bulletMagma2.origin.X = this.bulletMagma2.image.Width / 2f;
             this.bulletMagma2.origin.Y = this.bulletMagma2.image.Height / 2f;
@@ -1642,7 +1642,7 @@ namespace MACE {
             this.bulletMagma3.hasTail = true;
             this.bulletMagma3.glow = this.magma3GlowTexture;
             this.bulletMagma3.glowOrigin = this.magma3GlowOrigin;
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletMagma3.rotation, this.bulletMagma3.moveSpeed, out this.bulletMagma3.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletMagma3.rotation, this.bulletMagma3.moveSpeed, out this.bulletMagma3.velocity );
             this.bulletMagma3.image = Content.Load<Texture2D>( "gfx/bullets/magma/3" );
             this.bulletMagma3.origin.X = this.bulletMagma3.image.Width / 2f;
             this.bulletMagma3.origin.Y = this.bulletMagma3.image.Height / 2f;
@@ -1662,7 +1662,7 @@ namespace MACE {
             // Laser and sonic shots carry doNotDestroy, unlike gun and magma.
             this.bulletLaser.doNotDestroy = true;
             this.bulletLaser.blend = GameActivity.BlendState_Add;
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletLaser.rotation, this.bulletLaser.moveSpeed, out this.bulletLaser.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletLaser.rotation, this.bulletLaser.moveSpeed, out this.bulletLaser.velocity );
             this.bulletLaser.image = Content.Load<Texture2D>( "gfx/bullets/laser/1" );
             this.bulletLaser.origin.X = this.bulletLaser.image.Width / 2f;
             this.bulletLaser.origin.Y = this.bulletLaser.image.Height / 2f;
@@ -1706,7 +1706,7 @@ namespace MACE {
             this.bulletPlasma.damage = 800f;
             this.bulletPlasma.type = EITEM.PLASMA;
             this.bulletPlasma.moveSpeed = 500f;
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletPlasma.rotation, this.bulletPlasma.moveSpeed, out this.bulletPlasma.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletPlasma.rotation, this.bulletPlasma.moveSpeed, out this.bulletPlasma.velocity );
             this.bulletPlasma.image = Content.Load<Texture2D>( "gfx/bullets/plasma/1" );
             this.bulletPlasma.origin.X = this.bulletPlasma.image.Width / 2f;
             this.bulletPlasma.origin.Y = this.bulletPlasma.image.Height / 2f;
@@ -1734,11 +1734,11 @@ namespace MACE {
             // The velocity must be recomputed here. The copied value still points straight ahead
             // from bulletPlasma2, and without this call the -20 degree shot would be drawn tilted
             // but fly straight.
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletPlasma4.rotation, this.bulletPlasma4.moveSpeed, out this.bulletPlasma4.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletPlasma4.rotation, this.bulletPlasma4.moveSpeed, out this.bulletPlasma4.velocity );
             this.bulletPlasma5 = new CBulletType( this.bulletPlasma4 );
             this.bulletPlasma5.pos.X = 40f;
             this.bulletPlasma5.flyRotation = this.bulletPlasma5.rotation = MathHelper.ToRadians( 20f );
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletPlasma5.rotation, this.bulletPlasma5.moveSpeed, out this.bulletPlasma5.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletPlasma5.rotation, this.bulletPlasma5.moveSpeed, out this.bulletPlasma5.velocity );
             this.bulletPlasma5.bulletList.Add( this.bulletPlasma2 );
             this.bulletPlasma5.bulletList.Add( this.bulletPlasma3 );
             this.bulletPlasma5.bulletList.Add( this.bulletPlasma4 );
@@ -1757,7 +1757,7 @@ namespace MACE {
             this.bulletSonic1.type = EITEM.SONIC;
             this.bulletSonic1.moveSpeed = 500f;
             this.bulletSonic1.doNotDestroy = true;
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletSonic1.rotation, this.bulletSonic1.moveSpeed, out this.bulletSonic1.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletSonic1.rotation, this.bulletSonic1.moveSpeed, out this.bulletSonic1.velocity );
             this.bulletSonic1.image = Content.Load<Texture2D>( "gfx/bullets/sonic/1" );
             this.bulletSonic1.origin.X = this.bulletSonic1.image.Width / 2f;
             this.bulletSonic1.origin.Y = this.bulletSonic1.image.Height / 2f;
@@ -1777,7 +1777,7 @@ namespace MACE {
             this.bulletSonic2.type = EITEM.SONIC;
             this.bulletSonic2.moveSpeed = 500f;
             this.bulletSonic2.doNotDestroy = true;
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletSonic2.rotation, this.bulletSonic2.moveSpeed, out this.bulletSonic2.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletSonic2.rotation, this.bulletSonic2.moveSpeed, out this.bulletSonic2.velocity );
             this.bulletSonic2.image = Content.Load<Texture2D>( "gfx/bullets/sonic/2" );
             this.bulletSonic2.origin.X = this.bulletSonic2.image.Width / 2f;
             this.bulletSonic2.origin.Y = this.bulletSonic2.image.Height / 2f;
@@ -1797,7 +1797,7 @@ namespace MACE {
             this.bulletSonic3.type = EITEM.SONIC;
             this.bulletSonic3.moveSpeed = 500f;
             this.bulletSonic3.doNotDestroy = true;
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletSonic3.rotation, this.bulletSonic3.moveSpeed, out this.bulletSonic3.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletSonic3.rotation, this.bulletSonic3.moveSpeed, out this.bulletSonic3.velocity );
             this.bulletSonic3.image = Content.Load<Texture2D>( "gfx/bullets/sonic/3" );
             this.bulletSonic3.origin.X = this.bulletSonic3.image.Width / 2f;
             this.bulletSonic3.origin.Y = this.bulletSonic3.image.Height / 2f;
@@ -1816,7 +1816,7 @@ namespace MACE {
             this.bulletRocket.type = EITEM.ROCKET;
             this.bulletRocket.homing = true;
             this.bulletRocket.moveSpeed = 1000f;
-            MathHelperExtensions.getSinCos( -1.5707964f + this.bulletRocket.rotation, this.bulletRocket.moveSpeed, out this.bulletRocket.velocity );
+            MathHelperExtensions.getSinCos( -MathHelper.PiOver2 + this.bulletRocket.rotation, this.bulletRocket.moveSpeed, out this.bulletRocket.velocity );
             this.bulletRocket.rotationsSpeed = 5f;
             this.bulletRocket.image = Content.Load<Texture2D>( "gfx/player/rocket/1" );
             this.bulletRocket.origin.X = this.bulletRocket.image.Width / 2f;
