@@ -103,15 +103,15 @@ namespace MACE {
             // Bottom HUD parts are placed relative to a fixed bottom line minus the safe-area top,
             // while top parts sit at the safe-area top. Example: with Y 36, the bomb row sits at
             // 1234 - 36 = 1198.
-            int num1 = this.mainGame.tileSafeArea.Y;
-            this.hudItemShipPosition = new Vector2( 1598, 1234 - num1 );
-            this.hudItemBombPosition = new Vector2( 1598, 1234 - num1 );
-            this.hudBombPosition = new Vector2( 1608, 1234 - num1 );
-            this.hudBottomLeftPosition = new Vector2( -10, 1413 - num1 );
-            this.hudBombPosition2 = new Vector2( -10, 1234 - num1 );
-            this.hudBottomRightPosition = new Vector2( 1284, 1413 - num1 );
-            this.hudTopLeftPosition = new Vector2( -10, num1 );
-            this.hudTopRightPosition = new Vector2( 1284, num1 );
+            int safeAreaTop = this.mainGame.tileSafeArea.Y;
+            this.hudItemShipPosition = new Vector2( 1598, 1234 - safeAreaTop );
+            this.hudItemBombPosition = new Vector2( 1598, 1234 - safeAreaTop );
+            this.hudBombPosition = new Vector2( 1608, 1234 - safeAreaTop );
+            this.hudBottomLeftPosition = new Vector2( -10, 1413 - safeAreaTop );
+            this.hudBombPosition2 = new Vector2( -10, 1234 - safeAreaTop );
+            this.hudBottomRightPosition = new Vector2( 1284, 1413 - safeAreaTop );
+            this.hudTopLeftPosition = new Vector2( -10, safeAreaTop );
+            this.hudTopRightPosition = new Vector2( 1284, safeAreaTop );
             this.explosion1Snd = new CTimedSound( new CSound( this.mainGame, "snd/explosion" ) );
             this.explosion2Snd = new CTimedSound( new CSound( this.mainGame, "snd/explosion2" ) );
             this.explosion3Snd = new CTimedSound( new CSound( this.mainGame, "snd/explosion3" ) );
@@ -1839,9 +1839,9 @@ namespace MACE {
             this.healthStart2 = new Vector2( 1150, this.mainGame.tileSafeArea.Y + 40 );
             this.trailAnim = new CAnimObject( this.mainGame );
             this.trailAnim.init( "gfx/player/trail", 50, -1 );
-            this.player1 = new CPlayer( this.mainGame, this.player1Texture, this.trailAnim, this.bulletGun, ( CBulletType )null );
+            this.player1 = new CPlayer( this.mainGame, this.player1Texture, this.trailAnim, this.bulletGun, null );
             this.player1.addSmartBomb( 3 );
-            // Both X values are written again at line 1844, so player 1 ends at 800 - levelXOffset
+            // Both X values are written again below, so player 1 ends at 800 - levelXOffset
             // on both pos.X and endPos.X.
             this.player1.endPos.X = this.player1.pos.X = 1024 - this.levelXOffset;
             // The ship starts 1000 pixels below the bottom of the safe area, and endPos.Y lies two
@@ -1850,7 +1850,7 @@ namespace MACE {
             this.player1.pos.Y = this.mainGame.tileSafeArea.Height + this.mainGame.tileSafeArea.Y + 1000;
             this.player1.endPos.Y = this.mainGame.tileSafeArea.Height + this.mainGame.tileSafeArea.Y - this.player1.image[2].Height * 2;
             this.player1.endPos.X = this.player1.pos.X = 800 - this.levelXOffset;
-            this.player2 = new CPlayer( this.mainGame, this.player2Texture, this.trailAnim, this.bulletGun, ( CBulletType )null );
+            this.player2 = new CPlayer( this.mainGame, this.player2Texture, this.trailAnim, this.bulletGun, null );
             this.player2.player = 2;
             // Both players draw from player 1's life count, which now holds the sum of both
             // starting counts.
@@ -1866,16 +1866,16 @@ namespace MACE {
             this.player2.smartBombsPos.X = this.hudBombPosition.X + 210f;
             this.player2.smartBombsPos.Y = this.hudBombPosition.Y + 100f;
             this.levelStringPos = new Vector2( this.hudBottomLeftPosition.X + 25f, this.hudBottomLeftPosition.Y + 45f );
-            CAnimObject cAnimObject1 = new CAnimObject( this.mainGame );
-            cAnimObject1.init( "gfx/player/companion", 10, -1 );
+            CAnimObject companionAnim = new CAnimObject( this.mainGame );
+            companionAnim.init( "gfx/player/companion", 10, -1 );
             // Both companions are built from the same template animation and the same companion
             // bullet type.
-            this.companion1 = new CCompanion( this.mainGame, cAnimObject1, this.bulletGunCompanion );
-            this.companion2 = new CCompanion( this.mainGame, cAnimObject1, this.bulletGunCompanion );
+            this.companion1 = new CCompanion( this.mainGame, companionAnim, this.bulletGunCompanion );
+            this.companion2 = new CCompanion( this.mainGame, companionAnim, this.bulletGunCompanion );
             // The template is disposed once both companions have been built from it. dispose()
             // returns the value that is stored back into the variable, so the local does not keep
             // pointing at the disposed object.
-            cAnimObject1 = cAnimObject1.dispose();
+            companionAnim = companionAnim.dispose();
             this.particleTexture = Content.Load<Texture2D>( "gfx/particle/glow1" );
             this.particleTextureGlow2 = Content.Load<Texture2D>( "gfx/particle/glow2" );
             this.particleTextureGlow3 = Content.Load<Texture2D>( "gfx/particle/glow3" );
@@ -2320,8 +2320,8 @@ namespace MACE {
             this.bulletGunTower7.colRect.Width = this.bulletGunTower7.image.Width;
             this.bulletGunTower7.pos.X = 0.0f;
             this.bulletGunTower7.pos.Y = 0.0f;
-            // These later values replace the moveSpeed of 700 assigned above. The velocity set at
-            // line 2270 still uses 700.
+            // These later values replace the moveSpeed of 700 assigned above. The velocity set
+            // above still uses 700.
             this.bulletGunTower7.moveSpeed = 800f;
             this.bulletGunTower7.shootSpeed = 1f;
             this.bulletGunTower8.copy( this.bulletGunTower7 );
