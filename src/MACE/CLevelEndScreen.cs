@@ -165,7 +165,7 @@ namespace MACE
             // Same stepping as the score, for kill counts.
             if (currentLevelEndKilledEnemys < p1.enemysKilled)
             {
-                diff = (int)(p1.enemysKilled - currentLevelEndKilledEnemys);
+                diff = p1.enemysKilled - currentLevelEndKilledEnemys;
                 if (diff > 10000)
                     currentLevelEndKilledEnemys += 10000;
                 else if (diff > 1000)
@@ -182,7 +182,7 @@ namespace MACE
             // Same stepping as the score, for fired bullets.
             if (currentLevelEndFiredBulleds < p1.bulletsFired)
             {
-                diff = (int)(p1.bulletsFired - currentLevelEndFiredBulleds);
+                diff = p1.bulletsFired - currentLevelEndFiredBulleds;
                 if (diff > 10000)
                     currentLevelEndFiredBulleds += 10000;
                 else if (diff > 1000)
@@ -228,7 +228,7 @@ namespace MACE
 
                 if (currentP2LevelEndKilledEnemys < p2.enemysKilled)
                 {
-                    diff = (int)(p2.enemysKilled - currentP2LevelEndKilledEnemys);
+                    diff = p2.enemysKilled - currentP2LevelEndKilledEnemys;
                     if (diff > 10000)
                         currentP2LevelEndKilledEnemys += 10000;
                     else if (diff > 1000)
@@ -244,7 +244,7 @@ namespace MACE
 
                 if (currentP2LevelEndFiredBulleds < p2.bulletsFired)
                 {
-                    diff = (int)(p2.bulletsFired - currentP2LevelEndFiredBulleds);
+                    diff = p2.bulletsFired - currentP2LevelEndFiredBulleds;
                     if (diff > 10000)
                         currentP2LevelEndFiredBulleds += 10000;
                     else if (diff > 1000)
