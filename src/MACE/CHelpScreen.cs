@@ -52,37 +52,37 @@ namespace MACE
             howToPlayLayout[0] = new CLayoutObjXNA(mainGame);
             howToPlayLayout[0].load("howToPlay1.xml", 0, 0, 0, 0);
 
-            CLayoutObjXNA o;
+            CLayoutObjXNA label;
 
 
             // Each named object is optional in the layout XML; a missing name just leaves that
             // text unset instead of throwing.
-            o = howToPlayLayout[0].getObjByName("score");
-            if(o!=null)
-              o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPSCORE));
-            o = howToPlayLayout[0].getObjByName("lives");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPLIVES));
-            o = howToPlayLayout[0].getObjByName("health");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPHEALTH));
+            label = howToPlayLayout[0].getObjByName("score");
+            if(label!=null)
+              label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPSCORE));
+            label = howToPlayLayout[0].getObjByName("lives");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPLIVES));
+            label = howToPlayLayout[0].getObjByName("health");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPHEALTH));
 
 
-            o = howToPlayLayout[0].getObjByName("playermove");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPPLAYERCONTROL));
-            o = howToPlayLayout[0].getObjByName("pause");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDPAUSEPAUSETEXT));
-            o = howToPlayLayout[0].getObjByName("bomb");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPBOMB));
-            o = howToPlayLayout[0].getObjByName("bombs");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPBOMBS));
-            o = howToPlayLayout[0].getObjByName("fire");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPFIRE));
+            label = howToPlayLayout[0].getObjByName("playermove");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPPLAYERCONTROL));
+            label = howToPlayLayout[0].getObjByName("pause");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDPAUSEPAUSETEXT));
+            label = howToPlayLayout[0].getObjByName("bomb");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPBOMB));
+            label = howToPlayLayout[0].getObjByName("bombs");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPBOMBS));
+            label = howToPlayLayout[0].getObjByName("fire");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPFIRE));
 
 
 
@@ -90,31 +90,31 @@ namespace MACE
             howToPlayLayout[1] = new CLayoutObjXNA(mainGame);
             howToPlayLayout[1].load("howToPlay2.xml", 0, 0, 0, 0);
 
-            o = howToPlayLayout[1].getObjByName("weaponsUpgrade");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPWEAPONUPGRADE));
-            o = howToPlayLayout[1].getObjByName("specialItems");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPSPECIALITEMS));
-            o = howToPlayLayout[1].getObjByName("shield");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPSHIELD));
-            o = howToPlayLayout[1].getObjByName("companion");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPCOMPANION));
-            o = howToPlayLayout[1].getObjByName("rocket");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPROCKET));
-            o = howToPlayLayout[1].getObjByName("bomb");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPBOMB));
+            label = howToPlayLayout[1].getObjByName("weaponsUpgrade");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPWEAPONUPGRADE));
+            label = howToPlayLayout[1].getObjByName("specialItems");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPSPECIALITEMS));
+            label = howToPlayLayout[1].getObjByName("shield");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPSHIELD));
+            label = howToPlayLayout[1].getObjByName("companion");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPCOMPANION));
+            label = howToPlayLayout[1].getObjByName("rocket");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPROCKET));
+            label = howToPlayLayout[1].getObjByName("bomb");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPBOMB));
 
-            o = howToPlayLayout[1].getObjByName("health");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTPHEALTH));
-            o = howToPlayLayout[1].getObjByName("1up");
-            if (o != null)
-                o.setText(ixleroCatalog.getString(MSG.MSG_IDHTP1UP));
+            label = howToPlayLayout[1].getObjByName("health");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTPHEALTH));
+            label = howToPlayLayout[1].getObjByName("1up");
+            if (label != null)
+                label.setText(ixleroCatalog.getString(MSG.MSG_IDHTP1UP));
 
 
 
@@ -168,13 +168,13 @@ namespace MACE
         {
             // A on the gamepad counts as a tap, but only on the frame it goes down, so holding it
             // does not skip pages.
-            bool backPressed = false;
+            bool advancePressed = false;
             if (mainGame.currentGamePadState != null)
                 if (mainGame.currentGamePadState[0].IsConnected)
                 {
                     if (mainGame.currentGamePadState[0].IsButtonDown(Buttons.A))
                         if (!mainGame.previousGamePadState[0].IsButtonDown(Buttons.A))
-                            backPressed = true;
+                            advancePressed = true;
                     if (mainGame.currentGamePadState[0].IsButtonDown(Buttons.Back))
                         if (!mainGame.previousGamePadState[0].IsButtonDown(Buttons.Back))
                         {
@@ -193,7 +193,7 @@ namespace MACE
                 howToPlayAlpha = 0;
 
             // The page advances on touch release (touching last frame, not now), not on press.
-            if ((!mainGame.currentToucheState.AnyTouch() && mainGame.previouseToucheState.AnyTouch())||backPressed)
+            if ((!mainGame.currentToucheState.AnyTouch() && mainGame.previouseToucheState.AnyTouch())||advancePressed)
             {
                 currentHowToPlayScreenIndex++;
                 howToPlayAlpha = 1;
