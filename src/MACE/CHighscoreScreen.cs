@@ -98,14 +98,14 @@ namespace MACE
 			// LoadContent has run.
 			for (int i = 0; i < 10; i++)
 			{
-				highScoreItem highScoreItem = scoreList.ElementAt(i);
+				highScoreItem entry = scoreList.ElementAt(i);
 				tmpVec.Y += 70f;
 				tmpVec.X = RankPos.X;
 				spriteBatch.DrawString(mainGame.font1, (i + 1).ToString(), tmpVec, defaultSceneColor);
 				tmpVec.X = NamePos.X;
-				spriteBatch.DrawString(mainGame.font1, highScoreItem.name, tmpVec, defaultSceneColor);
+				spriteBatch.DrawString(mainGame.font1, entry.name, tmpVec, defaultSceneColor);
 				tmpVec.X = ScorePos.X;
-				spriteBatch.DrawString(mainGame.font1, highScoreItem.score.ToString(), tmpVec, defaultSceneColor);
+				spriteBatch.DrawString(mainGame.font1, entry.score.ToString(), tmpVec, defaultSceneColor);
 			}
 			spriteBatch.End();
 		}
@@ -116,11 +116,11 @@ namespace MACE
 		/// </summary>
 		public void setScore(int score)
 		{
-			foreach (highScoreItem scores in scoreList)
+			foreach (highScoreItem entry in scoreList)
 			{
 				// A tie with an existing entry does not qualify, so the new score has to be
 				// strictly greater.
-				if (scores.score >= score)
+				if (entry.score >= score)
 				{
 					continue;
 				}
@@ -131,13 +131,13 @@ namespace MACE
 
 		public void setHighscoreForName(int score, string name)
 		{
-			foreach (highScoreItem scores in scoreList)
+			foreach (highScoreItem entry in scoreList)
 			{
-				if (scores.score >= score)
+				if (entry.score >= score)
 				{
 					continue;
 				}
-				int index = scoreList.IndexOf(scores);
+				int index = scoreList.IndexOf(entry);
 				// This stores mainGame.playerName, not the name parameter.
 				scoreList.Insert(index, new highScoreItem(mainGame.playerName, score));
 				// The insert makes eleven entries, so the last one is dropped; the break is
