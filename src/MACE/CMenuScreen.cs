@@ -752,7 +752,7 @@ namespace MACE
             buttonShareActivated = false;
             buttonExitActivated = false;
 
-            // Element lookups follow the layout load. setPlayerMode at 721 only needs the player,
+            // Element lookups follow the layout load. setPlayerMode below only needs the player,
             // difficulty, reset and play elements fetched before it.
             mainLayout = new CLayoutObjXNA(mainGame);
             mainLayout.load("mainMenu.xml", 0, 0, 1.1f, 0);
