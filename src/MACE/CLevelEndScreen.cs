@@ -419,35 +419,35 @@ namespace MACE
             headLine = levelEndLayout.getObjByName("headline");
 
             // Str aendern per catalog (muss per scene erfolgen, da anderes catalog)
-            CLayoutObjXNA strDyn = levelEndLayout.getObjByName("textMainMenu");
+            CLayoutObjXNA caption = levelEndLayout.getObjByName("textMainMenu");
             // Captions are looked up by name and skipped if missing, unlike the buttons, which are
             // used unchecked.
-            if (strDyn != null)
+            if (caption != null)
             {
-                strDyn.setText(ixleroCatalog.getString(MSG.MSG_IDPAUSEMAINMENUTEXT));
+                caption.setText(ixleroCatalog.getString(MSG.MSG_IDPAUSEMAINMENUTEXT));
                 // Centres the caption on its hover button image so text and highlight line up.
-                strDyn.pos.X = buttonMainMenuHover.pos.X + buttonMainMenuHover.XOffset + buttonMainMenuHover.image.Width / 2f - strDyn.Width / 2;
+                caption.pos.X = buttonMainMenuHover.pos.X + buttonMainMenuHover.XOffset + buttonMainMenuHover.image.Width / 2f - caption.Width / 2;
             }
 
-            strDyn = levelEndLayout.getObjByName("textRestartLevel");
-            if (strDyn != null)
+            caption = levelEndLayout.getObjByName("textRestartLevel");
+            if (caption != null)
             {
-                strDyn.setText(ixleroCatalog.getString(MSG.MSG_IDPAUSERESTARTTEXT));
-                strDyn.pos.X = buttonRestartHover.pos.X + buttonRestartHover.XOffset + buttonRestartHover.image.Width / 2f - strDyn.Width / 2;
+                caption.setText(ixleroCatalog.getString(MSG.MSG_IDPAUSERESTARTTEXT));
+                caption.pos.X = buttonRestartHover.pos.X + buttonRestartHover.XOffset + buttonRestartHover.image.Width / 2f - caption.Width / 2;
             }
 
-            strDyn = levelEndLayout.getObjByName("player1");
-            if (strDyn != null)
+            caption = levelEndLayout.getObjByName("player1");
+            if (caption != null)
             {
-                strDyn.setText(ixleroCatalog.getString(MSG.MSG_IDPLAYER1));
-                strDyn.pos.X = levelEndGameOver.pos.X + levelEndGameOver.XOffset + levelEndGameOver.image.Width / 2f - strDyn.Width / 2;
+                caption.setText(ixleroCatalog.getString(MSG.MSG_IDPLAYER1));
+                caption.pos.X = levelEndGameOver.pos.X + levelEndGameOver.XOffset + levelEndGameOver.image.Width / 2f - caption.Width / 2;
             }
 
-            strDyn = levelEndLayout.getObjByName("player2");
-            if (strDyn != null)
+            caption = levelEndLayout.getObjByName("player2");
+            if (caption != null)
             {
-                strDyn.setText(ixleroCatalog.getString(MSG.MSG_IDPLAYER2));
-                strDyn.pos.X = levelEndGameOver.pos.X + levelEndGameOver.XOffset + levelEndGameOver.image.Width / 2f - strDyn.Width / 2;
+                caption.setText(ixleroCatalog.getString(MSG.MSG_IDPLAYER2));
+                caption.pos.X = levelEndGameOver.pos.X + levelEndGameOver.XOffset + levelEndGameOver.image.Width / 2f - caption.Width / 2;
             }
         }
 
@@ -599,32 +599,32 @@ namespace MACE
             }
 
             // TEST FUER TOUCHSCREEN
-            Vector2 strTouch = mainGame.currentToucheState.Position(0);
-            Vector2 strPreviousTouch = mainGame.previouseToucheState.Position(0);
+            Vector2 touchPos = mainGame.currentToucheState.Position(0);
+            Vector2 previousTouchPos = mainGame.previouseToucheState.Position(0);
 
             // hat er einen Touch losgelassen?            
             if ((mainGame.currentToucheState.AnyTouch() == false) && (mainGame.previouseToucheState.AnyTouch() == true))
             {
 
-                if (buttonRestart.pointInObj(strTouch.X, strTouch.Y) == true)
+                if (buttonRestart.pointInObj(touchPos.X, touchPos.Y) == true)
                 {
                     performeRestart();
                 }
                 else
-                    if (buttonMainMenu.pointInObj(strTouch.X, strTouch.Y) == true)
+                    if (buttonMainMenu.pointInObj(touchPos.X, touchPos.Y) == true)
                     {
                         performeMainMenu();
                     }
             }
             else
-                if (strTouch.X != strPreviousTouch.X || strTouch.Y != strPreviousTouch.Y)
+                if (touchPos.X != previousTouchPos.X || touchPos.Y != previousTouchPos.Y)
                 {
-                    if (buttonRestart.pointInObj(strTouch.X, strTouch.Y) == true)
+                    if (buttonRestart.pointInObj(touchPos.X, touchPos.Y) == true)
                     {
                         activateRestartButton();
                     }
                     else
-                        if (buttonMainMenu.pointInObj(strTouch.X, strTouch.Y) == true)
+                        if (buttonMainMenu.pointInObj(touchPos.X, touchPos.Y) == true)
                         {
                             activateMainMenuButton();
                         }
