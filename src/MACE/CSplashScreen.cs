@@ -22,7 +22,7 @@ namespace MACE
 
 		public Texture2D backGround2;
 
-		public float loadGameData;
+		public float frameCount;
 
 		public CSplashScreen(GameActivity mGame)
 		{
@@ -35,7 +35,7 @@ namespace MACE
 		{
 			spriteBatch.Begin(GameActivity.orthoMatrix);
 			// The second image appears from frame 5 on, which is when the first load starts.
-			if (loadGameData < 5f)
+			if (frameCount < 5f)
 			{
 				if (backGround != null)
 				{
@@ -53,12 +53,12 @@ namespace MACE
 		{
 			// One step per frame: stage 1 loads on frame 5 and stage 2 on frame 10, and each frame
 			// in between gets drawn.
-			loadGameData += 1f;
-			if (loadGameData == 5f)
+			frameCount += 1f;
+			if (frameCount == 5f)
 			{
 				mainGame.loadGameData1();
 			}
-			else if (loadGameData == 10f)
+			else if (frameCount == 10f)
 			{
 				mainGame.loadGameData2();
 			}
@@ -72,7 +72,7 @@ namespace MACE
 
 		private void InitializeInstanceFields()
 		{
-			loadGameData = 0f;
+			frameCount = 0f;
 		}
 	}
 }
