@@ -87,7 +87,7 @@ namespace MACE
                 {
                    
                     // Config is loaded before the menu buttons read the saved data.
-                    bool ret = mainGame.loadConfig();
+                    bool configLoaded = mainGame.loadConfig();
 
                     mainGame.menuScreen.setButtonsFromSavedData();
                     // currentSignedInGamer must already be set, which the Start and Enter paths do.
@@ -96,7 +96,7 @@ namespace MACE
                     mainGame.loadAchievements();
                     // A false result from loadConfig sends the player to screen adjustment before
                     // the trial or menu check.
-                    if (ret==false)
+                    if (configLoaded==false)
                     {
                         mainGame.switchGameMode(EGMODE.GMODE_ADJUSTSCREEN);
                     }
