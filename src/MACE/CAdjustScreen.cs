@@ -30,10 +30,10 @@ namespace MACE
 
             // The arrows sit at the corners of tileSafeArea, pulled in 100 px from its right and
             // bottom edges.
-            upperLeftCorner = new Vector2(0.0f, (float)mainGame.tileSafeArea.Y);
-            upperRightCorner = new Vector2((float)mainGame.tileSafeArea.Width - 100.0f, (float)mainGame.tileSafeArea.Y);
-            bottomLeftCorner = new Vector2(0.0f, (float)mainGame.tileSafeArea.Height - 100.0f);
-            bottomRightCorner = new Vector2((float)mainGame.tileSafeArea.Width - 100.0f, (float)mainGame.tileSafeArea.Height - 100.0f);
+            upperLeftCorner = new Vector2(0.0f, mainGame.tileSafeArea.Y);
+            upperRightCorner = new Vector2(mainGame.tileSafeArea.Width - 100.0f, mainGame.tileSafeArea.Y);
+            bottomLeftCorner = new Vector2(0.0f, mainGame.tileSafeArea.Height - 100.0f);
+            bottomRightCorner = new Vector2(mainGame.tileSafeArea.Width - 100.0f, mainGame.tileSafeArea.Height - 100.0f);
         }
 
         public void LoadContent(Microsoft.Xna.Framework.Content.ContentManager Content)
