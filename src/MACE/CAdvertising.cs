@@ -38,7 +38,7 @@ namespace MACE
 
         public void draw(Color defaultSceneColor)
         {
-            if (currentIndex >= 3)
+            if (currentIndex >= texture.Length)
             {
                 return;
             }
@@ -80,7 +80,7 @@ namespace MACE
             }
 
             // After the third slide, draw shows nothing and the menu takes over.
-            if (currentIndex == 3)
+            if (currentIndex == texture.Length)
             {
                 mainGame.switchGameMode(EGMODE.GMODE_MENU);
             }
