@@ -369,21 +369,21 @@ namespace MACE
                 // width.
                 sc = 1.0f;
             }
-            viewPortWidth = (int)((float)this.viewPortStartWidth * sc);
-            viewPortHeight = (int)((float)this.viewPortStartHeight * sc);
+            viewPortWidth = (int)(this.viewPortStartWidth * sc);
+            viewPortHeight = (int)(this.viewPortStartHeight * sc);
 
             // This maps native 2048-wide coordinates to pixels. A 1280-pixel viewport gives a
             // factor of 0.625.
-            scaleFactor = (float)viewPortWidth / (float)nativeWidth;
-            float aspectRatio = (float)nativeWidth / (float)nativeHeight;
+            scaleFactor = (float)viewPortWidth / nativeWidth;
+            float aspectRatio = (float)nativeWidth / nativeHeight;
             // Vertical letterbox at the native 4:3 ratio. A 1280x720 viewport needs 960 px of
             // height, so the offset is (720-960)/2 = -120; a negative value crops top and bottom.
-            yOffset = ((float)viewPortHeight - ((float)viewPortWidth / aspectRatio)) / 2.0f;
+            yOffset = (viewPortHeight - (viewPortWidth / aspectRatio)) / 2.0f;
 
             // Centring offsets inside the window. With a 0.9 scale on a 1280 window the width is
             // 1152 and the offset is 64.
-            this.viewXOffset = (int)(this.Window.ClientBounds.Width - viewPortWidth) / 2;
-            this.viewYOffset = (int)(this.Window.ClientBounds.Height - viewPortHeight) / 2;
+            this.viewXOffset = (this.Window.ClientBounds.Width - viewPortWidth) / 2;
+            this.viewYOffset = (this.Window.ClientBounds.Height - viewPortHeight) / 2;
 
             // These are the offsets expressed in native units, for code that works in 2048-space.
             scaledYOffset = (yOffset + viewYOffset) / scaleFactor;
@@ -1022,7 +1022,7 @@ namespace MACE
                 // one second or longer loses its whole seconds; for 1.25 s this yields 0.25 s.
                 // After a reset the first frame always gets a zero delta so a screen switch does
                 // not produce a jump.
-                timeDelta = ((float)gameTime.ElapsedGameTime.Milliseconds) / 1000.0f;
+                timeDelta = gameTime.ElapsedGameTime.Milliseconds / 1000.0f;
             }
 
             try
@@ -1832,16 +1832,16 @@ namespace MACE
             viewPortStartHeight = this.graphics.GraphicsDevice.Viewport.Height;
             // The initial viewport uses the stored scale before any config is loaded.
             // calcNewViewPort later replaces these values.
-            this.nominalViewPortWidth = viewPortWidth = (int)((float)this.viewPortStartWidth * scaleScreenFactor);
-            this.nominalViewPortHeight = viewPortHeight = (int)((float)this.viewPortStartHeight * scaleScreenFactor);
+            this.nominalViewPortWidth = viewPortWidth = (int)(this.viewPortStartWidth * scaleScreenFactor);
+            this.nominalViewPortHeight = viewPortHeight = (int)(this.viewPortStartHeight * scaleScreenFactor);
 
 
             float aspectRatio;
 
 
-            scaleFactor = (float)this.graphics.GraphicsDevice.Viewport.Width / (float)nativeWidth;
-            aspectRatio = (float)nativeWidth / (float)nativeHeight;
-            yOffset = ((float)this.graphics.GraphicsDevice.Viewport.Height - ((float)this.graphics.GraphicsDevice.Viewport.Width / aspectRatio)) / 2.0f;
+            scaleFactor = (float)this.graphics.GraphicsDevice.Viewport.Width / nativeWidth;
+            aspectRatio = (float)nativeWidth / nativeHeight;
+            yOffset = (this.graphics.GraphicsDevice.Viewport.Height - (this.graphics.GraphicsDevice.Viewport.Width / aspectRatio)) / 2.0f;
 
             scaledYOffset = (yOffset) / scaleFactor;
             // Shrinks the safe area by the letterbox in native units: yOffset -120 at scale 0.625
