@@ -362,15 +362,15 @@ namespace MACE
         /// </summary>
         public void calcNewViewPort()
         {
-            float sc = scaleScreenFactor;
+            float screenScale = scaleScreenFactor;
             if (modi3D)
             {
                 // 3D mode always uses the full window, because each eye already gets only half the
                 // width.
-                sc = 1.0f;
+                screenScale = 1.0f;
             }
-            viewPortWidth = (int)(this.viewPortStartWidth * sc);
-            viewPortHeight = (int)(this.viewPortStartHeight * sc);
+            viewPortWidth = (int)(this.viewPortStartWidth * screenScale);
+            viewPortHeight = (int)(this.viewPortStartHeight * screenScale);
 
             // This maps native 2048-wide coordinates to pixels. A 1280-pixel viewport gives a
             // factor of 0.625.
@@ -1135,29 +1135,29 @@ namespace MACE
             // Fading the previous screen at 700 alpha units per second takes 255/700, about 0.36
             // s, from full to zero.
             double speed = timeDelta * 700.0f;
-            double tmpA = defaultSceneColorFadeOut.A;
+            double fadeAlpha = defaultSceneColorFadeOut.A;
 
-            if (tmpA > 0)
+            if (fadeAlpha > 0)
             {
-                tmpA -= speed;
+                fadeAlpha -= speed;
                 // The previous screen is released on the frame its alpha reaches zero. After that,
                 // the A > 0 test skips this block, so the release runs once per switch.
-                if ((int)tmpA <= 0)
+                if ((int)fadeAlpha <= 0)
                 {
                     //done, do not show preceding screen anymore
                     this.onPreviouseScreenDisappeared();
                 }
-                if ((int)tmpA >= 255)
+                if ((int)fadeAlpha >= 255)
                 {
                     defaultSceneColorFadeOut.R = defaultSceneColorFadeOut.G = defaultSceneColorFadeOut.B = defaultSceneColorFadeOut.A = 255;
                 }
-                else if ((int)tmpA <= 0)
+                else if ((int)fadeAlpha <= 0)
                 {
                     defaultSceneColorFadeOut.R = defaultSceneColorFadeOut.G = defaultSceneColorFadeOut.B = defaultSceneColorFadeOut.A = 0;
                 }
                 else
                 {
-                    defaultSceneColorFadeOut.R = defaultSceneColorFadeOut.G = defaultSceneColorFadeOut.B = defaultSceneColorFadeOut.A = (byte)tmpA;
+                    defaultSceneColorFadeOut.R = defaultSceneColorFadeOut.G = defaultSceneColorFadeOut.B = defaultSceneColorFadeOut.A = (byte)fadeAlpha;
                 }
             }
             if (awardsScreen != null)
@@ -1790,9 +1790,9 @@ namespace MACE
             }
             
             XNode node = MiscHelper.loadDoc(doc);
-            int n = MiscHelper.parseIntegerOfElementAttribute(node,"level")-1;
+            int savedLevelIndex = MiscHelper.parseIntegerOfElementAttribute(node,"level")-1;
             MiscHelper.closeOpenDoc(doc);
-            return n;
+            return savedLevelIndex;
         }
 
         public int loadSavedDifficultyIndex(int playerMode)
@@ -1806,9 +1806,9 @@ namespace MACE
             }
             
             XNode node = MiscHelper.loadDoc(doc);
-            int n = MiscHelper.parseIntegerOfElementAttribute(node,"difficulty");
+            int savedDifficultyIndex = MiscHelper.parseIntegerOfElementAttribute(node,"difficulty");
             MiscHelper.closeOpenDoc(doc);
-            return n;
+            return savedDifficultyIndex;
         }
         protected override void LoadContent()
         {
@@ -1937,30 +1937,30 @@ namespace MACE
             {
                 XNode node = MiscHelper.loadDoc(doc);
                 
-                String min = MiscHelper.getAttribute(node, "noSound");
+                String value = MiscHelper.getAttribute(node, "noSound");
                 // An empty attribute means "not stored" and falls back to the default; the scale
                 // factor then stays as it is.
-                if (min.Length > 0)
+                if (value.Length > 0)
                 {
-                    noSound = Bool.parseBool(min);
+                    noSound = Bool.parseBool(value);
                 }
                 else
                 {
                     noSound = false;
                 }
-                min = MiscHelper.getAttribute(node, "noMusic");
-                if (min.Length > 0)
+                value = MiscHelper.getAttribute(node, "noMusic");
+                if (value.Length > 0)
                 {
-                    noMusic = Bool.parseBool(min);
+                    noMusic = Bool.parseBool(value);
                 }
                 else
                 {
                     noMusic = false;
                 }
-                min = MiscHelper.getAttribute(node, "scaleScreenFactor");
-                if (min.Length > 0)
+                value = MiscHelper.getAttribute(node, "scaleScreenFactor");
+                if (value.Length > 0)
                 {
-                    float tmp = Float.parseFloat(min);
+                    float tmp = Float.parseFloat(value);
                     this.setScaleScreenFactor(tmp);
                 }
                 MiscHelper.closeOpenDoc(doc);
