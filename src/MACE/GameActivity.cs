@@ -397,7 +397,6 @@ namespace MACE
             // visible area.
             this.GraphicsDevice.Viewport = new Viewport(0, 0, nominalViewPortWidth, nominalViewPortHeight);
 
-            Rectangle scissor = this.GraphicsDevice.ScissorRectangle;
             // Negative offsets are clamped to 0 because a scissor rectangle cannot begin outside
             // the back buffer.
             this.graphics.GraphicsDevice.ScissorRectangle = new Rectangle(viewXOffset < 0 ? 0 : viewXOffset,
@@ -1235,7 +1234,6 @@ namespace MACE
                         // frame, and the per-half scissor replaces the full one.
                         orthoMatrix = Matrix.CreateScale(scaleFactor / 2, scaleFactor, 1) * Matrix.Identity *
                                                   Matrix.CreateTranslation(0, yOffset + viewYOffset, 0);
-                        Rectangle scissor = this.GraphicsDevice.ScissorRectangle;
                         this.graphics.GraphicsDevice.ScissorRectangle = new Rectangle(0, 0, viewPortStartWidth / 2, viewPortStartHeight);
                         // The ±10 px offsets shift the left and right images in opposite
                         // directions. This gives the split stereo view its separation.
@@ -1245,7 +1243,6 @@ namespace MACE
                     {
                         orthoMatrix = Matrix.CreateScale(scaleFactor / 2, scaleFactor, 1) * Matrix.Identity *
                                                   Matrix.CreateTranslation(viewPortStartWidth / 2, yOffset + viewYOffset, 0);
-                        Rectangle scissor = this.GraphicsDevice.ScissorRectangle;
                         this.graphics.GraphicsDevice.ScissorRectangle = new Rectangle(viewPortStartWidth / 2,
                                                                                  0,
                                                                                  viewPortStartWidth / 2,
