@@ -720,8 +720,7 @@ namespace MACE
                 return;
             }
             // The thread is started and not tracked; it ends once playback has begun.
-            System.Threading.Thread newThread = new System.Threading.Thread(playBossSongAsync);
-            newThread.Start();
+            new System.Threading.Thread(playBossSongAsync).Start();
         }
         public void onCreate()
         {
@@ -1504,9 +1503,8 @@ namespace MACE
 
            levelIndex = MiscHelper.parseIntegerOfElementAttribute(node,"level") - 1;
 
-           int diff = MiscHelper.parseIntegerOfElementAttribute(node, "difficulty");
             // The difficulty must be set before loadLevel so the level is built with it.
-            gameLoop.setLevelDifficultyFromIndex(diff);
+            gameLoop.setLevelDifficultyFromIndex(MiscHelper.parseIntegerOfElementAttribute(node, "difficulty"));
 
             gameLoop.loadLevel(levelIndex);
 
@@ -1891,14 +1889,11 @@ namespace MACE
                 XNode node = MiscHelper.loadDoc(doc);
                 this.highscoreScreen.scoreList.Clear();
 
-                string name;
                 for (int i = 0; i < 10; i++)
                 {
-                    name = MiscHelper.getAttribute(node, "Name" + i);
-                    string tmpName = name;
-                    name = MiscHelper.getAttribute(node, "Score" + i);
-                    int tmpScore = System.Convert.ToInt32(name);
-                    highScoreItem scoreItem = new highScoreItem(tmpName, tmpScore);
+                    string name = MiscHelper.getAttribute(node, "Name" + i);
+                    int score = System.Convert.ToInt32(MiscHelper.getAttribute(node, "Score" + i));
+                    highScoreItem scoreItem = new highScoreItem(name, score);
                     this.highscoreScreen.scoreList.Add(scoreItem);
                 }
                 MiscHelper.closeOpenDoc(doc);
@@ -1957,8 +1952,7 @@ namespace MACE
                 value = MiscHelper.getAttribute(node, "scaleScreenFactor");
                 if (value.Length > 0)
                 {
-                    float tmp = Float.parseFloat(value);
-                    this.setScaleScreenFactor(tmp);
+                    this.setScaleScreenFactor(Float.parseFloat(value));
                 }
                 MiscHelper.closeOpenDoc(doc);
             }
@@ -1976,12 +1970,9 @@ namespace MACE
             {
                 String filename = "config.bin";
                 XmlWriter writer = MiscHelper.startDoc(filename, "config");
-                String tmp = Bool.toString(noSound);
-                MiscHelper.writeAttribute(writer, "noSound", tmp);
-                tmp = Bool.toString(noMusic);
-                MiscHelper.writeAttribute(writer, "noMusic", tmp);
-                tmp = Float.toString(scaleScreenFactor);
-                MiscHelper.writeAttribute(writer, "scaleScreenFactor", tmp);
+                MiscHelper.writeAttribute(writer, "noSound", Bool.toString(noSound));
+                MiscHelper.writeAttribute(writer, "noMusic", Bool.toString(noMusic));
+                MiscHelper.writeAttribute(writer, "scaleScreenFactor", Float.toString(scaleScreenFactor));
                 MiscHelper.endDoc(writer, filename, "config");
             }
             catch (Exception)
@@ -2103,8 +2094,7 @@ namespace MACE
 
         public void saveAchievements()
         {
-            System.Threading.Thread newThread = new System.Threading.Thread(saveAchievementsThread);
-            newThread.Start();
+            new System.Threading.Thread(saveAchievementsThread).Start();
         }
         
         public void loadAchievements()
