@@ -655,15 +655,15 @@ namespace MACE
             // The next free slot is taken from the list count, so the pooled array and the list
             // stay in step only while performBulletRound clears the list before more rounds are
             // queued than the array holds. Past that, the index runs off the end of the array.
-            int pos1 = bulletRounds.Count;
-            bulletRoundArray[pos1].bulletType = bulletType;
-            bulletRoundArray[pos1].pos.X = pos.X;
-            bulletRoundArray[pos1].pos.Y = pos.Y;
-            bulletRoundArray[pos1].enemy = enemy;
-            bulletRoundArray[pos1].player = player;
+            int slot = bulletRounds.Count;
+            bulletRoundArray[slot].bulletType = bulletType;
+            bulletRoundArray[slot].pos.X = pos.X;
+            bulletRoundArray[slot].pos.Y = pos.Y;
+            bulletRoundArray[slot].enemy = enemy;
+            bulletRoundArray[slot].player = player;
             // The list keeps a reference to the pooled object, not a copy, so queuing the same
             // slot twice before it is performed would overwrite the first request.
-            bulletRounds.Add(bulletRoundArray[pos1]);
+            bulletRounds.Add(bulletRoundArray[slot]);
         }
 
         /// <summary>
@@ -672,14 +672,14 @@ namespace MACE
         public void performBulletRound()
         {
             int i;
-            foreach (CBulletRound view in bulletRounds)
+            foreach (CBulletRound round in bulletRounds)
             {
                 // Each round fires 12 bullets, one every 30 degrees from 0 up to 330. A step of 45
                 // would give 8 bullets, and the 360 bound keeps a duplicate bullet at 0 degrees
                 // from being fired.
                 for (i = 0; i < 360; i += 30)
                 {
-                    mainGame.gameLoop.addBullet(view.bulletType, view.pos, MathHelper.ToRadians(i), view.player, view.enemy, false, 0f);
+                    mainGame.gameLoop.addBullet(round.bulletType, round.pos, MathHelper.ToRadians(i), round.player, round.enemy, false, 0f);
                 }
             }
             // Clearing here frees every pooled slot at once, so createBulletRound starts again at
