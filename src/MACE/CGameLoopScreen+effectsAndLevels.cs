@@ -289,7 +289,7 @@ namespace MACE
         {
             deathTimer = 2.0f;
 
-            endBossKilled = 0f;
+            endBossKilledTimer = 0f;
 
             // Objects are flagged isThere = false before the lists are cleared. Any code still
             // holding a reference then sees the object as gone instead of acting on a stale one.

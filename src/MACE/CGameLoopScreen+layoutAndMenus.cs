@@ -511,7 +511,7 @@ namespace MACE {
 		}
 
 		public void endLevel() {
-			endBossKilled = 3.0f;
+			endBossKilledTimer = 3.0f;
 		}
 
 		public void activateResumeButton() {
@@ -619,7 +619,7 @@ namespace MACE {
 
             pause = false;
 
-            endBossKilled = 0f;
+            endBossKilledTimer = 0f;
 
             prevPos = new Vector2();
             prevTouch = new Vector2();

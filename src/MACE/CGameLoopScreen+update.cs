@@ -578,13 +578,13 @@ namespace MACE
 			}
 
 		}
-		// Levels 5, 11 and 17 end when the boss timer endBossKilled runs out; other levels end
+		// Levels 5, 11 and 17 end when the boss timer endBossKilledTimer runs out; other levels end
 		// once levelPos.Y passes 62488. Either way the ships switch to moveDirection 2 and leave
 		// the screen.
 		if( mainGame.levelIndex == 5 || mainGame.levelIndex == 11 || mainGame.levelIndex == 17 ) {
-			if( endBossKilled > 0 ) {
-				endBossKilled -= time;
-				if( endBossKilled <= 0  ) {
+			if( endBossKilledTimer > 0 ) {
+				endBossKilledTimer -= time;
+				if( endBossKilledTimer <= 0  ) {
                     player1.moveDirection = 2;
 					if( players == 2 ) {
 						player2.moveDirection = 2;

@@ -70,7 +70,7 @@ namespace MACE
         bool smartBombIconPressed2;
         bool pause;
 
-        float endBossKilled;
+        float endBossKilledTimer;
 
         float pressButtonTime;
         bool pressButtonShow;
