@@ -106,13 +106,13 @@ namespace MACE
 				// so the value is negated.
 				tmpVector.Y = -mainGame.currentGamePadState[0].ThumbSticks.Left.Y;
 				tmpVector.Y = tmpVector.Y < 0 ? (tmpVector.Y > -0.1 ? 0f : tmpVector.Y) : (tmpVector.Y < 0.1 ? 0f : tmpVector.Y );
-				// The step is speed times frame time; the clamp keeps each axis within ±s, so a
-				// full stick moves exactly s per frame.
-				float s = player1.speed * time;
-				tmpVector.X *= s;
-				tmpVector.Y *= s;
-				tmpVector.X = MathHelper.Clamp(tmpVector.X, -s, s);
-				tmpVector.Y = MathHelper.Clamp(tmpVector.Y, -s, s);
+				// The step is speed times frame time; the clamp keeps each axis within ±step, so a
+				// full stick moves exactly step per frame.
+				float step = player1.speed * time;
+				tmpVector.X *= step;
+				tmpVector.Y *= step;
+				tmpVector.X = MathHelper.Clamp(tmpVector.X, -step, step);
+				tmpVector.Y = MathHelper.Clamp(tmpVector.Y, -step, step);
 
 				if (tmpVector.X != 0 || tmpVector.Y != 0) {
 					player1.move(tmpVector.X, tmpVector.Y);
@@ -141,11 +141,11 @@ namespace MACE
 						tmpVector.X = tmpVector.X < 0 ? (tmpVector.X > -0.1 ? 0f : tmpVector.X) : (tmpVector.X < 0.1 ? 0f : tmpVector.X );
 						tmpVector.Y = -mainGame.currentGamePadState[1].ThumbSticks.Left.Y;
 						tmpVector.Y = tmpVector.Y < 0 ? (tmpVector.Y > -0.1 ? 0f : tmpVector.Y) : (tmpVector.Y < 0.1 ? 0f : tmpVector.Y );
-						float s = player2.speed * time;
-						tmpVector.X *= s;
-						tmpVector.Y *= s;
-						tmpVector.X = MathHelper.Clamp(tmpVector.X, -s, s);
-						tmpVector.Y = MathHelper.Clamp(tmpVector.Y, -s, s);
+						float step = player2.speed * time;
+						tmpVector.X *= step;
+						tmpVector.Y *= step;
+						tmpVector.X = MathHelper.Clamp(tmpVector.X, -step, step);
+						tmpVector.Y = MathHelper.Clamp(tmpVector.Y, -step, step);
 						
 						if (tmpVector.X != 0 || tmpVector.Y != 0) {
 							player2.move(tmpVector.X, tmpVector.Y);
@@ -677,7 +677,7 @@ namespace MACE
 			int leftRight = 0;
 			int upDown = 0;	
 			bool pressed = false;
-			bool pressedX = false;
+			bool pressedB = false;
 
 			if (mainGame.currentGamePadState != null) {
 				if (mainGame.currentGamePadState[0].IsConnected) {
@@ -700,13 +700,13 @@ namespace MACE
 					}
 					
 					if (mainGame.currentGamePadState[0].IsButtonDown(Buttons.B ) && !mainGame.previousGamePadState[0].IsButtonDown(Buttons.B )) {
-						pressedX = true;
+						pressedB = true;
 					}
 				
 				}
 
 				// B closes the pause menu but does nothing on the level-end menu.
-				if (pressedX) {
+				if (pressedB) {
 					if (!levelEndLayout.visible) {
 						switchPause();
 					}
@@ -797,7 +797,7 @@ namespace MACE
 
 			Vector2 mpos = mainGame.currentToucheState.Position(0);
 
-			Vector2 prevPos = mainGame.previouseToucheState.Position(0);
+			Vector2 prevMpos = mainGame.previouseToucheState.Position(0);
 			
 			// A touch acts on release, using the last reported position; moving a finger only
 			// highlights the button under it.
@@ -818,7 +818,7 @@ namespace MACE
 					}
 				}
 			} else {
-				if (mpos.X != prevPos.X || mpos.Y != prevPos.Y) {
+				if (mpos.X != prevMpos.X || mpos.Y != prevMpos.Y) {
 					if (!levelEndLayout.visible) {
 						if (buttonResume.pointInObj(mpos.X, mpos.Y)) {
 							activateResumeButton();
