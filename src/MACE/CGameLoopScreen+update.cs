@@ -417,9 +417,7 @@ namespace MACE
 			if (bullet.player == null || (bullet.enemy != null && bullet.player != null)) {
 
 				if (!player1.isDeath) {
-					Rectangle p1 = player1.getClipRect();
-
-                    if (p1.Intersects(bullet.getClipRect()))
+                    if (player1.getClipRect().Intersects(bullet.getClipRect()))
                     {
                         bullet.isThere = false;
                         removeBullets.Add(bullet);
@@ -443,8 +441,7 @@ namespace MACE
 					}
 				}
 				if( players == 2 && !player2.isDeath ) {
-					Rectangle p2 = player2.getClipRect();
-					if (p2.Intersects(bullet.getClipRect())) {
+					if (player2.getClipRect().Intersects(bullet.getClipRect())) {
 						bullet.isThere = false;
 						removeBullets.Add(bullet);
 						if (bullet.type.type == EITEM.MAGMA) {
@@ -473,11 +470,9 @@ namespace MACE
 			Rectangle itemRect = item.getClipRect();
 
 			if (!player1.isDeath) {
-				Rectangle p1 = player1.getClipRect();
-				
 				// Picking up an item removes every item sharing its hotspot; break ends the pickup
 				// check for this frame.
-				if (itemRect.Intersects(p1)) {
+				if (itemRect.Intersects(player1.getClipRect())) {
 					setItemToPlayer(player1, item.type);
 					foreach (CItem item2 in items) {
 						if (item.hotspot == item2.hotspot) {
@@ -492,9 +487,7 @@ namespace MACE
 
 			// Player 2 can only take an item that player 1 has not already taken this frame.
 			if (players == 2 && item.isThere && !player2.isDeath) {
-				Rectangle p2 = player2.getClipRect();
-				
-				if (itemRect.Intersects(p2)) {
+				if (itemRect.Intersects(player2.getClipRect())) {
 					setItemToPlayer(player2, item.type);
 					foreach (CItem item2 in items) {
 						if (item.hotspot == item2.hotspot)
