@@ -28,7 +28,7 @@ namespace MACE
                 // Each enemy starts 40 spline points after the previous one, and the whole
                 // formation advances 100 points per second. Example: enemy.index 2 at time 1.5
                 // gives 80 + 150 = 230.
-                index = (int)((float)((int)enemy.index * 40) + time * 100f);
+                index = (int)((enemy.index * 40) + time * 100f);
                 // The modulo makes this path loop from the end back to the start. An empty spline
                 // throws DivideByZeroException here.
                 index %= enemy.hotspot.type.spline.Length;
@@ -110,19 +110,19 @@ namespace MACE
                 // This does not use a spline. It is a Lissajous-style loop driven by enemy.curTime
                 // rather than the time argument. X uses amplitude 100 and Y amplitude 70, and the
                 // two rates of 100 and 80 degrees per second differ.
-                this.tmpVector.X = ((float)Math.Sin((double)MathHelper.ToRadians((float)(enemy.curTime * 100f)))) * 100f;
-                this.tmpVector.Y = ((float)Math.Cos((double)MathHelper.ToRadians((float)(enemy.curTime * 80f)))) * 70f;
+                this.tmpVector.X = ((float)Math.Sin(MathHelper.ToRadians(enemy.curTime * 100f))) * 100f;
+                this.tmpVector.Y = ((float)Math.Cos(MathHelper.ToRadians(enemy.curTime * 80f))) * 70f;
                 break;
             case EFORMATIONSTYPE.ENEMY8:
-                this.tmpVector.X = ((float)Math.Sin((double)MathHelper.ToRadians((float)(enemy.curTime * 20f)))) * 500f;
+                this.tmpVector.X = ((float)Math.Sin(MathHelper.ToRadians(enemy.curTime * 20f))) * 500f;
                 // Adding 180 degrees and then 1 keeps Y in the range 0 to 400, starting at 0, so
                 // the enemy only moves downward from its anchor and never above it.
-                this.tmpVector.Y = (((float)Math.Cos((double)MathHelper.ToRadians((float)((enemy.curTime * 16f) + 180f)))) + 1f) * 200f;
+                this.tmpVector.Y = (((float)Math.Cos(MathHelper.ToRadians((enemy.curTime * 16f) + 180f))) + 1f) * 200f;
                 break;
             case EFORMATIONSTYPE.ENEMY11:
             case EFORMATIONSTYPE.ENEMY7:
-                this.tmpVector.X = ((float)Math.Sin((double)MathHelper.ToRadians((float)(enemy.curTime * 20f)))) * 500f;
-                this.tmpVector.Y = (((float)Math.Cos((double)MathHelper.ToRadians((float)((enemy.curTime * 16f) + 180f)))) + 1f) * 200f;
+                this.tmpVector.X = ((float)Math.Sin(MathHelper.ToRadians(enemy.curTime * 20f))) * 500f;
+                this.tmpVector.Y = (((float)Math.Cos(MathHelper.ToRadians((enemy.curTime * 16f) + 180f))) + 1f) * 200f;
 
                 // userData works as an extra downward offset that grows at 200 units per second of
                 // globalTime until it reaches or slightly passes userData2. The overshoot is one
@@ -136,7 +136,7 @@ namespace MACE
                 this.tmpVector.Y += enemy.userData;
                 break;
             case EFORMATIONSTYPE.ENEMY12_FORMATION3_7:
-                index = (int)((float)(enemy.index * 40) + (time * 100f));
+                index = (int)((enemy.index * 40) + (time * 100f));
                 index %= enemy.hotspot.type.spline.Length;
                 if (index == enemy.lastIndx)
                 {
@@ -163,7 +163,7 @@ namespace MACE
             case EFORMATIONSTYPE.ENEMY12_FORMATION8_5B:
             case EFORMATIONSTYPE.ENEMY12_FORMATION2_7:
             case EFORMATIONSTYPE.ENEMY12_FORMATION8_2B:
-                index = (int)((float)(enemy.index * 40) + (time * 100f));
+                index = (int)((enemy.index * 40) + (time * 100f));
                 if (index >= enemy.hotspot.type.spline.Length)
                 {
                     index = (enemy.hotspot.type.spline.Length - 1);
@@ -217,8 +217,8 @@ namespace MACE
                 // Each block stores its own rates in userData2 and userData3 and its own phases in
                 // userData4 and userData5, so blocks sharing a formation can still move
                 // differently. The amplitude is 100 on both axes.
-                this.tmpVector.X = ((float)Math.Sin((double)MathHelper.ToRadians((float)((enemy.curTime * enemy.userData2) + enemy.userData4)))) * 100f;
-                this.tmpVector.Y = ((float)Math.Cos((double)MathHelper.ToRadians((float)((enemy.curTime * enemy.userData3) + enemy.userData5)))) * 100f;
+                this.tmpVector.X = ((float)Math.Sin(MathHelper.ToRadians((enemy.curTime * enemy.userData2) + enemy.userData4))) * 100f;
+                this.tmpVector.Y = ((float)Math.Cos(MathHelper.ToRadians((enemy.curTime * enemy.userData3) + enemy.userData5))) * 100f;
                 break;
             case EFORMATIONSTYPE.ENEMY5_FORMATION1_1:
             case EFORMATIONSTYPE.ENEMY5_FORMATION2_2:
