@@ -759,8 +759,9 @@ namespace MACE
             item.isThere = true;
             if ((int)type == -1)
             {
-                // Next(11) gives 0..10, which matches exactly the cases in getItemfromIndex.
-                getItemfromIndex(mainGame.random.Next(11), item);
+                // Next((int)EITEM.END) gives 0..10, which matches exactly the cases in
+                // getItemfromIndex.
+                getItemfromIndex(mainGame.random.Next((int)EITEM.END), item);
             }
             else
             {
