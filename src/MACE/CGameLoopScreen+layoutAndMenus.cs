@@ -492,12 +492,12 @@ namespace MACE {
 					enemy.indicateExplosion(enemy.pos);
 					break;
 			}
-			int r = subHotspotEnemy(enemy);
+			int remaining = subHotspotEnemy(enemy);
 			foreach (CBullet bullet in bullets) {
 				bullet.clearTarget(enemy);
 			}
 
-			if (r == 0)
+			if (remaining == 0)
 				return true;
 			return false;
 		}
