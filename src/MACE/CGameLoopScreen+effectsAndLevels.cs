@@ -435,14 +435,14 @@ namespace MACE
             updateShowLevelEndScore = 0.05f;
             
             if ( currentLevelEndScore < (int)player1.score) {
-                int updateScore = (int)(player1.score - currentLevelEndScore);
-                if ( updateScore > 10000 )
+                int scoreDifference = (int)(player1.score - currentLevelEndScore);
+                if ( scoreDifference > 10000 )
                     currentLevelEndScore+=10000;
-                else if ( updateScore > 1000 )
+                else if ( scoreDifference > 1000 )
                     currentLevelEndScore+=1000;
-                else if ( updateScore > 100 )
+                else if ( scoreDifference > 100 )
                     currentLevelEndScore+=100;
-                else if ( updateScore > 10 )
+                else if ( scoreDifference > 10 )
                     currentLevelEndScore+=10;
                 else 
                     currentLevelEndScore++;
@@ -454,14 +454,14 @@ namespace MACE
             }
             // Player 2 counts up on the same tick, but only in two-player games.
             if ( players == 2 && currentP2LevelEndScore < (int)player2.score) {
-                int updateScore = (int)(player2.score - currentP2LevelEndScore);
-                if ( updateScore > 10000 )
+                int scoreDifference = (int)(player2.score - currentP2LevelEndScore);
+                if ( scoreDifference > 10000 )
                     currentP2LevelEndScore+=10000;
-                else if ( updateScore > 1000 )
+                else if ( scoreDifference > 1000 )
                     currentP2LevelEndScore+=1000;
-                else if ( updateScore > 100 )
+                else if ( scoreDifference > 100 )
                     currentP2LevelEndScore+=100;
-                else if ( updateScore > 10 )
+                else if ( scoreDifference > 10 )
                     currentP2LevelEndScore+=10;
                 else 
                     currentP2LevelEndScore++;
