@@ -101,7 +101,7 @@ namespace MACE
             base.update(time);
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             float oldHealth = health;
 
@@ -109,7 +109,7 @@ namespace MACE
             // and gives no score.
             if (pos.Y > 200.0f)
             {
-                health -= f;
+                health -= damage;
             }
 
             if (health <= 0.0f)

@@ -74,13 +74,13 @@ namespace MACE
 			base.update(time);
 		}
 
-		public override void dealDamage(float f, CPlayer player)
+		public override void dealDamage(float damage, CPlayer player)
 		{
 			float num = health;
 			// Immune while at y = 200 or above.
 			if (pos.Y > 200f)
 			{
-				health -= f;
+				health -= damage;
 			}
 			if (health <= 0f)
 			{

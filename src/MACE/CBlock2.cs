@@ -96,7 +96,7 @@ namespace MACE
             base.update(time);
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             float lastHealth;
 
@@ -106,7 +106,7 @@ namespace MACE
             // score nothing.
             if (pos.Y > 200)
             {
-                health -= f;
+                health -= damage;
             }
 
             // Health is clamped at zero so the score delta never exceeds the health the block

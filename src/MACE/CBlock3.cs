@@ -81,13 +81,13 @@ namespace MACE
 			base.update(time);
 		}
 
-		public override void dealDamage(float f, CPlayer player)
+		public override void dealDamage(float damage, CPlayer player)
 		{
 			float num = health;
 			// No damage is taken until the block passes y = 200.
 			if (pos.Y > 200f)
 			{
-				health -= f;
+				health -= damage;
 			}
 			if (health <= 0f)
 			{

@@ -87,7 +87,7 @@ namespace MACE
 			base.update(time);
 		}
 
-		public override void dealDamage(float f, CPlayer player)
+		public override void dealDamage(float damage, CPlayer player)
 		{
 			// Score is the health actually lost, so overkill is clamped: with health 5 and a hit
 			// of 20, the player gets 5, not 20.
@@ -96,7 +96,7 @@ namespace MACE
 			// the checks below.
 			if (pos.Y > 200f)
 			{
-				health -= f;
+				health -= damage;
 			}
 			// This branch runs on every hit after health reaches zero, so reportEnemyDestroyed can
 			// be called again for a block that is already dead.

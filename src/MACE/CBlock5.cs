@@ -94,7 +94,7 @@ namespace MACE
        
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             float prevHealth = health;
 
@@ -102,7 +102,7 @@ namespace MACE
             // actually removed.
             if (pos.Y > 200)
             {
-                health -= f;
+                health -= damage;
             }
             
             if (health <= 0)

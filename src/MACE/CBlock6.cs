@@ -93,14 +93,14 @@ namespace MACE
             base.update(time);
         }
         
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             float origHealth = health;
 
 
             // only if in the visible screen
             if (pos.Y > 200.0f)
-                health -= f;
+                health -= damage;
             // Health is clamped to zero so the score never exceeds the health that remained.
             if (health <= 0.0f)
             {

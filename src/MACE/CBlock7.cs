@@ -91,7 +91,7 @@ namespace MACE
 		}
 	
 		// the amount of damage the enemy takes when a bullet or another enemy hits this enemy
-		public override void dealDamage(float f, CPlayer player)
+		public override void dealDamage(float damage, CPlayer player)
 		{
 			// Same y > 200 gate as the base, but there is no kill bonus: score always equals the
 			// health lost.
@@ -99,7 +99,7 @@ namespace MACE
 			// decrease the health amount 
 			if(pos.Y>200)
 			{
-				health -= f;
+				health -= damage;
 			}
 	
 			// enemy is destroyed !!!!

@@ -94,13 +94,13 @@ namespace MACE
             base.update(time);
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             // Score is based on the health actually lost. Hits above y = 200 or less... hits at y
             // ≤ 200 give 0.
             float old = health;
             if (pos.Y > 200){
-                health -= f;
+                health -= damage;
             }
 
             // Runs even when no damage was taken, so a block at 0 health reports destruction on

@@ -98,12 +98,12 @@ namespace MACE
             base.update(time);
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             float orgHealth = health;
 
             if (pos.Y > 200)
-                health -= f;
+                health -= damage;
             // Unlike CEnemy7, destruction does not remove the block. Health stays at 0 and draw
             // skips it.
             if (health <= 0)

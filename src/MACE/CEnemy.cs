@@ -248,7 +248,7 @@ namespace MACE
 		/// <summary>
 		/// Damage is applied only below y = 200, so enemies near the top edge cannot be hurt yet.
 		/// </summary>
-		public virtual void dealDamage(float f, CPlayer player)
+		public virtual void dealDamage(float damage, CPlayer player)
 		{
 			float oldHealth=health;
 			Boolean enemyDestroyed=false;
@@ -257,7 +257,7 @@ namespace MACE
 			if(pos.Y>200)
 			{
 				// the amount of damage the enemy takes
-				health -= f;
+				health -= damage;
 			}
 	
 			// enemy is destroyed !!!!

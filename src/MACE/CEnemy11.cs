@@ -101,14 +101,14 @@ namespace MACE
             pos.Y -= currentLevelScollingSpeed*0.9f;
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             // The score is the health actually removed, so hits before y 200, which deal no
             // damage, score nothing.
             float lastHealth = health;
 
             if (pos.Y>200)        // takes damage only once past y = 200
-                health -= f;
+                health -= damage;
 
 
             if (health <= 0.0f)

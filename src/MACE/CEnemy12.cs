@@ -85,10 +85,10 @@ namespace MACE
             pos.Y -= currentLevelScollingSpeed;
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
 
-            base.dealDamage(f, player);
+            base.dealDamage(damage, player);
 
         }
 

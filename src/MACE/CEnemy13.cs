@@ -66,10 +66,10 @@ namespace MACE
 
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
 
-            base.dealDamage(f, player);
+            base.dealDamage(damage, player);
             // The ring is created only after the base class has applied the damage, and only on
             // the hit that brings health to zero or below.
             if (health <= 0.0f)

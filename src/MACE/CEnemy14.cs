@@ -56,14 +56,14 @@ namespace MACE
         /// <summary>
         /// Only segment 0 tracks health and awards score. Every segment flashes.
         /// </summary>
-        public void dealDamageIntern(float f, CPlayer player)
+        public void dealDamageIntern(float damage, CPlayer player)
         {
             if (this.index == 0)
             {
                 float value = this.health;
                 if (this.pos.Y > 200f)
                 {
-                    this.health -= f;
+                    this.health -= damage;
                 }
                 if (this.health <= 0f)
                 {
@@ -89,11 +89,11 @@ namespace MACE
         /// Any hit is forwarded to all segments. The cast assumes every enemy in the hotspot is a
         /// CEnemy14.
         /// </summary>
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             foreach (CEnemy c in this.hotspot.enemies)
             {
-                ((CEnemy14)c).dealDamageIntern(f, player);
+                ((CEnemy14)c).dealDamageIntern(damage, player);
             }
         }
         public override void draw(Vector2 tmpVector, Color defaultSceneColor)

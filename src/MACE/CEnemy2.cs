@@ -99,9 +99,9 @@ namespace MACE
             pos.Y -= currentLevelScollingSpeed;
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
-            base.dealDamage(f,player);
+            base.dealDamage(damage,player);
         }
 
         public override void draw(Vector2 tmpVector, Color defaultSceneColor)

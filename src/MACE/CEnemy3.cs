@@ -82,13 +82,13 @@ namespace MACE
             return false;
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             float prevHealth = health;
 
             if (pos.Y > 200)
             {
-                health -= f;
+                health -= damage;
             }
             
             if (health <= 0)

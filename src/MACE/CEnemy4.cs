@@ -83,9 +83,9 @@ namespace MACE
         
         }
         
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
-            base.dealDamage(f, player);        
+            base.dealDamage(damage, player);        
         }
         
         

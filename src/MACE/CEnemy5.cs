@@ -103,10 +103,10 @@ namespace MACE
 		}
 	
 		// the amount of damage the enemy takes when a bullet or another enemy hits this enemy
-		public override void dealDamage(float f, CPlayer player)
+		public override void dealDamage(float damage, CPlayer player)
 		{
 			// decrease the health amount 
-			base.dealDamage(f, player);
+			base.dealDamage(damage, player);
 		}
 	
 	

@@ -101,7 +101,7 @@ namespace MACE
             pos.Y -= currentLevelScollingSpeed*0.9f;
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             // The score awarded is the health actually removed, so a hit does nothing while the
             // enemy is above Y 200 and overkill beyond zero health earns nothing.
@@ -109,7 +109,7 @@ namespace MACE
 
             // No damage is taken until the enemy is at Y 200 or below that line.
             if (pos.Y > 200)
-                health -= f;
+                health -= damage;
 
             if (health <= 0)
             {

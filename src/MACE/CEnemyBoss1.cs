@@ -477,7 +477,7 @@ namespace MACE
             }
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             float oldhealth = health;
 
@@ -485,7 +485,7 @@ namespace MACE
             // still report and score nothing.
             if (pos.Y > 100)
             {
-                this.health -= f;
+                this.health -= damage;
             }
 
             // Clamped at zero, so the score below never counts overkill.

@@ -209,7 +209,7 @@ namespace MACE
             }
         }
 
-        public void dealDamageIntern(float f, CPlayer player)
+        public void dealDamageIntern(float damage, CPlayer player)
         {
             // Only in BOSS2_FORMATION2 does the head's health change. Other hotspots just flash
             // the damage indicator.
@@ -218,7 +218,7 @@ namespace MACE
                 if (index == hotspot.type.size - 1)
                 {
                     float oldHealth = health;
-                    health -= f;
+                    health -= damage;
 
                     // A hit that crosses health1 swaps every segment to the damaged textures and
                     // explodes each segment once.
@@ -392,11 +392,11 @@ namespace MACE
         /// Fans the damage out to every segment. dealDamageIntern then lets only the head apply it,
         /// so one hit counts once.
         /// </summary>
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             foreach (CEnemy enemy in hotspot.enemies)
             {
-                ((CEnemyBoss2)enemy).dealDamageIntern(f, player);
+                ((CEnemyBoss2)enemy).dealDamageIntern(damage, player);
             }
         }
 

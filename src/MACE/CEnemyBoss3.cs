@@ -898,12 +898,12 @@ namespace MACE
 			pos.Y -= currentLevelScollingSpeed;
 		}
 
-		public override void dealDamage(float f, CPlayer player)
+		public override void dealDamage(float damage, CPlayer player)
 		{
 			// The previous health is kept so the score counts only the damage actually absorbed:
 			// the overkill is removed by clamping health to zero.
 			float num = health;
-			health -= f;
+			health -= damage;
 			if (health <= 0f)
 			{
 				// On death, six parts explode and the boss is removed before endLevel is called.

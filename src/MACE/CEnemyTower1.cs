@@ -72,7 +72,7 @@ namespace MACE
             base.update(time);
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             float hValue = health;
 
@@ -80,7 +80,7 @@ namespace MACE
             // Only takes damage below Y 200, and scores the player only for health actually
             // removed.
             if (pos.Y > 200)
-                health -= f;
+                health -= damage;
 
             if (health <= 0f)
             {

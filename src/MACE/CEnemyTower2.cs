@@ -99,12 +99,12 @@ namespace MACE
         /// Damage only counts once the tower is below Y 200. The player scores the health actually
         /// removed, so a hit that overkills scores only the remaining health.
         /// </summary>
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             float my_health = health;
             if (pos.Y > 200f)
             {
-                health -= f;
+                health -= damage;
             }
             if (health <= 0f)
             {

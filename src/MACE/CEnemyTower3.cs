@@ -60,12 +60,12 @@ namespace MACE
 			base.update(time);
 		}
 		
-		public override void dealDamage(float f,CPlayer player)
+		public override void dealDamage(float damage,CPlayer player)
 		{
 			float lastHealth = health;
 			// Damage only applies once the tower has scrolled below Y 200.
 			if(pos.Y > 200)
-			health -= f;
+			health -= damage;
 			if(health <= 0)
 			{
 				health = 0;

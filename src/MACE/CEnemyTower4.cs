@@ -87,7 +87,7 @@ namespace MACE
             base.update(time);
         }
 
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             float lastHealth;
 
@@ -97,7 +97,7 @@ namespace MACE
             // Like the blocks, the tower takes damage only below Y 200.
             if (pos.Y > 200)
             {
-                health -= f;
+                health -= damage;
             }
 
             if (health <= 0)

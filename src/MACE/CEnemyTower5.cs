@@ -215,7 +215,7 @@ namespace MACE
 			return ( pos );
 		}
 
-		public override void dealDamage( float f, CPlayer player )
+		public override void dealDamage( float damage, CPlayer player )
 		{
 			float oldEnergy = healthRight;
 
@@ -224,7 +224,7 @@ namespace MACE
 			// score is added.
 			if ( pos.Y > 200 )
 			{
-				healthRight -= f;
+				healthRight -= damage;
 			}
 
 			if ( healthRight <= 0 )
@@ -256,13 +256,13 @@ namespace MACE
 				player.addScore( oldEnergy - healthRight );
 		}
 
-		public void dealLeftDamage( float f, CPlayer player )
+		public void dealLeftDamage( float damage, CPlayer player )
 		{
 			float oldEnergy = healthLeft;
 
 			if ( pos.Y > 200 )
 			{
-				healthLeft -= f;
+				healthLeft -= damage;
 			}
 
 			if ( healthLeft <= 0 )

@@ -102,12 +102,12 @@ namespace MACE
 			}
 		}
 
-		public override void dealDamage(float f, CPlayer player)
+		public override void dealDamage(float damage, CPlayer player)
 		{
 			float num = health;
 			if (pos.Y > 200f)
 			{
-				health -= f;
+				health -= damage;
 			}
 			if (health <= 0f)
 			{

@@ -74,7 +74,7 @@ namespace MACE
             if (fireTime > 0) fireTime -= time;
         }
 
-        public override void dealDamage(float f,CPlayer player)
+        public override void dealDamage(float damage,CPlayer player)
         {
             float prevHealth = health;
 
@@ -82,7 +82,7 @@ namespace MACE
             // Damage only applies below Y 200; the score is the health lost.
             if (pos.Y > 200)
             {
-                health -= f;
+                health -= damage;
             }
 
             if (health <= 0)

@@ -96,7 +96,7 @@ namespace MACE
             if (fireTime > 0) fireTime -= time;
         }
 
-        public override void dealDamage(float f,CPlayer player)
+        public override void dealDamage(float damage,CPlayer player)
         {
             float prevHealth = health;
 
@@ -104,7 +104,7 @@ namespace MACE
             // has scrolled that far in.
             if (pos.Y > 200)
             {
-                health -= f;
+                health -= damage;
             }
             
             if (health <= 0)

@@ -88,13 +88,13 @@ namespace MACE
             base.update(time);
         }
         
-        public override void dealDamage(float f, CPlayer player)
+        public override void dealDamage(float damage, CPlayer player)
         {
             float origHealth = health;
 
             // only if in the visible screen
             if (pos.Y > 200.0f)
-                health -= f;
+                health -= damage;
 
             // Health is clamped to zero so the score below never counts more than the health that
             // was left.
