@@ -25,14 +25,14 @@ namespace MACE
 		{
 			base.init(spot, Index);
 			// anim has to be assigned before init, or these reads fail.
-			origin.X = (float)anim.getTexture().Width / 2f;
-			origin.Y = (float)anim.getTexture().Height / 2f;
+			origin.X = anim.getTexture().Width / 2f;
+			origin.Y = anim.getTexture().Height / 2f;
 		}
 
 		public override Rectangle getClipRect()
 		{
-			rect.X = (int)(pos.X - (float)anim.getTexture().Width / 2f);
-			rect.Y = (int)(pos.Y - (float)anim.getTexture().Height / 2f);
+			rect.X = (int)(pos.X - anim.getTexture().Width / 2f);
+			rect.Y = (int)(pos.Y - anim.getTexture().Height / 2f);
 			// The width and height come from the shared enemy1Anim, but the position comes from
 			// this instance's anim.
 			rect.Width = mainGame.gameLoop.enemy1Anim.getTexture().Width;

@@ -49,7 +49,7 @@ namespace MACE
                 {
                     // The aim is fixed on the first shot of a burst, so all five bullets fan out
                     // from the same line.
-                    tmpVec = ((CPlayer)mainGame.gameLoop.getNearestPlayer(pos)).pos - pos;
+                    tmpVec = mainGame.gameLoop.getNearestPlayer(pos).pos - pos;
                     shotrotation1 = (float)Math.Atan2(tmpVec.Y, tmpVec.X);
                     shotrotation2 = shotrotation1 - MathHelper.ToRadians(5);
                     // Subtracting -5 adds 5: the spread is 0, -5, +5, -10 and +10 degrees.

@@ -46,7 +46,7 @@ namespace MACE
             {
                 // Each volley fires one bullet aimed at the nearest player and two bullets in
                 // random directions (whole degrees from 0 to 359).
-                tmpVec=((CPlayer)mainGame.gameLoop.getNearestPlayer(pos)).pos - pos;
+                tmpVec=mainGame.gameLoop.getNearestPlayer(pos).pos - pos;
                 float r = (float)Math.Atan2(tmpVec.Y, tmpVec.X);
                 mainGame.gameLoop.addBullet(bulletType, pos, r, null, this, false, 0);
                 r = MathHelper.ToRadians(mainGame.random.Next(360));

@@ -55,7 +55,7 @@ namespace MACE
             {
                 // calc rotation
                 Vector2Extensions.Sub(mainGame.gameLoop.getNearestPlayer(pos).pos, pos, out tmpVec);
-                float angle = (float)Math.Atan2((double)tmpVec.Y, (double)tmpVec.X);
+                float angle = (float)Math.Atan2(tmpVec.Y, tmpVec.X);
 
                 // add bullet
                 mainGame.gameLoop.addBullet(bulletType, pos, (angle + bulletType.rotation + MathHelper.Pi), null, this, false, 0f);
