@@ -50,8 +50,8 @@ namespace MACE
 			{
 				Vector2Extensions.Sub(mainGame.gameLoop.getNearestPlayer(pos).pos, pos, out tmpVec);
 				// Atan2 gives the angle from this enemy to the player, in radians.
-				float rotation = (float)Math.Atan2(tmpVec.Y, tmpVec.X);
-				mainGame.gameLoop.addBullet(bulletType, pos, rotation, null, this, false, 0f);
+				float angle = (float)Math.Atan2(tmpVec.Y, tmpVec.X);
+				mainGame.gameLoop.addBullet(bulletType, pos, angle, null, this, false, 0f);
 				curshootSpeed = bulletType.shootSpeed;
 				bulletType.playSound();
 			}

@@ -60,7 +60,7 @@ namespace MACE
         {
             if (this.index == 0)
             {
-                float value = this.health;
+                float oldHealth = this.health;
                 if (this.pos.Y > 200f)
                 {
                     this.health -= damage;
@@ -78,7 +78,7 @@ namespace MACE
                 }
                 if (player != null)
                 {
-                    player.addScore(value - this.health);
+                    player.addScore(oldHealth - this.health);
                 }
             }
             this.healthIndicator = 0.1f;

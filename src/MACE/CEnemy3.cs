@@ -47,12 +47,12 @@ namespace MACE
                 // Each volley fires one bullet aimed at the nearest player and two bullets in
                 // random directions (whole degrees from 0 to 359).
                 tmpVec=mainGame.gameLoop.getNearestPlayer(pos).pos - pos;
-                float r = (float)Math.Atan2(tmpVec.Y, tmpVec.X);
-                mainGame.gameLoop.addBullet(bulletType, pos, r, null, this, false, 0);
-                r = MathHelper.ToRadians(mainGame.random.Next(360));
-                mainGame.gameLoop.addBullet(bulletType, pos,r, null, this, false, 0);
-                r = MathHelper.ToRadians(mainGame.random.Next(360));
-                mainGame.gameLoop.addBullet(bulletType, pos, r, null, this, false, 0);
+                float angle = (float)Math.Atan2(tmpVec.Y, tmpVec.X);
+                mainGame.gameLoop.addBullet(bulletType, pos, angle, null, this, false, 0);
+                angle = MathHelper.ToRadians(mainGame.random.Next(360));
+                mainGame.gameLoop.addBullet(bulletType, pos,angle, null, this, false, 0);
+                angle = MathHelper.ToRadians(mainGame.random.Next(360));
+                mainGame.gameLoop.addBullet(bulletType, pos, angle, null, this, false, 0);
                 curshootSpeed = bulletType.shootSpeed;
                 bulletType.playSound();
             }
