@@ -262,7 +262,7 @@ namespace MACE
                 if (explosionTimer <= 0)
                 {
                     // Next(550) - 130 spreads explosions from 130 left to 419 right of pos.
-                    tmpVec.X = pos.X + ((int)(mainGame.random.Next(550) - 130));
+                    tmpVec.X = pos.X + (mainGame.random.Next(550) - 130);
                     tmpVec.Y = pos.Y;
                     indicateExplosion(tmpVec);
                     // Next explosion after 0 to 0.499 s.

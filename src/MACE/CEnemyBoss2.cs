@@ -83,7 +83,7 @@ namespace MACE
 
             // Initial cooldown is longer toward the tail. With size 6, index 0 starts at 0.6 and
             // the head (index 5) at 0.1.
-            curshootSpeed = (((float)spot.type.size) - ((float)index))/ 10.0f;
+            curshootSpeed = (((float)spot.type.size) - index)/ 10.0f;
             health1 = (int)(7500.0f * mainGame.gameLoop.healthFactor);
 
         }
@@ -186,7 +186,7 @@ namespace MACE
 
                 if (explosionTimer <= 0.0f)
                 {
-                    tmpVec.X = (float)(pos.X + (mainGame.random.Next(550) - 130));
+                    tmpVec.X = pos.X + (mainGame.random.Next(550) - 130);
                     tmpVec.Y = pos.Y;
                     indicateExplosion(tmpVec);
 
