@@ -214,7 +214,7 @@ namespace MACE
 			// updateShootSequence moves forward by one entry per frame.
 			for (int i = 0; i < shootIndexCount; i++)
 			{
-				shootSequences[i] = (float)(i + 2);
+				shootSequences[i] = i + 2;
 			}
 			currentShootIndex = 0;
 			shootTime = 0f;
@@ -226,8 +226,8 @@ namespace MACE
 			texture = mainGame.gameLoop.boss3Texture[0];
 			// Both components use the width, so the origin is only centred when the texture is
 			// square.
-			origin.X = (float)texture.Width / 2f;
-			origin.Y = (float)texture.Width / 2f;
+			origin.X = texture.Width / 2f;
+			origin.Y = texture.Width / 2f;
 			left1Rect.Width = mainGame.gameLoop.boss3Texture[1].Width;
 			left1Rect.Height = mainGame.gameLoop.boss3Texture[1].Height;
 			left2Rect.Width = mainGame.gameLoop.boss3Texture[3].Width;
@@ -359,8 +359,8 @@ namespace MACE
 							// The explosion is centred on the part: its top-left is pos minus the
 							// offset, plus half the rectangle. Integer halving drops the odd
 							// pixel, e.g. a width of 251 gives 125.
-							tempVector.X = pos.X - left1Offset.X + (float)(left1Rect.Width / 2);
-							tempVector.Y = pos.Y - left1Offset.Y + (float)(left1Rect.Height / 2);
+							tempVector.X = pos.X - left1Offset.X + left1Rect.Width / 2;
+							tempVector.Y = pos.Y - left1Offset.Y + left1Rect.Height / 2;
 							indicateExplosion(tempVector);
 						}
 						return true;
@@ -376,8 +376,8 @@ namespace MACE
 						left2Indicator = true;
 						if (left2Health <= 0f)
 						{
-							tempVector.X = pos.X - left2Offset.X + (float)(left2Rect.Width / 2);
-							tempVector.Y = pos.Y - left2Offset.Y + (float)(left2Rect.Height / 2);
+							tempVector.X = pos.X - left2Offset.X + left2Rect.Width / 2;
+							tempVector.Y = pos.Y - left2Offset.Y + left2Rect.Height / 2;
 							indicateExplosion(tempVector);
 						}
 						return true;
@@ -393,8 +393,8 @@ namespace MACE
 						right1Indicator = true;
 						if (right1Health <= 0f)
 						{
-							tempVector.X = pos.X - right1Offset.X + (float)(right1Rect.Width / 2);
-							tempVector.Y = pos.Y - right1Offset.Y + (float)(right1Rect.Height / 2);
+							tempVector.X = pos.X - right1Offset.X + right1Rect.Width / 2;
+							tempVector.Y = pos.Y - right1Offset.Y + right1Rect.Height / 2;
 							indicateExplosion(tempVector);
 						}
 						return true;
@@ -410,8 +410,8 @@ namespace MACE
 						right2Indicator = true;
 						if (right2Health <= 0f)
 						{
-							tempVector.X = pos.X - right2Offset.X + (float)(right2Rect.Width / 2);
-							tempVector.Y = pos.Y - right2Offset.Y + (float)(right2Rect.Height / 2);
+							tempVector.X = pos.X - right2Offset.X + right2Rect.Width / 2;
+							tempVector.Y = pos.Y - right2Offset.Y + right2Rect.Height / 2;
 							indicateExplosion(tempVector);
 						}
 						return true;
@@ -427,8 +427,8 @@ namespace MACE
 						topIndicator = true;
 						if (topHealth <= 0f)
 						{
-							tempVector.X = pos.X - topOffset.X + (float)(topRect.Width / 2);
-							tempVector.Y = pos.Y - topOffset.Y + (float)(topRect.Height / 2);
+							tempVector.X = pos.X - topOffset.X + topRect.Width / 2;
+							tempVector.Y = pos.Y - topOffset.Y + topRect.Height / 2;
 							indicateExplosion(tempVector);
 						}
 						return true;
@@ -572,7 +572,7 @@ namespace MACE
 					tmpVec.Y += 656f;
 					// Random.Next has an exclusive upper bound, so the spread is -63.00 up to
 					// 62.99 degrees around straight down (PI/2).
-					float num = MathHelper.ToRadians((float)mainGame.random.Next(-6300, 6300) / 100f);
+					float num = MathHelper.ToRadians(mainGame.random.Next(-6300, 6300) / 100f);
 					mainGame.gameLoop.addBullet(bulletHeartType, tmpVec, num + (float)Math.PI / 2f, null, this, false, 0f);
 					curshootSpeed = bulletHeartType.shootSpeed;
 					bulletType.playSound();
@@ -589,7 +589,7 @@ namespace MACE
 				tmpVec.Y += 400f;
 				// The jitter is from 0 to 0.09, minus 0.05, which gives about -0.05 to +0.04
 				// radians around straight down.
-				float num2 = (float)mainGame.random.Next(10) / 100f;
+				float num2 = mainGame.random.Next(10) / 100f;
 				num2 -= 0.05f;
 				mainGame.gameLoop.addBullet(bulletType, tmpVec, (float)Math.PI / 2f + num2, null, this, false, 0f);
 				cursleft1Speed = bulletType.shootSpeed;
@@ -601,7 +601,7 @@ namespace MACE
 				pos.Sub(left2Offset, out tmpVec);
 				tmpVec.X += 117f;
 				tmpVec.Y += 285f;
-				float num3 = (float)mainGame.random.Next(10) / 100f;
+				float num3 = mainGame.random.Next(10) / 100f;
 				num3 -= 0.05f;
 				mainGame.gameLoop.addBullet(bulletType, tmpVec, (float)Math.PI / 2f + num3, null, this, false, 0f);
 				cursleft2Speed = bulletType.shootSpeed;
@@ -613,7 +613,7 @@ namespace MACE
 				pos.Sub(right1Offset, out tmpVec);
 				tmpVec.X += 289f;
 				tmpVec.Y += 400f;
-				float num4 = (float)mainGame.random.Next(10) / 100f;
+				float num4 = mainGame.random.Next(10) / 100f;
 				num4 -= 0.05f;
 				mainGame.gameLoop.addBullet(bulletType, tmpVec, (float)Math.PI / 2f + num4, null, this, false, 0f);
 				cursright1Speed = bulletType.shootSpeed;
@@ -625,7 +625,7 @@ namespace MACE
 				pos.Sub(right2Offset, out tmpVec);
 				tmpVec.X += 229f;
 				tmpVec.Y += 285f;
-				float num5 = (float)mainGame.random.Next(10) / 100f;
+				float num5 = mainGame.random.Next(10) / 100f;
 				num5 -= 0.05f;
 				mainGame.gameLoop.addBullet(bulletType, tmpVec, (float)Math.PI / 2f + num5, null, this, false, 0f);
 				cursright2Speed = bulletType.shootSpeed;
@@ -637,7 +637,7 @@ namespace MACE
 				pos.Sub(topOffset, out tmpVec);
 				tmpVec.X += 107f;
 				tmpVec.Y += 699f;
-				float num6 = (float)mainGame.random.Next(10) / 100f;
+				float num6 = mainGame.random.Next(10) / 100f;
 				num6 -= 0.05f;
 				// The top gun uses its own bullet type and cooldown, but it still plays the side
 				// guns' sound.
@@ -700,7 +700,7 @@ namespace MACE
 				// second. Each left offset and its paired right offset move at 200 per second in
 				// opposite directions and snap together once the left one overshoots, so the pair
 				// stays symmetric.
-				if ((double)curTime > 1.0)
+				if (curTime > 1f)
 				{
 					if (left1Offset.X < left1Incoming.X)
 					{
@@ -770,7 +770,7 @@ namespace MACE
 						CParticleEmitter freeParticleEmitter = mainGame.gameLoop.getFreeParticleEmitter();
 						// Smoke puffs come every 0.05 to 0.49 seconds, because Next excludes its
 						// upper bound of 50.
-						left1smoke = (float)mainGame.random.Next(5, 50) / 100f;
+						left1smoke = mainGame.random.Next(5, 50) / 100f;
 						if (freeParticleEmitter != null)
 						{
 							freeParticleEmitter.hookId = 0;
@@ -795,7 +795,7 @@ namespace MACE
 					if (left2smoke <= 0f)
 					{
 						CParticleEmitter freeParticleEmitter2 = mainGame.gameLoop.getFreeParticleEmitter();
-						left2smoke = (float)mainGame.random.Next(5, 50) / 100f;
+						left2smoke = mainGame.random.Next(5, 50) / 100f;
 						if (freeParticleEmitter2 != null)
 						{
 							freeParticleEmitter2.hookId = 0;
@@ -820,7 +820,7 @@ namespace MACE
 					if (right1smoke <= 0f)
 					{
 						CParticleEmitter freeParticleEmitter3 = mainGame.gameLoop.getFreeParticleEmitter();
-						right1smoke = (float)mainGame.random.Next(5, 50) / 100f;
+						right1smoke = mainGame.random.Next(5, 50) / 100f;
 						if (freeParticleEmitter3 != null)
 						{
 							freeParticleEmitter3.hookId = 0;
@@ -845,7 +845,7 @@ namespace MACE
 					if (right2smoke <= 0f)
 					{
 						CParticleEmitter freeParticleEmitter4 = mainGame.gameLoop.getFreeParticleEmitter();
-						right2smoke = (float)mainGame.random.Next(5, 50) / 100f;
+						right2smoke = mainGame.random.Next(5, 50) / 100f;
 						if (freeParticleEmitter4 != null)
 						{
 							freeParticleEmitter4.hookId = 0;
@@ -872,7 +872,7 @@ namespace MACE
 					if (topsmoke <= 0f)
 					{
 						CParticleEmitter freeParticleEmitter5 = mainGame.gameLoop.getFreeParticleEmitter();
-						topsmoke = (float)mainGame.random.Next(5, 50) / 100f;
+						topsmoke = mainGame.random.Next(5, 50) / 100f;
 						if (freeParticleEmitter5 != null)
 						{
 							freeParticleEmitter5.hookId = 0;
@@ -910,28 +910,28 @@ namespace MACE
 				health = 0f;
 				mainGame.gameLoop.reportEnemyDestroyed(this, player);
 				pos.Sub(left1Offset, out tmpVec);
-				tmpVec.X += (float)mainGame.gameLoop.boss3Texture[1].Width / 2f;
-				tmpVec.Y += (float)mainGame.gameLoop.boss3Texture[1].Height / 2f;
+				tmpVec.X += mainGame.gameLoop.boss3Texture[1].Width / 2f;
+				tmpVec.Y += mainGame.gameLoop.boss3Texture[1].Height / 2f;
 				indicateExplosion(tmpVec);
 				pos.Sub(left2Offset, out tmpVec);
-				tmpVec.X += (float)mainGame.gameLoop.boss3Texture[3].Width / 2f;
-				tmpVec.Y += (float)mainGame.gameLoop.boss3Texture[3].Height / 2f;
+				tmpVec.X += mainGame.gameLoop.boss3Texture[3].Width / 2f;
+				tmpVec.Y += mainGame.gameLoop.boss3Texture[3].Height / 2f;
 				indicateExplosion(tmpVec);
 				pos.Sub(left3Offset, out tmpVec);
-				tmpVec.X += (float)mainGame.gameLoop.boss3Texture[5].Width / 2f;
-				tmpVec.Y += (float)mainGame.gameLoop.boss3Texture[5].Height / 2f;
+				tmpVec.X += mainGame.gameLoop.boss3Texture[5].Width / 2f;
+				tmpVec.Y += mainGame.gameLoop.boss3Texture[5].Height / 2f;
 				indicateExplosion(tmpVec);
 				pos.Sub(right1Offset, out tmpVec);
-				tmpVec.X += (float)mainGame.gameLoop.boss3Texture[2].Width / 2f;
-				tmpVec.Y += (float)mainGame.gameLoop.boss3Texture[2].Height / 2f;
+				tmpVec.X += mainGame.gameLoop.boss3Texture[2].Width / 2f;
+				tmpVec.Y += mainGame.gameLoop.boss3Texture[2].Height / 2f;
 				indicateExplosion(tmpVec);
 				pos.Sub(right2Offset, out tmpVec);
-				tmpVec.X += (float)mainGame.gameLoop.boss3Texture[4].Width / 2f;
-				tmpVec.Y += (float)mainGame.gameLoop.boss3Texture[4].Height / 2f;
+				tmpVec.X += mainGame.gameLoop.boss3Texture[4].Width / 2f;
+				tmpVec.Y += mainGame.gameLoop.boss3Texture[4].Height / 2f;
 				indicateExplosion(tmpVec);
 				pos.Sub(right3Offset, out tmpVec);
-				tmpVec.X += (float)mainGame.gameLoop.boss3Texture[6].Width / 2f;
-				tmpVec.Y += (float)mainGame.gameLoop.boss3Texture[6].Height / 2f;
+				tmpVec.X += mainGame.gameLoop.boss3Texture[6].Width / 2f;
+				tmpVec.Y += mainGame.gameLoop.boss3Texture[6].Height / 2f;
 				indicateExplosion(tmpVec);
 				mainGame.gameLoop.reportEnemyRemove(this);
 				mainGame.gameLoop.endLevel();
