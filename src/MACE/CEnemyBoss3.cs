@@ -327,16 +327,16 @@ namespace MACE
 
 		public override bool bulletHitUpdate(CBullet bullet, float time)
 		{
-			float num = 0f;
+			float damage = 0f;
 			// Laser damage is scaled by the frame time because a laser keeps hitting on every
 			// frame; other bullets deal their full damage once.
 			if (bullet.type.type == EITEM.LASER)
 			{
-				num = bullet.getDamage(bullet.player) * time;
+				damage = bullet.getDamage(bullet.player) * time;
 			}
 			else
 			{
-				num = bullet.getDamage(bullet.player);
+				damage = bullet.getDamage(bullet.player);
 			}
 			// The hull counts as open only once topOffset.Y has reached topOpening.Y exactly;
 			// update clamps it there so the equality test holds. Until then bullets can only hit
@@ -351,7 +351,7 @@ namespace MACE
 					Rectangle clipRect = bullet.getClipRect();
 					if (clipRect.Intersects(getLeft1ClipRect()))
 					{
-						left1Health -= num;
+						left1Health -= damage;
 						mainGame.gameLoop.indicateDamage(bullet, 0f, 0f, hotspot.type.hookId);
 						left1Indicator = true;
 						if (left1Health <= 0f)
@@ -371,7 +371,7 @@ namespace MACE
 					Rectangle clipRect2 = bullet.getClipRect();
 					if (clipRect2.Intersects(getLeft2ClipRect()))
 					{
-						left2Health -= num;
+						left2Health -= damage;
 						mainGame.gameLoop.indicateDamage(bullet, 0f, 0f, hotspot.type.hookId);
 						left2Indicator = true;
 						if (left2Health <= 0f)
@@ -388,7 +388,7 @@ namespace MACE
 					Rectangle clipRect3 = bullet.getClipRect();
 					if (clipRect3.Intersects(getRight1ClipRect()))
 					{
-						right1Health -= num;
+						right1Health -= damage;
 						mainGame.gameLoop.indicateDamage(bullet, 0f, 0f, hotspot.type.hookId);
 						right1Indicator = true;
 						if (right1Health <= 0f)
@@ -405,7 +405,7 @@ namespace MACE
 					Rectangle clipRect4 = bullet.getClipRect();
 					if (clipRect4.Intersects(getRight2ClipRect()))
 					{
-						right2Health -= num;
+						right2Health -= damage;
 						mainGame.gameLoop.indicateDamage(bullet, 0f, 0f, hotspot.type.hookId);
 						right2Indicator = true;
 						if (right2Health <= 0f)
@@ -422,7 +422,7 @@ namespace MACE
 					Rectangle clipRect5 = bullet.getClipRect();
 					if (clipRect5.Intersects(getTopClipRect()))
 					{
-						topHealth -= num;
+						topHealth -= damage;
 						mainGame.gameLoop.indicateDamage(bullet, 0f, 0f, hotspot.type.hookId);
 						topIndicator = true;
 						if (topHealth <= 0f)
@@ -443,7 +443,7 @@ namespace MACE
 				if (clipRect6.Intersects(getHeartClipRect()))
 				{
 					mainGame.gameLoop.indicateDamage(bullet, 0f, 0f, hotspot.type.hookId);
-					dealDamage(num, bullet.player);
+					dealDamage(damage, bullet.player);
 					return true;
 				}
 			}
@@ -572,8 +572,8 @@ namespace MACE
 					tmpVec.Y += 656f;
 					// Random.Next has an exclusive upper bound, so the spread is -63.00 up to
 					// 62.99 degrees around straight down (PI/2).
-					float num = MathHelper.ToRadians(mainGame.random.Next(-6300, 6300) / 100f);
-					mainGame.gameLoop.addBullet(bulletHeartType, tmpVec, num + (float)Math.PI / 2f, null, this, false, 0f);
+					float spread = MathHelper.ToRadians(mainGame.random.Next(-6300, 6300) / 100f);
+					mainGame.gameLoop.addBullet(bulletHeartType, tmpVec, spread + (float)Math.PI / 2f, null, this, false, 0f);
 					curshootSpeed = bulletHeartType.shootSpeed;
 					bulletType.playSound();
 				}
@@ -589,9 +589,9 @@ namespace MACE
 				tmpVec.Y += 400f;
 				// The jitter is from 0 to 0.09, minus 0.05, which gives about -0.05 to +0.04
 				// radians around straight down.
-				float num2 = mainGame.random.Next(10) / 100f;
-				num2 -= 0.05f;
-				mainGame.gameLoop.addBullet(bulletType, tmpVec, (float)Math.PI / 2f + num2, null, this, false, 0f);
+				float jitter = mainGame.random.Next(10) / 100f;
+				jitter -= 0.05f;
+				mainGame.gameLoop.addBullet(bulletType, tmpVec, (float)Math.PI / 2f + jitter, null, this, false, 0f);
 				cursleft1Speed = bulletType.shootSpeed;
 				bulletType.playSound();
 				left1Shoot--;
@@ -601,9 +601,9 @@ namespace MACE
 				pos.Sub(left2Offset, out tmpVec);
 				tmpVec.X += 117f;
 				tmpVec.Y += 285f;
-				float num3 = mainGame.random.Next(10) / 100f;
-				num3 -= 0.05f;
-				mainGame.gameLoop.addBullet(bulletType, tmpVec, (float)Math.PI / 2f + num3, null, this, false, 0f);
+				float jitter = mainGame.random.Next(10) / 100f;
+				jitter -= 0.05f;
+				mainGame.gameLoop.addBullet(bulletType, tmpVec, (float)Math.PI / 2f + jitter, null, this, false, 0f);
 				cursleft2Speed = bulletType.shootSpeed;
 				bulletType.playSound();
 				left2Shoot--;
@@ -613,9 +613,9 @@ namespace MACE
 				pos.Sub(right1Offset, out tmpVec);
 				tmpVec.X += 289f;
 				tmpVec.Y += 400f;
-				float num4 = mainGame.random.Next(10) / 100f;
-				num4 -= 0.05f;
-				mainGame.gameLoop.addBullet(bulletType, tmpVec, (float)Math.PI / 2f + num4, null, this, false, 0f);
+				float jitter = mainGame.random.Next(10) / 100f;
+				jitter -= 0.05f;
+				mainGame.gameLoop.addBullet(bulletType, tmpVec, (float)Math.PI / 2f + jitter, null, this, false, 0f);
 				cursright1Speed = bulletType.shootSpeed;
 				bulletType.playSound();
 				right1Shoot--;
@@ -625,9 +625,9 @@ namespace MACE
 				pos.Sub(right2Offset, out tmpVec);
 				tmpVec.X += 229f;
 				tmpVec.Y += 285f;
-				float num5 = mainGame.random.Next(10) / 100f;
-				num5 -= 0.05f;
-				mainGame.gameLoop.addBullet(bulletType, tmpVec, (float)Math.PI / 2f + num5, null, this, false, 0f);
+				float jitter = mainGame.random.Next(10) / 100f;
+				jitter -= 0.05f;
+				mainGame.gameLoop.addBullet(bulletType, tmpVec, (float)Math.PI / 2f + jitter, null, this, false, 0f);
 				cursright2Speed = bulletType.shootSpeed;
 				bulletType.playSound();
 				right2Shoot--;
@@ -637,11 +637,11 @@ namespace MACE
 				pos.Sub(topOffset, out tmpVec);
 				tmpVec.X += 107f;
 				tmpVec.Y += 699f;
-				float num6 = mainGame.random.Next(10) / 100f;
-				num6 -= 0.05f;
+				float jitter = mainGame.random.Next(10) / 100f;
+				jitter -= 0.05f;
 				// The top gun uses its own bullet type and cooldown, but it still plays the side
 				// guns' sound.
-				mainGame.gameLoop.addBullet(mainGame.gameLoop.bulletMagma3, tmpVec, (float)Math.PI / 2f + num6, null, this, false, 0f);
+				mainGame.gameLoop.addBullet(mainGame.gameLoop.bulletMagma3, tmpVec, (float)Math.PI / 2f + jitter, null, this, false, 0f);
 				curstopSpeed = mainGame.gameLoop.bulletMagma3.shootSpeed;
 				bulletType.playSound();
 				topShoot--;
@@ -767,22 +767,22 @@ namespace MACE
 				{
 					if (left1smoke <= 0f)
 					{
-						CParticleEmitter freeParticleEmitter = mainGame.gameLoop.getFreeParticleEmitter();
+						CParticleEmitter emitter = mainGame.gameLoop.getFreeParticleEmitter();
 						// Smoke puffs come every 0.05 to 0.49 seconds, because Next excludes its
 						// upper bound of 50.
 						left1smoke = mainGame.random.Next(5, 50) / 100f;
-						if (freeParticleEmitter != null)
+						if (emitter != null)
 						{
-							freeParticleEmitter.hookId = 0;
+							emitter.hookId = 0;
 							tempVector.X = absolutePos.X - 450f;
 							tempVector.Y = absolutePos.Y - 100f;
-							freeParticleEmitter.init(mainGame.gameLoop.particleSmokeTexture, tempVector, tempVector, tmpVec, tmpVec2, 0.1f, 0.5f, 2f, 0f, 0f);
-							freeParticleEmitter.vrotation = MathHelper.ToRadians(45f);
-							freeParticleEmitter.vscale = 0.3f;
-							freeParticleEmitter.fadeinTime = 0.2f;
-							freeParticleEmitter.emitt(1);
-							freeParticleEmitter.blend = BlendState.AlphaBlend;
-							mainGame.gameLoop.particleEmitter.Add(freeParticleEmitter);
+							emitter.init(mainGame.gameLoop.particleSmokeTexture, tempVector, tempVector, tmpVec, tmpVec2, 0.1f, 0.5f, 2f, 0f, 0f);
+							emitter.vrotation = MathHelper.ToRadians(45f);
+							emitter.vscale = 0.3f;
+							emitter.fadeinTime = 0.2f;
+							emitter.emitt(1);
+							emitter.blend = BlendState.AlphaBlend;
+							mainGame.gameLoop.particleEmitter.Add(emitter);
 						}
 					}
 					else
@@ -794,20 +794,20 @@ namespace MACE
 				{
 					if (left2smoke <= 0f)
 					{
-						CParticleEmitter freeParticleEmitter2 = mainGame.gameLoop.getFreeParticleEmitter();
+						CParticleEmitter emitter = mainGame.gameLoop.getFreeParticleEmitter();
 						left2smoke = mainGame.random.Next(5, 50) / 100f;
-						if (freeParticleEmitter2 != null)
+						if (emitter != null)
 						{
-							freeParticleEmitter2.hookId = 0;
+							emitter.hookId = 0;
 							tempVector.X = absolutePos.X - 300f;
 							tempVector.Y = absolutePos.Y;
-							freeParticleEmitter2.init(mainGame.gameLoop.particleSmokeTexture, tempVector, tempVector, tmpVec, tmpVec2, 0.3f, 0.5f, 2f, 0f, 0f);
-							freeParticleEmitter2.vrotation = MathHelper.ToRadians(45f);
-							freeParticleEmitter2.vscale = 0.3f;
-							freeParticleEmitter2.fadeinTime = 0.2f;
-							freeParticleEmitter2.emitt(1);
-							freeParticleEmitter2.blend = BlendState.AlphaBlend;
-							mainGame.gameLoop.particleEmitter.Add(freeParticleEmitter2);
+							emitter.init(mainGame.gameLoop.particleSmokeTexture, tempVector, tempVector, tmpVec, tmpVec2, 0.3f, 0.5f, 2f, 0f, 0f);
+							emitter.vrotation = MathHelper.ToRadians(45f);
+							emitter.vscale = 0.3f;
+							emitter.fadeinTime = 0.2f;
+							emitter.emitt(1);
+							emitter.blend = BlendState.AlphaBlend;
+							mainGame.gameLoop.particleEmitter.Add(emitter);
 						}
 					}
 					else
@@ -819,20 +819,20 @@ namespace MACE
 				{
 					if (right1smoke <= 0f)
 					{
-						CParticleEmitter freeParticleEmitter3 = mainGame.gameLoop.getFreeParticleEmitter();
+						CParticleEmitter emitter = mainGame.gameLoop.getFreeParticleEmitter();
 						right1smoke = mainGame.random.Next(5, 50) / 100f;
-						if (freeParticleEmitter3 != null)
+						if (emitter != null)
 						{
-							freeParticleEmitter3.hookId = 0;
+							emitter.hookId = 0;
 							tempVector.X = absolutePos.X + 500f;
 							tempVector.Y = absolutePos.Y - 50f;
-							freeParticleEmitter3.init(mainGame.gameLoop.particleSmokeTexture, tempVector, tempVector, tmpVec, tmpVec2, 0.1f, 0.5f, 2f, 0f, 0f);
-							freeParticleEmitter3.vrotation = MathHelper.ToRadians(45f);
-							freeParticleEmitter3.vscale = 0.3f;
-							freeParticleEmitter3.fadeinTime = 0.2f;
-							freeParticleEmitter3.emitt(1);
-							freeParticleEmitter3.blend = BlendState.AlphaBlend;
-							mainGame.gameLoop.particleEmitter.Add(freeParticleEmitter3);
+							emitter.init(mainGame.gameLoop.particleSmokeTexture, tempVector, tempVector, tmpVec, tmpVec2, 0.1f, 0.5f, 2f, 0f, 0f);
+							emitter.vrotation = MathHelper.ToRadians(45f);
+							emitter.vscale = 0.3f;
+							emitter.fadeinTime = 0.2f;
+							emitter.emitt(1);
+							emitter.blend = BlendState.AlphaBlend;
+							mainGame.gameLoop.particleEmitter.Add(emitter);
 						}
 					}
 					else
@@ -844,20 +844,20 @@ namespace MACE
 				{
 					if (right2smoke <= 0f)
 					{
-						CParticleEmitter freeParticleEmitter4 = mainGame.gameLoop.getFreeParticleEmitter();
+						CParticleEmitter emitter = mainGame.gameLoop.getFreeParticleEmitter();
 						right2smoke = mainGame.random.Next(5, 50) / 100f;
-						if (freeParticleEmitter4 != null)
+						if (emitter != null)
 						{
-							freeParticleEmitter4.hookId = 0;
+							emitter.hookId = 0;
 							tempVector.X = absolutePos.X + 300f;
 							tempVector.Y = absolutePos.Y;
-							freeParticleEmitter4.init(mainGame.gameLoop.particleSmokeTexture, tempVector, tempVector, tmpVec, tmpVec2, 0.1f, 0.5f, 2f, 0f, 0f);
-							freeParticleEmitter4.vrotation = MathHelper.ToRadians(45f);
-							freeParticleEmitter4.vscale = 0.3f;
-							freeParticleEmitter4.fadeinTime = 0.2f;
-							freeParticleEmitter4.emitt(1);
-							freeParticleEmitter4.blend = BlendState.AlphaBlend;
-							mainGame.gameLoop.particleEmitter.Add(freeParticleEmitter4);
+							emitter.init(mainGame.gameLoop.particleSmokeTexture, tempVector, tempVector, tmpVec, tmpVec2, 0.1f, 0.5f, 2f, 0f, 0f);
+							emitter.vrotation = MathHelper.ToRadians(45f);
+							emitter.vscale = 0.3f;
+							emitter.fadeinTime = 0.2f;
+							emitter.emitt(1);
+							emitter.blend = BlendState.AlphaBlend;
+							mainGame.gameLoop.particleEmitter.Add(emitter);
 						}
 					}
 					else
@@ -871,20 +871,20 @@ namespace MACE
 				{
 					if (topsmoke <= 0f)
 					{
-						CParticleEmitter freeParticleEmitter5 = mainGame.gameLoop.getFreeParticleEmitter();
+						CParticleEmitter emitter = mainGame.gameLoop.getFreeParticleEmitter();
 						topsmoke = mainGame.random.Next(5, 50) / 100f;
-						if (freeParticleEmitter5 != null)
+						if (emitter != null)
 						{
-							freeParticleEmitter5.hookId = 0;
+							emitter.hookId = 0;
 							tempVector.X = absolutePos.X;
 							tempVector.Y = absolutePos.Y + 100f;
-							freeParticleEmitter5.init(mainGame.gameLoop.particleSmokeTexture, tempVector, tempVector, tmpVec, tmpVec2, 0.1f, 0.5f, 2f, 0f, 0f);
-							freeParticleEmitter5.vrotation = MathHelper.ToRadians(45f);
-							freeParticleEmitter5.vscale = 0.3f;
-							freeParticleEmitter5.fadeinTime = 0.2f;
-							freeParticleEmitter5.emitt(1);
-							freeParticleEmitter5.blend = BlendState.AlphaBlend;
-							mainGame.gameLoop.particleEmitter.Add(freeParticleEmitter5);
+							emitter.init(mainGame.gameLoop.particleSmokeTexture, tempVector, tempVector, tmpVec, tmpVec2, 0.1f, 0.5f, 2f, 0f, 0f);
+							emitter.vrotation = MathHelper.ToRadians(45f);
+							emitter.vscale = 0.3f;
+							emitter.fadeinTime = 0.2f;
+							emitter.emitt(1);
+							emitter.blend = BlendState.AlphaBlend;
+							mainGame.gameLoop.particleEmitter.Add(emitter);
 						}
 					}
 					else
@@ -902,7 +902,7 @@ namespace MACE
 		{
 			// The previous health is kept so the score counts only the damage actually absorbed:
 			// the overkill is removed by clamping health to zero.
-			float num = health;
+			float oldHealth = health;
 			health -= damage;
 			if (health <= 0f)
 			{
@@ -942,7 +942,7 @@ namespace MACE
 			}
 			if (player != null)
 			{
-				player.addScore(num - health);
+				player.addScore(oldHealth - health);
 			}
 		}
 
