@@ -348,8 +348,7 @@ namespace MACE
 				// zero health are skipped and let bullets pass through.
 				if (left1Health > 0f)
 				{
-					Rectangle clipRect = bullet.getClipRect();
-					if (clipRect.Intersects(getLeft1ClipRect()))
+					if (bullet.getClipRect().Intersects(getLeft1ClipRect()))
 					{
 						left1Health -= damage;
 						mainGame.gameLoop.indicateDamage(bullet, 0f, 0f, hotspot.type.hookId);
@@ -368,8 +367,7 @@ namespace MACE
 				}
 				if (left2Health > 0f)
 				{
-					Rectangle clipRect2 = bullet.getClipRect();
-					if (clipRect2.Intersects(getLeft2ClipRect()))
+					if (bullet.getClipRect().Intersects(getLeft2ClipRect()))
 					{
 						left2Health -= damage;
 						mainGame.gameLoop.indicateDamage(bullet, 0f, 0f, hotspot.type.hookId);
@@ -385,8 +383,7 @@ namespace MACE
 				}
 				if (right1Health > 0f)
 				{
-					Rectangle clipRect3 = bullet.getClipRect();
-					if (clipRect3.Intersects(getRight1ClipRect()))
+					if (bullet.getClipRect().Intersects(getRight1ClipRect()))
 					{
 						right1Health -= damage;
 						mainGame.gameLoop.indicateDamage(bullet, 0f, 0f, hotspot.type.hookId);
@@ -402,8 +399,7 @@ namespace MACE
 				}
 				if (right2Health > 0f)
 				{
-					Rectangle clipRect4 = bullet.getClipRect();
-					if (clipRect4.Intersects(getRight2ClipRect()))
+					if (bullet.getClipRect().Intersects(getRight2ClipRect()))
 					{
 						right2Health -= damage;
 						mainGame.gameLoop.indicateDamage(bullet, 0f, 0f, hotspot.type.hookId);
@@ -419,8 +415,7 @@ namespace MACE
 				}
 				if (topHealth > 0f)
 				{
-					Rectangle clipRect5 = bullet.getClipRect();
-					if (clipRect5.Intersects(getTopClipRect()))
+					if (bullet.getClipRect().Intersects(getTopClipRect()))
 					{
 						topHealth -= damage;
 						mainGame.gameLoop.indicateDamage(bullet, 0f, 0f, hotspot.type.hookId);
@@ -439,8 +434,7 @@ namespace MACE
 			{
 				// With the hull open only the core rectangle counts, and its damage goes through
 				// dealDamage, which reduces the boss's own health.
-				Rectangle clipRect6 = bullet.getClipRect();
-				if (clipRect6.Intersects(getHeartClipRect()))
+				if (bullet.getClipRect().Intersects(getHeartClipRect()))
 				{
 					mainGame.gameLoop.indicateDamage(bullet, 0f, 0f, hotspot.type.hookId);
 					dealDamage(damage, bullet.player);

@@ -139,9 +139,7 @@ namespace MACE
 			// right one, and true is returned after the first hit.
 			if ( healthRight > 0 )
 			{
-				Rectangle r = bullet.getClipRect();
-
-				if ( r.Intersects( getClipRect() ) )
+				if ( bullet.getClipRect().Intersects( getClipRect() ) )
 				{
 					mainGame.gameLoop.indicateDamage( bullet, 0, 0, this.hotspot.type.hookId );
 
@@ -155,9 +153,7 @@ namespace MACE
 
 			if ( healthLeft > 0 )
 			{
-				Rectangle r = bullet.getClipRect();
-
-				if ( r.Intersects( getLeftClipRect() ) )
+				if ( bullet.getClipRect().Intersects( getLeftClipRect() ) )
 				{
 					mainGame.gameLoop.indicateDamage( bullet, 0, 0, this.hotspot.type.hookId );
 
