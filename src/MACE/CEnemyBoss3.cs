@@ -209,7 +209,7 @@ namespace MACE
 			// The top part opens downward in offset space: topOpening.Y = (441 - 276) + 337 = 502.
 			// update only ever increases topOffset.Y up to this value.
 			topOpening = new Vector2(topOffset.X, topOffset.Y - topOpenDiv);
-			shootIndexCount = 18;
+			shootIndexCount = shootSequences.Length;
 			// Fire times run 2, 3, ... 19 seconds. They must stay strictly ascending because
 			// updateShootSequence moves forward by one entry per frame.
 			for (int i = 0; i < shootIndexCount; i++)
