@@ -17,7 +17,7 @@ namespace MACE
 		/// Horizontal distance from the left half (at pos) to the right half; both halves share one
 		/// texture and origin.
 		/// </summary>
-		public int rightOffset = (int)(400 * 4);
+		public int rightOffset = 400 * 4;
 
 		public CEnemyTower5( GameActivity mGame )
 			: base( mGame )

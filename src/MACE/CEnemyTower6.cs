@@ -44,18 +44,18 @@ namespace MACE
 			base.init(spot, Index);
 			texture = mainGame.gameLoop.tower6Texture;
 			textureStand = mainGame.gameLoop.tower6StandTexture;
-			origin.X = (float)texture.Width / 2f;
-			origin.Y = (float)texture.Height / 2f;
-			standOrigin.X = (float)textureStand.Width / 2f;
-			standOrigin.Y = (float)textureStand.Height / 2f;
+			origin.X = texture.Width / 2f;
+			origin.Y = texture.Height / 2f;
+			standOrigin.X = textureStand.Width / 2f;
+			standOrigin.Y = textureStand.Height / 2f;
 			nextBurstTimer = 0f;
 			burstBulletCount = 0;
 		}
 
 		public override Rectangle getClipRect()
 		{
-			rect.X = (int)(pos.X - (float)textureStand.Width / 2f);
-			rect.Y = (int)(pos.Y - (float)textureStand.Height / 2f);
+			rect.X = (int)(pos.X - textureStand.Width / 2f);
+			rect.Y = (int)(pos.Y - textureStand.Height / 2f);
 			rect.Width = textureStand.Width;
 			rect.Height = textureStand.Height;
 			return rect;

@@ -71,9 +71,9 @@ namespace MACE
 
                 // The other two shots take a whole-degree angle from 0 to 359, picked
                 // independently, so they can overlap the aimed shot or each other.
-                rot = MathHelper.ToRadians((float)mainGame.random.Next(360));
+                rot = MathHelper.ToRadians(mainGame.random.Next(360));
                 mainGame.gameLoop.addBullet(bulletType, pos, rot, null, this, false);
-                rot = MathHelper.ToRadians((float)mainGame.random.Next(360));
+                rot = MathHelper.ToRadians(mainGame.random.Next(360));
 
                 mainGame.gameLoop.addBullet(bulletType, pos, rot, null, this, false);
                 // Starts the cooldown once for all three bullets and plays one sound for the whole
