@@ -74,7 +74,7 @@ namespace MACE
 
         public override void dealDamage(float damage, CPlayer player)
         {
-            float hValue = health;
+            float oldHealth = health;
 
 
             // Only takes damage below Y 200, and scores the player only for health actually
@@ -94,7 +94,7 @@ namespace MACE
             }
             if (player != null)
             {
-                player.addScore(hValue - health);
+                player.addScore(oldHealth - health);
             }
         }
         /// <summary>

@@ -101,7 +101,7 @@ namespace MACE
         /// </summary>
         public override void dealDamage(float damage, CPlayer player)
         {
-            float my_health = health;
+            float oldHealth = health;
             if (pos.Y > 200f)
             {
                 health -= damage;
@@ -118,7 +118,7 @@ namespace MACE
             }
             if (player != null)
             {
-                player.addScore(my_health - health);
+                player.addScore(oldHealth - health);
             }
         }
 

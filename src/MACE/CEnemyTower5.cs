@@ -196,16 +196,16 @@ namespace MACE
 		public override Vector2 getNearestPos( Vector2 fromPos )
 		{
 			Vector2Extensions.Sub( fromPos, pos, out tmpVec );
-			float d1 = tmpVec.LengthSquared();
+			float leftDistSq = tmpVec.LengthSquared();
 
 			tmpVec2.X = pos.X + rightOffset;
 			tmpVec2.Y = pos.Y;
 			Vector2Extensions.Sub( fromPos, tmpVec2, out tmpVec );
-			float d2 = tmpVec.LengthSquared();
+			float rightDistSq = tmpVec.LengthSquared();
 
 			// Returns whichever half's centre is closer by squared distance; on a tie the left
 			// half (pos) wins.
-			if ( d2 < d1 )
+			if ( rightDistSq < leftDistSq )
 				return ( tmpVec2 );
 
 			return ( pos );

@@ -104,7 +104,7 @@ namespace MACE
 
 		public override void dealDamage(float damage, CPlayer player)
 		{
-			float num = health;
+			float oldHealth = health;
 			if (pos.Y > 200f)
 			{
 				health -= damage;
@@ -121,7 +121,7 @@ namespace MACE
 			}
 			if (player != null)
 			{
-				player.addScore(num - health);
+				player.addScore(oldHealth - health);
 			}
 		}
 
