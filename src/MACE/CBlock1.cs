@@ -41,7 +41,7 @@ namespace MACE
 
 
             // Scale is from 2.00 to 2.99, shared by both emitters.
-            float scale = (float)mainGame.random.Next(200, 300) / 100.0f;
+            float scale = mainGame.random.Next(200, 300) / 100.0f;
 
             // The emitter pool can run out. Each emitter is skipped on its own when none is free.
             if (emitter != null)

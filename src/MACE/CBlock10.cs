@@ -32,7 +32,7 @@ namespace MACE
 			mainGame.gameLoop.tmpVector2.X = ppos.X + 20f;
 			mainGame.gameLoop.tmpVector2.Y = ppos.Y + 20f;
 			CParticleEmitter freeParticleEmitter = mainGame.gameLoop.getFreeParticleEmitter();
-			float num = (float)mainGame.random.Next(200, 300) / 100f;
+			float num = mainGame.random.Next(200, 300) / 100f;
 			if (freeParticleEmitter != null)
 			{
 				freeParticleEmitter.hookId = hotspot.type.hookId;

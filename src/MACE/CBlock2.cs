@@ -32,7 +32,7 @@ namespace MACE
             CParticleEmitter pEmitter = mainGame.gameLoop.getFreeParticleEmitter();
             // Random.Next excludes the upper bound, so the scale falls between 2.00 and 2.99 in
             // steps of 0.01.
-            float scaleVal = ((float)mainGame.random.Next(200, 300)) / 100.0f;
+            float scaleVal = mainGame.random.Next(200, 300) / 100.0f;
 
             if (pEmitter != null)
             {

@@ -33,7 +33,7 @@ namespace MACE
 			mainGame.gameLoop.tmpVector2.Y = ppos.Y + 20f;
 			CParticleEmitter freeParticleEmitter = mainGame.gameLoop.getFreeParticleEmitter();
 			// The scale runs from 2.00 to 2.99, shared by the explosion and the glow.
-			float num = (float)mainGame.random.Next(200, 300) / 100f;
+			float num = mainGame.random.Next(200, 300) / 100f;
 			if (freeParticleEmitter != null)
 			{
 				freeParticleEmitter.hookId = hotspot.type.hookId;
@@ -58,14 +58,14 @@ namespace MACE
 		{
 			base.init(spot, Index);
 			texture = mainGame.gameLoop.block3Texture;
-			origin.X = (float)texture.Width / 2f;
-			origin.Y = (float)texture.Height / 2f;
+			origin.X = texture.Width / 2f;
+			origin.Y = texture.Height / 2f;
 		}
 
 		public override Rectangle getClipRect()
 		{
-			rect.X = (int)(pos.X - (float)texture.Width / 2f);
-			rect.Y = (int)(pos.Y - (float)texture.Height / 2f);
+			rect.X = (int)(pos.X - texture.Width / 2f);
+			rect.Y = (int)(pos.Y - texture.Height / 2f);
 			rect.Width = texture.Width;
 			rect.Height = texture.Height;
 			return rect;

@@ -37,7 +37,7 @@ namespace MACE
 			CParticleEmitter freeParticleEmitter = mainGame.gameLoop.getFreeParticleEmitter();
 			// Random.Next excludes the upper bound, so the scale runs from 2.00 to 2.99 and both
 			// emitters share it.
-			float num = (float)mainGame.random.Next(200, 300) / 100f;
+			float num = mainGame.random.Next(200, 300) / 100f;
 			// The emitter pool can run dry; each emitter is skipped on its own when none is free,
 			// and the sound still plays.
 			if (freeParticleEmitter != null)
@@ -64,14 +64,14 @@ namespace MACE
 		{
 			base.init(spot, Index);
 			texture = mainGame.gameLoop.block4Texture;
-			origin.X = (float)texture.Width / 2f;
-			origin.Y = (float)texture.Height / 2f;
+			origin.X = texture.Width / 2f;
+			origin.Y = texture.Height / 2f;
 		}
 
 		public override Rectangle getClipRect()
 		{
-			rect.X = (int)(pos.X - (float)texture.Width / 2f);
-			rect.Y = (int)(pos.Y - (float)texture.Height / 2f);
+			rect.X = (int)(pos.X - texture.Width / 2f);
+			rect.Y = (int)(pos.Y - texture.Height / 2f);
 			rect.Width = texture.Width;
 			rect.Height = texture.Height;
 			return rect;

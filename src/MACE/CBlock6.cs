@@ -33,7 +33,7 @@ namespace MACE
             CParticleEmitter em = mainGame.gameLoop.getFreeParticleEmitter();
             // One random scale from 2.00 to 2.99 is shared by both emitters, so the explosion and
             // its glow match in size.
-            float size = (float)mainGame.random.Next(200, 300) / 100.0f;
+            float size = mainGame.random.Next(200, 300) / 100.0f;
             // When the pool has no free emitter that layer is skipped; the other layer and the
             // sound still go ahead.
             if (em != null)
