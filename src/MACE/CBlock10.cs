@@ -32,11 +32,11 @@ namespace MACE
 			mainGame.gameLoop.tmpVector2.X = ppos.X + 20f;
 			mainGame.gameLoop.tmpVector2.Y = ppos.Y + 20f;
 			CParticleEmitter freeParticleEmitter = mainGame.gameLoop.getFreeParticleEmitter();
-			float num = mainGame.random.Next(200, 300) / 100f;
+			float scale = mainGame.random.Next(200, 300) / 100f;
 			if (freeParticleEmitter != null)
 			{
 				freeParticleEmitter.hookId = hotspot.type.hookId;
-				freeParticleEmitter.init(hotspot.type.explosionAnim, ppos, ppos, Vector2.Zero, Vector2.Zero, num, num, 0f, 0f, 0f);
+				freeParticleEmitter.init(hotspot.type.explosionAnim, ppos, ppos, Vector2.Zero, Vector2.Zero, scale, scale, 0f, 0f, 0f);
 				freeParticleEmitter.blend = BlendState.AlphaBlend;
 				freeParticleEmitter.dontFade = true;
 				freeParticleEmitter.emitt(1);
@@ -46,7 +46,7 @@ namespace MACE
 			if (freeParticleEmitter != null)
 			{
 				freeParticleEmitter.hookId = hotspot.type.hookId;
-				freeParticleEmitter.init(mainGame.gameLoop.particleTextureGlow2, ppos, ppos, Vector2.Zero, Vector2.Zero, num, num, 0.5f, 0f, 0f);
+				freeParticleEmitter.init(mainGame.gameLoop.particleTextureGlow2, ppos, ppos, Vector2.Zero, Vector2.Zero, scale, scale, 0.5f, 0f, 0f);
 				freeParticleEmitter.emitt(1);
 				mainGame.gameLoop.particleEmitter.Add(freeParticleEmitter);
 			}
@@ -76,7 +76,7 @@ namespace MACE
 
 		public override void dealDamage(float damage, CPlayer player)
 		{
-			float num = health;
+			float oldHealth = health;
 			// Immune while at y = 200 or above.
 			if (pos.Y > 200f)
 			{
@@ -95,7 +95,7 @@ namespace MACE
 			if (player != null)
 			{
 				// Score equals the damage actually absorbed.
-				player.addScore(num - health);
+				player.addScore(oldHealth - health);
 			}
 		}
 

@@ -33,11 +33,11 @@ namespace MACE
 			mainGame.gameLoop.tmpVector2.Y = ppos.Y + 20f;
 			CParticleEmitter freeParticleEmitter = mainGame.gameLoop.getFreeParticleEmitter();
 			// The scale runs from 2.00 to 2.99, shared by the explosion and the glow.
-			float num = mainGame.random.Next(200, 300) / 100f;
+			float scale = mainGame.random.Next(200, 300) / 100f;
 			if (freeParticleEmitter != null)
 			{
 				freeParticleEmitter.hookId = hotspot.type.hookId;
-				freeParticleEmitter.init(hotspot.type.explosionAnim, ppos, ppos, Vector2.Zero, Vector2.Zero, num, num, 0f, 0f, 0f);
+				freeParticleEmitter.init(hotspot.type.explosionAnim, ppos, ppos, Vector2.Zero, Vector2.Zero, scale, scale, 0f, 0f, 0f);
 				freeParticleEmitter.blend = BlendState.AlphaBlend;
 				freeParticleEmitter.dontFade = true;
 				freeParticleEmitter.emitt(1);
@@ -47,7 +47,7 @@ namespace MACE
 			if (freeParticleEmitter != null)
 			{
 				freeParticleEmitter.hookId = hotspot.type.hookId;
-				freeParticleEmitter.init(mainGame.gameLoop.particleTextureGlow2, ppos, ppos, Vector2.Zero, Vector2.Zero, num, num, 0.5f, 0f, 0f);
+				freeParticleEmitter.init(mainGame.gameLoop.particleTextureGlow2, ppos, ppos, Vector2.Zero, Vector2.Zero, scale, scale, 0.5f, 0f, 0f);
 				freeParticleEmitter.emitt(1);
 				mainGame.gameLoop.particleEmitter.Add(freeParticleEmitter);
 			}
@@ -83,7 +83,7 @@ namespace MACE
 
 		public override void dealDamage(float damage, CPlayer player)
 		{
-			float num = health;
+			float oldHealth = health;
 			// No damage is taken until the block passes y = 200.
 			if (pos.Y > 200f)
 			{
@@ -102,7 +102,7 @@ namespace MACE
 			if (player != null)
 			{
 				// The player earns the health actually removed, so 0 while immune.
-				player.addScore(num - health);
+				player.addScore(oldHealth - health);
 			}
 		}
 

@@ -37,13 +37,13 @@ namespace MACE
 			CParticleEmitter freeParticleEmitter = mainGame.gameLoop.getFreeParticleEmitter();
 			// Random.Next excludes the upper bound, so the scale runs from 2.00 to 2.99 and both
 			// emitters share it.
-			float num = mainGame.random.Next(200, 300) / 100f;
+			float scale = mainGame.random.Next(200, 300) / 100f;
 			// The emitter pool can run dry; each emitter is skipped on its own when none is free,
 			// and the sound still plays.
 			if (freeParticleEmitter != null)
 			{
 				freeParticleEmitter.hookId = hotspot.type.hookId;
-				freeParticleEmitter.init(hotspot.type.explosionAnim, ppos, ppos, Vector2.Zero, Vector2.Zero, num, num, 0f, 0f, 0f);
+				freeParticleEmitter.init(hotspot.type.explosionAnim, ppos, ppos, Vector2.Zero, Vector2.Zero, scale, scale, 0f, 0f, 0f);
 				freeParticleEmitter.blend = BlendState.AlphaBlend;
 				freeParticleEmitter.dontFade = true;
 				freeParticleEmitter.emitt(1);
@@ -53,7 +53,7 @@ namespace MACE
 			if (freeParticleEmitter != null)
 			{
 				freeParticleEmitter.hookId = hotspot.type.hookId;
-				freeParticleEmitter.init(mainGame.gameLoop.particleTextureGlow2, ppos, ppos, Vector2.Zero, Vector2.Zero, num, num, 0.5f, 0f, 0f);
+				freeParticleEmitter.init(mainGame.gameLoop.particleTextureGlow2, ppos, ppos, Vector2.Zero, Vector2.Zero, scale, scale, 0.5f, 0f, 0f);
 				freeParticleEmitter.emitt(1);
 				mainGame.gameLoop.particleEmitter.Add(freeParticleEmitter);
 			}
@@ -91,7 +91,7 @@ namespace MACE
 		{
 			// Score is the health actually lost, so overkill is clamped: with health 5 and a hit
 			// of 20, the player gets 5, not 20.
-			float num = health;
+			float oldHealth = health;
 			// Blocks at y = 200 or above are immune, but a hit still flashes them and still runs
 			// the checks below.
 			if (pos.Y > 200f)
@@ -112,7 +112,7 @@ namespace MACE
 			}
 			if (player != null)
 			{
-				player.addScore(num - health);
+				player.addScore(oldHealth - health);
 			}
 		}
 

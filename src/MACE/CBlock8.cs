@@ -38,13 +38,13 @@ namespace MACE
             CParticleEmitter part = mainGame.gameLoop.getFreeParticleEmitter();
             // One scale in [2.00, 3.00) is shared by both the explosion and the glow, so the two
             // match.
-            float sc = ((float)mainGame.random.Next(200, 300)) / 100;
+            float scale = ((float)mainGame.random.Next(200, 300)) / 100;
             if (part != null)
             {
                 part.hookId = hotspot.type.hookId;
                 // Zero lifetime and dontFade: the anim frame stays at full alpha. With zero
                 // emittTime, no later timed emits happen.
-                part.init(hotspot.type.explosionAnim, ppos, ppos, Vector2.Zero, Vector2.Zero, sc, sc, 0, 0, 0);
+                part.init(hotspot.type.explosionAnim, ppos, ppos, Vector2.Zero, Vector2.Zero, scale, scale, 0, 0, 0);
                 part.blend = BlendState.AlphaBlend;
                 part.dontFade = true;
                 part.emitt(1);
@@ -56,7 +56,7 @@ namespace MACE
             {
                 part.hookId = hotspot.type.hookId;
                 // The glow fades out over 0.5 seconds with the default additive blend.
-                part.init(mainGame.gameLoop.particleTextureGlow2, ppos, ppos, Vector2.Zero, Vector2.Zero, sc, sc, 0.5f, 0, 0);
+                part.init(mainGame.gameLoop.particleTextureGlow2, ppos, ppos, Vector2.Zero, Vector2.Zero, scale, scale, 0.5f, 0, 0);
                 part.emitt(1);
                 mainGame.gameLoop.particleEmitter.Add(part);
             }
