@@ -87,20 +87,20 @@ namespace MACE
 					// The displayed score counts up toward the real score in steps sized to the
 					// gap, so large gains roll quickly and small ones tick by one. Example: a gap
 					// of 25000 adds 10000 per tick.
-					int s = (int)(score-currentScoreShow);
-					if(s > 100000)
+					int gap = (int)(score-currentScoreShow);
+					if(gap > 100000)
 						currentScoreShow += 100000;
 					else
-					if(s > 10000)
+					if(gap > 10000)
 						currentScoreShow += 10000;
 					else
-					if(s > 1000)
+					if(gap > 1000)
 						currentScoreShow += 1000;
 					else
-					if(s > 100)
+					if(gap > 100)
 						currentScoreShow += 100;
 					else
-					if(s > 10)
+					if(gap > 10)
 						currentScoreShow += 10;
 					else
 						currentScoreShow += 1;
@@ -530,7 +530,7 @@ namespace MACE
 			// Direct deltas are ignored while a moveTo target is still being approached.
 			if(pos.X != endPos.X || pos.Y != endPos.Y)
 				return;
-			float lastDeltaX = pos.X;
+			float lastX = pos.X;
 			pos.X += deltaX;
 			pos.Y += deltaY;
 			int barHeight = mainGame.tileSafeArea.Y;
@@ -539,7 +539,7 @@ namespace MACE
 			pos.Y = MathHelper.Clamp(pos.Y,barHeight+image[0].Height/2f,1536-barHeight-image[0].Height/2f);
 			pos.X = MathHelper.Clamp(pos.X,0 - mainGame.gameLoop.mainLayout.XOffset,2048 - mainGame.gameLoop.mainLayout.XOffset);
 			currentFrameMoved = true;
-			calcCurrentImageIndexFromXDelta(pos.X - lastDeltaX);
+			calcCurrentImageIndexFromXDelta(pos.X - lastX);
 			endPos.X = pos.X;
 			endPos.Y = pos.Y;
 			if(companion != null)
