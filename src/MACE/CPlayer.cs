@@ -206,8 +206,7 @@ namespace MACE
 			
 			// Smoke and engine trails are only spawned at a detail level above zero. The pool may
 			// return no emitter, so each spawn is skipped when it is null.
-			int d = mainGame.detailLevel;
-			if(d > 0)
+			if(mainGame.detailLevel > 0)
 			{
 				// Health at or below 30 smokes every 0.05 seconds; health at or below 50 smokes
 				// every 0.1 seconds.
