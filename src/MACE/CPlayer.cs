@@ -376,7 +376,7 @@ namespace MACE
 				tmpVec.Normalize();
 				float xdelta = tmpVec.X*speed*time;
 				pos.X += xdelta;
-				pos.Y += (float)tmpVec.Y*time*speed;
+				pos.Y += tmpVec.Y*time*speed;
 				endPos.Sub(pos,out tmpVec2);
 				tmpVec2.Normalize();
 				calcCurrentImageIndexFromXDelta(xdelta);
