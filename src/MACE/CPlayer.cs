@@ -515,8 +515,8 @@ namespace MACE
 			// The vertical range keeps the whole sprite inside a 1536-high field, with a margin of
 			// at least 100 at top and bottom. Horizontally the clamp is 0 to 2048, shifted by the
 			// layout offset.
-			yPos = MathHelper.Clamp(yPos,barHeight+image[0].Height/2f,1536-barHeight-image[0].Height/2f);
-			xPos = MathHelper.Clamp(xPos,0 - mainGame.gameLoop.mainLayout.XOffset,2048 - mainGame.gameLoop.mainLayout.XOffset);
+			yPos = MathHelper.Clamp(yPos,barHeight+image[0].Height/2f,mainGame.nativeHeight-barHeight-image[0].Height/2f);
+			xPos = MathHelper.Clamp(xPos,0 - mainGame.gameLoop.mainLayout.XOffset,mainGame.nativeWidth - mainGame.gameLoop.mainLayout.XOffset);
 			endPos.X = xPos;endPos.Y = yPos;
 			if(companion != null)
 				companion.moveTo(xPos,yPos);
@@ -535,8 +535,8 @@ namespace MACE
 			int barHeight = mainGame.tileSafeArea.Y;
 			if(barHeight < 100)
 				barHeight = 100;
-			pos.Y = MathHelper.Clamp(pos.Y,barHeight+image[0].Height/2f,1536-barHeight-image[0].Height/2f);
-			pos.X = MathHelper.Clamp(pos.X,0 - mainGame.gameLoop.mainLayout.XOffset,2048 - mainGame.gameLoop.mainLayout.XOffset);
+			pos.Y = MathHelper.Clamp(pos.Y,barHeight+image[0].Height/2f,mainGame.nativeHeight-barHeight-image[0].Height/2f);
+			pos.X = MathHelper.Clamp(pos.X,0 - mainGame.gameLoop.mainLayout.XOffset,mainGame.nativeWidth - mainGame.gameLoop.mainLayout.XOffset);
 			currentFrameMoved = true;
 			calcCurrentImageIndexFromXDelta(pos.X - lastX);
 			endPos.X = pos.X;
