@@ -84,8 +84,8 @@ namespace MACE
 			mTexture = tex;
 			pos.X = ipos.X;
 			pos.Y = ipos.Y;
-			origin.X = (float)tex.Width / 2f;
-			origin.Y = (float)tex.Height / 2f;
+			origin.X = tex.Width / 2f;
+			origin.Y = tex.Height / 2f;
 			velocity.X = vel.X;
 			velocity.Y = vel.Y;
 			isThere = true;
