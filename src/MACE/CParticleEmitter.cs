@@ -203,8 +203,8 @@ namespace MACE
                 {
 
                     // random velocity and scale
-                    tempVector1.X = (float)mGame.random.Next((int)MathHelper.Min(aVelocity.X, bVelocity.X), (int)MathHelper.Max(aVelocity.X, bVelocity.X));
-                    tempVector1.Y = (float)mGame.random.Next((int)MathHelper.Min(aVelocity.Y, bVelocity.Y), (int)MathHelper.Max(aVelocity.Y, bVelocity.Y));
+                    tempVector1.X = mGame.random.Next((int)MathHelper.Min(aVelocity.X, bVelocity.X), (int)MathHelper.Max(aVelocity.X, bVelocity.X));
+                    tempVector1.Y = mGame.random.Next((int)MathHelper.Min(aVelocity.Y, bVelocity.Y), (int)MathHelper.Max(aVelocity.Y, bVelocity.Y));
 
                     // now init the particle
                     if (anim != null)
