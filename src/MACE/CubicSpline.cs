@@ -49,8 +49,8 @@ namespace MACE
                 int i = 0;
                 foreach (Vector2 cp in controlPoints)
                 {
-                    controlsX[i] = (double)cp.X;
-                    controlsY[i] = (double)cp.Y;
+                    controlsX[i] = cp.X;
+                    controlsY[i] = cp.Y;
                     i++;
                 }
 
