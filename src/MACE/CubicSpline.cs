@@ -27,8 +27,7 @@ namespace MACE
 
         public void addPoint(float xPos, float yPos)
         {
-            Vector2 vec = new Vector2(xPos, yPos);
-            controlPoints.Add(vec);
+            controlPoints.Add(new Vector2(xPos, yPos));
         }
 
         /// <summary>
