@@ -58,10 +58,10 @@ namespace MACE
         private static CLayOutObjListener listener = new listenerClass();
         private class listenerClass : CLayOutObjListener
         {
-            public void onLoadElement(string TagName, CLayoutObjXNA inNode, XNode r)
+            public void onLoadElement(string TagName, CLayoutObjXNA inNode, XNode xmlNode)
             {
                 CLevelLayoutObj obj = (CLevelLayoutObj)inNode;
-                XElement node = (XElement)r;
+                XElement node = (XElement)xmlNode;
 
                 // Element names are matched case-sensitively here, unlike "canvas" below, so a tag
                 // written "Hotspot" is ignored.
@@ -135,12 +135,12 @@ namespace MACE
                 // so its own init does not add another child, and so on without end.
                 if (!obj.doNotInit && obj.hookId != -1)
                 {
-                    CLevelLayoutObj tmp = new CLevelLayoutObj(maceGame);
-                    tmp.drawable = true;
-                    tmp.hookId = obj.hookId;
-                    tmp.doNotInit = true;
+                    CLevelLayoutObj child = new CLevelLayoutObj(maceGame);
+                    child.drawable = true;
+                    child.hookId = obj.hookId;
+                    child.doNotInit = true;
 
-                    inNode.addObject(tmp);
+                    inNode.addObject(child);
                 }
 
             }
