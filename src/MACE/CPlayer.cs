@@ -12,7 +12,7 @@ namespace MACE
 		public CAnimObject anim;
 		public CAnimObject anim2;
 		public int moveDirection;//0 nach unten, 1 nach oben
-		public float bDrobSmartBomb;
+		public float smartBombSecondWaveTimer;
 		public float nextSmartBombTimer;
 		public Vector2 tmpVec, tmpVec2,tmpVec3;
 		public Rectangle rect;
@@ -45,7 +45,7 @@ namespace MACE
 		public float smoke;
 		public float trail;
 		public GameActivity mainGame;
-		public float fcurrentImageIndex = 200;
+		public float tilt = 200;
 		public int currentImageIndex = 2;
 		public bool currentFrameMoved;
 		public int player = 1;//1=links, 2=mitte,3 rechts
@@ -128,7 +128,7 @@ namespace MACE
 				// degrees apart.
 				for(int i=10;i<370;i+=20)
 					mainGame.gameLoop.addBullet(mainGame.gameLoop.bulletGunSmart,tmpVec,MathHelper.ToRadians(i),this,null,false,0);
-				bDrobSmartBomb = 0.25f;
+				smartBombSecondWaveTimer = 0.25f;
 				sbombEmitterTime = 0.1f;
 				mainGame.gameLoop.smartBombShot.play();
 				addSmartBomb(-1);
@@ -301,16 +301,16 @@ namespace MACE
 
 			// Second wave of the smart bomb, fired 0.25 seconds after the first. It uses 0 to 340
 			// degrees, so its shots sit between those of the first wave.
-			if(bDrobSmartBomb > 0)
+			if(smartBombSecondWaveTimer > 0)
 			{
-				bDrobSmartBomb -= time;
-				if(bDrobSmartBomb <= 0)
+				smartBombSecondWaveTimer -= time;
+				if(smartBombSecondWaveTimer <= 0)
 				{
 					tmpVec.X = pos.X;
 					tmpVec.Y = pos.Y + image[0].Height/2f;
 					for(int i=0;i<360;i+=20)
 						mainGame.gameLoop.addBullet(mainGame.gameLoop.bulletPlasmaSmart,tmpVec,MathHelper.ToRadians(i),this,null,false,0);
-					bDrobSmartBomb = 0;
+					smartBombSecondWaveTimer = 0;
 				}
 			}
 			
@@ -417,64 +417,64 @@ namespace MACE
 				return;
 			if(deltaX > 0)
 			{
-				if(fcurrentImageIndex < 250)
-					fcurrentImageIndex = 300;
+				if(tilt < 250)
+					tilt = 300;
 				else
-				if(fcurrentImageIndex < 500)
+				if(tilt < 500)
 				{
-					fcurrentImageIndex += deltaX;
-					if(fcurrentImageIndex > 500)
-						fcurrentImageIndex = 500;
+					tilt += deltaX;
+					if(tilt > 500)
+						tilt = 500;
 				}
 			}
 			else
 			if (deltaX < 0)
 			{
-				if(fcurrentImageIndex > 250)
-					fcurrentImageIndex = 200;
+				if(tilt > 250)
+					tilt = 200;
 				else
-				if (fcurrentImageIndex > 0)
+				if (tilt > 0)
 				{
-					fcurrentImageIndex += deltaX;
-					if(fcurrentImageIndex < 0)
-						fcurrentImageIndex = 0;
+					tilt += deltaX;
+					if(tilt < 0)
+						tilt = 0;
 				}
 			}
 			else
-			if (fcurrentImageIndex > 250)
+			if (tilt > 250)
 			{
-				if (fcurrentImageIndex > 400)
-					fcurrentImageIndex = 400;
-				fcurrentImageIndex -= mainGame.gameLoop.globalTime * 1500;
-				if (fcurrentImageIndex < 250)
-					fcurrentImageIndex = 250;
+				if (tilt > 400)
+					tilt = 400;
+				tilt -= mainGame.gameLoop.globalTime * 1500;
+				if (tilt < 250)
+					tilt = 250;
 			}
 			else
-			if (fcurrentImageIndex < 250)
+			if (tilt < 250)
 			{
-				if (fcurrentImageIndex < 100)
-					fcurrentImageIndex = 100;
-				fcurrentImageIndex += mainGame.gameLoop.globalTime * 1500;
-				if (fcurrentImageIndex > 250)
-					fcurrentImageIndex = 250;
+				if (tilt < 100)
+					tilt = 100;
+				tilt += mainGame.gameLoop.globalTime * 1500;
+				if (tilt > 250)
+					tilt = 250;
 			}
-			if(fcurrentImageIndex > 400)
+			if(tilt > 400)
 				currentImageIndex = 4;
 			else
 			{
-				if(fcurrentImageIndex > 300)
+				if(tilt > 300)
 					currentImageIndex = 3;
 				else
 				{
-					if(fcurrentImageIndex > 200)
+					if(tilt > 200)
 						currentImageIndex = 2;
 					else
 					{
-						if(fcurrentImageIndex > 100)
+						if(tilt > 100)
 							currentImageIndex = 1;
 						else
 						{
-							if(fcurrentImageIndex > 0)
+							if(tilt > 0)
 								currentImageIndex = 0;
 						}
 					}
