@@ -44,7 +44,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J01_SplashLoadsInStagesThenStartScreen()
+        public void SplashLoadsInStagesThenStartScreen()
         {
             // Frame 5 loads the screens, frame 10 the game loop and the start screen.
             Assert.Equal(10, f.Boot.Count);
@@ -57,7 +57,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J02_SignInLoadsSavesFirstRunAdjustsTrialAdvertisesThenMenu()
+        public void SignInLoadsSavesFirstRunAdjustsTrialAdvertisesThenMenu()
         {
             f.ClearSaves();
             f.SignIn();
@@ -89,7 +89,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J03_AdjustScreenSizeIsSavedInConfig()
+        public void AdjustScreenSizeIsSavedInConfig()
         {
             f.ToMenu();
             game.menuScreen.performeScreen();
@@ -110,7 +110,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J04_MenuPlayerModeDifficultyAndPlay()
+        public void MenuPlayerModeDifficultyAndPlay()
         {
             f.ClearSaves();
             f.ToMenu();
@@ -137,7 +137,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J05_SettingsThreeDSoundAndResetSavegame()
+        public void SettingsThreeDSoundAndResetSavegame()
         {
             f.ClearSaves();
             f.ToMenu();
@@ -179,7 +179,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J06_PlayALevel()
+        public void PlayALevel()
         {
             f.ClearSaves();
             f.ToMenu();
@@ -236,7 +236,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J07_PauseResumeRestartMainMenu()
+        public void PauseResumeRestartMainMenu()
         {
             f.ClearSaves();
             f.ToMenu();
@@ -273,7 +273,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J08_GameOverShowsStatsAsksNameSavesHighscores()
+        public void GameOverShowsStatsAsksNameSavesHighscores()
         {
             f.ClearSaves();
             f.ToMenu();
@@ -305,7 +305,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J09_TwoPlayersNeedASecondController()
+        public void TwoPlayersNeedASecondController()
         {
             f.ClearSaves();
             f.ToMenu();
@@ -339,7 +339,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J10_ContinueASavedGame()
+        public void ContinueASavedGame()
         {
             f.ClearSaves();
             f.ToMenu();
@@ -369,7 +369,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J11_HighscoreList()
+        public void HighscoreList()
         {
             f.ClearSaves();
             f.ToMenu();
@@ -382,7 +382,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J12_AwardsEarnedShownAndSaved()
+        public void AwardsEarnedShownAndSaved()
         {
             f.ClearSaves();
             f.ToMenu();
@@ -405,7 +405,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J13_HelpPages()
+        public void HelpPages()
         {
             f.ToMenu();
             game.menuScreen.performeHelp();
@@ -420,7 +420,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J14_TrialCapsTheLevelsAndBuyingStaysUnpaid()
+        public void TrialCapsTheLevelsAndBuyingStaysUnpaid()
         {
             f.ClearSaves();
             f.ToMenu();
@@ -451,7 +451,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J15_ShareWithoutLiveShowsTheMessageBox()
+        public void ShareWithoutLiveShowsTheMessageBox()
         {
             f.ToMenu();
             TextWriter stdout = Console.Out;
@@ -469,7 +469,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J16_NoSoundAndNoMusic()
+        public void NoSoundAndNoMusic()
         {
             f.ClearSaves();
             f.ToMenu();
@@ -498,7 +498,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J17_GermanTexts()
+        public void GermanTexts()
         {
             f.ToMenu();
             try
@@ -521,7 +521,7 @@ namespace MACE.Tests
         }
 
         [Fact]
-        public void J18_EveryLevelLoadsAndSpawnsAllItsFormations()
+        public void EveryLevelLoadsAndSpawnsAllItsFormations()
         {
             f.ToMenu();
             f.Play();
